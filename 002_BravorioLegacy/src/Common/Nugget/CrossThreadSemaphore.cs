@@ -1,0 +1,20 @@
+namespace Bravorio.Legacy.Common.Nugget
+{
+    public class CrossThreadSemaphore
+    {
+        private static CrossThreadSemaphore sInstance;
+        private CrossThreadSemaphore()
+        { 
+        
+        }
+        public static CrossThreadSemaphore Instance
+        {
+            get
+            {
+                if (sInstance == null)
+                    sInstance = new CrossThreadSemaphore();
+                return sInstance;
+            }
+        }
+    }
+}

@@ -1,0 +1,34 @@
+namespace Bravorio.Legacy.Common.Rank.Contracts.Shots
+{
+    public enum BravorioDataCsvFields
+    {
+        StartNumber,
+        Score,
+        Phase,
+        TargetNumber,
+        Score2,
+        Score3,
+        Time,
+        IsInnerTen,
+        CoordinateX,
+        CoordinateY,
+        IsInTime,
+        LightPhaseTimeSpan,
+        IsRightSweep,
+        IsDemo,
+        ShootOrdinal,
+        PracticeOrdinal,
+        ManualStatus,
+        TotalKind,
+        GroupOrdinal,
+        FireKind,
+        LogEventId,
+        LogType,
+        Date,
+        Relay,
+        Weapon,
+        Position,
+        TargetCode,
+        ExternalNumber
+    }
+}

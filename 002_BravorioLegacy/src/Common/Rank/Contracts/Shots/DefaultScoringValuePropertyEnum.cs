@@ -1,0 +1,10 @@
+namespace Bravorio.Legacy.Common.Rank.Contracts.Shots
+{
+    public enum DefaultScoringValuePropertyEnum
+    {
+        Score,
+        SecondScore,
+        SecondScore921,
+        ThirdScore
+    }
+}

@@ -1,0 +1,7 @@
+namespace Bravorio.Legacy.Common.Rank.Contracts.Shots
+{
+    public interface IShotCreator
+    {
+        IShot CreateShot();
+    }
+}

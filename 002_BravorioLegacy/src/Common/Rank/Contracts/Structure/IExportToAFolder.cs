@@ -1,0 +1,7 @@
+namespace Bravorio.Legacy.Common.Rank.Contracts.Structure
+{
+    public interface IExportToAFolder
+    {
+        string GetExportFolder();
+    }
+}

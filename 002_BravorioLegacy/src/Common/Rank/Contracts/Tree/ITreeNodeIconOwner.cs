@@ -1,0 +1,10 @@
+namespace Bravorio.Legacy.Common.Rank.Contracts.Tree
+{
+	public interface ITreeNodeIconOwner
+	{
+		NewTreeNodeIcon DocumentStatusIcon
+		{
+			get ;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Bravorio.Legacy.Common.RciLayer.ProgramVersion
+{
+	public enum ProgramVersionType
+	{
+		Version,
+		Name,
+		BuildDate
+	}
+}

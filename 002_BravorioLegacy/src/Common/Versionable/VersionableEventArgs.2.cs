@@ -1,0 +1,11 @@
+using System;
+
+namespace Bravorio.Legacy.Common.Versionable
+{
+#region EventHandler
+
+
+public delegate void VersionableEventHandler(object sender, VersionableEventArgs args);
+
+#endregion EventHandler
+}

@@ -1,0 +1,8 @@
+namespace Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts
+{
+    public interface IConfigEditor : IConfigBaseEditor
+    {
+        object EditValue { get; set; }
+        bool Visible { get; set; }
+    }
+}

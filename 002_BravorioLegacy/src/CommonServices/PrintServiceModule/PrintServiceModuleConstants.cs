@@ -1,0 +1,10 @@
+using Bravorio.Legacy.CommonServices.PrintServiceModule.Reports;
+
+namespace Bravorio.Legacy.CommonServices.PrintServiceModule
+{
+    public class PrintServiceModuleConstants
+    {
+        public PrintServiceModuleConstants()
+        { }
+    }
+}
