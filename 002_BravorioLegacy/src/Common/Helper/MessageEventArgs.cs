@@ -7,6 +7,8 @@ namespace Bravorio.Legacy.Common.Helper
   using System;
 
 
+  public delegate void MessageEventHandler(object sender, MessageEventArgs args);
+
   public class MessageEventArgs : EventArgs
   {
     private string mMessage;
