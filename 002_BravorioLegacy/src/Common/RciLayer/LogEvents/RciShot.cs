@@ -287,7 +287,7 @@ namespace Bravorio.Legacy.Common.RciLayer.LogEvents
       helper.AppendCardinal(BulletSpeed);
       helper.AppendByte((byte)TargetExposure);
       helper.AppendByte((byte)FlightTime);
-      int milliSecondOverTime = (int)OverTime.Ticks / 100000;
+      int milliSecondOverTime = (int)(OverTime.Ticks / 100000);
       helper.AppendCardinal(milliSecondOverTime);
       helper.AppendCardinal(Caliber);
       helper.AppendCardinal(TargetCode);
@@ -335,7 +335,7 @@ namespace Bravorio.Legacy.Common.RciLayer.LogEvents
       TargetExposure = messageHelper.ReadByte();
       FlightTime = messageHelper.ReadByte();
       int timeSpanTicks = messageHelper.ReadCardinal();
-      OverTime = new TimeSpan(timeSpanTicks * 100000);
+      OverTime = new TimeSpan(timeSpanTicks * 100000L);
       Caliber = messageHelper.TryReadCardinal(Caliber);
       TargetCode = messageHelper.TryReadCardinal(TargetCode);
     }

@@ -340,7 +340,7 @@ namespace Bravorio.Legacy.Common.RciLayer.Program
         public void Append24Bit(UInt32 value)
         {
             AppendByte(value >> 16);
-            AppendCardinal(value);
+            AppendCardinal(value & 0xFFFF);
         }
 
         #endregion Cardinal24

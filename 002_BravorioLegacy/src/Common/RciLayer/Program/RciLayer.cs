@@ -77,7 +77,8 @@ public class RciLayer
         {
         LonConnection.LonMessageReceived += mLonConnection_LonMessageReceived;
         }
-        else
+
+      // the next Send starts a sender on the new connection
 	      {
         if (RciMessageSender != null)
     	    {
@@ -319,12 +320,12 @@ public class RciLayer
       break;
 
     case 113:
-      if (message.Length <= 22)
+      if (message.Length <= 21)
         {
         break;
         }
 
-      switch ((RciMessageGetSetSetting.SettingType) message[22])
+      switch ((RciMessageGetSetSetting.SettingType) message[21])
         {
         case RciMessageGetSetSetting.SettingType.Boolean:  newCommand = CreateHelper(new RciMessageGetSetSettingBoolean(),  message, OnBooleanSettingReceived); break;
         case RciMessageGetSetSetting.SettingType.Cardinal: newCommand = CreateHelper(new RciMessageGetSetSettingCardinal(), message, OnCardinalSettingReceived); break;

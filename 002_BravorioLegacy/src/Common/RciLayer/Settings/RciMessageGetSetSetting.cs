@@ -21,7 +21,7 @@ namespace Bravorio.Legacy.Common.RciLayer.Settings
         {
             get
             {
-                return 0x41;
+                return 113;
             }
             set
             {
