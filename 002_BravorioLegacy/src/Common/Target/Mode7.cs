@@ -43,7 +43,7 @@ namespace Bravorio.Legacy.Common.Target
 
 		public string Identifier
 		{
-			get { return dictionary.GetItem(Fields.Identifier, modeEntry.Index); }
+			get { return dictionary.GetItem(Dictionary7.Fields.Identifier, modeEntry.Index); }
 		}
 
 		public int DictionaryGroupIndex

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Drawing;
 using System.Globalization;
 using Bravorio.Legacy.Common.Helper;
-using Bravorio.Legacy.Common.ExtensionMethods;
 
 namespace Bravorio.Legacy.Common.Target.TargetObjects
 {

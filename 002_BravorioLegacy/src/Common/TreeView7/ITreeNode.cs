@@ -1,0 +1,21 @@
+namespace Bravorio.Legacy.Common
+{
+	/// <summary>
+	/// A node of the tree that TreeView7 shows: its children, its parent and its name.
+	/// </summary>
+	public interface ITreeNode
+	{
+		void AddChild(ITreeNode child, int index);
+		bool AllowsChildren();
+		ITreeNode ChildAt(int index);
+		int ChildCount();
+		ITreeNode GetParent();
+		void SetParent(ITreeNode parent);
+		void ForceParent(ITreeNode parent);
+		int IndexOf(ITreeNode child);
+		bool IsLeaf();
+		void RemoveChild(int index);
+		void RemoveChild(ITreeNode child);
+		void SetName(string name);
+	}
+}
