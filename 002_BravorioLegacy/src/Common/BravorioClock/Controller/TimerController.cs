@@ -160,6 +160,7 @@ namespace Bravorio.Legacy.Common.BravorioClock.Controller
         {
             e.TimerId = Id;
             e.Enabled = Enabled;
+            e.Alarm = e.TimerValue == AlarmValue;
             OnValueChanged(e);
         }
 
