@@ -71,7 +71,7 @@ namespace Bravorio.Legacy.Common.Barcode
             {
                 ArrayList childrenNodes = GetChildren();
                 if (index < childrenNodes.Count)
-                    index = children.IndexOf(child)+1;
+                    index = children.IndexOf(childrenNodes[index]);
             }
             children.Insert(index, child);
 			 
@@ -393,12 +393,12 @@ namespace Bravorio.Legacy.Common.Barcode
                     s = this.Path;
                 else
                     s = this.Name;
-                while ((int)g.MeasureString(s, f).Width > (r.Width - r.X))
+                while ((int)g.MeasureString(s, f).Width > (r.Width - r.X) && s.Length > 4)
                 {
                     if (s.IndexOf("\\") != -1)
                         s = "..." + s.Substring(s.IndexOf("\\") + 1);
                     else
-                        s = s.Substring(0, 37) + "...";
+                        s = s.Substring(0, s.Length - 4) + "...";
                 }
                 g.DrawString(s, f, b, r.X, r.Y);
             }
@@ -488,8 +488,7 @@ namespace Bravorio.Legacy.Common.Barcode
                 isSystem = false,
                 comment = comment
             };
-            b.digitStrings = new string[digitStrings.Length];
-            for (int i = 0; i < b.digitStrings.Length; i++) b.digitStrings[i] = digitStrings[i];
+            b.digitStrings = (string[])digitStrings?.Clone();
             return b;
         }
 

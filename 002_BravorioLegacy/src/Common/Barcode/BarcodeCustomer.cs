@@ -349,7 +349,7 @@ namespace Bravorio.Legacy.Common.Barcode
                 parent = parent,
                 filter = filter,
                 comment = comment,
-                IsSystem = isSystem,
+                IsSystem = false,
                 Mode = Mode,
                 digitStrings = digitStrings
             };
@@ -362,12 +362,6 @@ namespace Bravorio.Legacy.Common.Barcode
 
         public void TransferDataTo(BarcodeCustomer receiver)
         {
-            // remove receiver from tree
-            if (receiver.Parent != null)
-            {
-                receiver.Parent.RemoveChild(receiver);
-                receiver.parent = parent;
-            }
             receiver.dictionary = dictionary;
             receiver.targetContainer = targetContainer;
             receiver.ParentIdentifier = ParentIdentifier;

@@ -48,7 +48,7 @@ namespace Bravorio.Legacy.Common.Barcode
             // Prefixing "" makes each value a string, with null becoming empty.
             bcode = new BarcodeSimple(dictionary, "" + values[4], "" + values[3]);
         }
-        else if (((string)values[1]).IndexOf("BarcodeFreePractice") > 0)
+        else if (((string)values[1]).IndexOf("BarcodeFree") > 0)
         {
             bcode = new BarcodeFreeSeries(dictionary, targetContainer, "" + values[4], "" + values[3]);
         }

@@ -15,9 +15,7 @@ namespace Bravorio.Legacy.Common.Barcode {
 
         public override object Clone() {
             BarcodeFreeSeries result =
-                new BarcodeFreeSeries(this.dictionary, this.targetContainer, this.identifier, "") { shortName = this.shortName, isSystem = false, comment = this.comment, digitStrings = new string[this.digitStrings.Length] };
-
-            for (int i = 0; i < result.digitStrings.Length; ++i) result.digitStrings[i] = this.digitStrings[i];
+                new BarcodeFreeSeries(this.dictionary, this.targetContainer, this.identifier, "") { shortName = this.shortName, isSystem = false, comment = this.comment, digitStrings = (string[])this.digitStrings?.Clone() };
 
             result.mode = this.mode;
             result.Vcode = this.Vcode;

@@ -106,9 +106,7 @@ namespace Bravorio.Legacy.Common.Drawable
             if (mDrawable != value)
             {
                mDrawable = value;
-               // Update only paints regions that are already invalid; it does not itself request a
-               // repaint.
-               Update();
+               Refresh();
             }
          }
       }

@@ -44,7 +44,7 @@ namespace Bravorio.Legacy.Common.Parser
 				int closeBracketPosition = tmpLine.IndexOf("]");
 				if (openBracketPosition >= 0 && closeBracketPosition > openBracketPosition)
 				{
-					string sectionName = tmpLine.Substring(1, tmpLine.IndexOf("]") - 1);
+					string sectionName = tmpLine.Substring(openBracketPosition + 1, closeBracketPosition - openBracketPosition - 1);
 					if (curSection != null)
 					{
 						curSection.Data = curSectionData;
@@ -74,6 +74,8 @@ namespace Bravorio.Legacy.Common.Parser
 					curSection.Add(new Assignment(tmpName, tmpValue, comment, displayLine));
 				}
 			}
+			if (curSection != null)
+				curSection.Data = curSectionData;
 		}
 		
 		protected override void ResetParser()
