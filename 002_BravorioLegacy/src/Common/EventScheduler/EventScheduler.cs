@@ -1,7 +1,7 @@
 /*
  * Runs event handlers at set times on one background thread shared through a lazily created
- * singleton. EnqueEvent starts that thread when none exists and files the event into a queue kept
- * in execution-time order; Run polls the head, fires it when due and re-files repeating events one
+ * singleton. EnqueEvent files the event into a queue kept in execution-time order and starts that
+ * thread when none exists; Run polls the head, fires it when due and re-files repeating events one
  * cycle later. The thread ends itself when the queue runs empty, so the next EnqueEvent starts a
  * new one. Queue changes lock on the singleton instance.
  */
@@ -43,11 +43,6 @@ namespace Bravorio.Legacy.Common.EventScheduler
 
       public void EnqueEvent(EventHandler eventHandler, object sender, System.EventArgs args, DateTime nextExecutionTime, TimeSpan cycleTime)
       {
-         if (mSchedulerThread == null)
-         {
-            StartScheduler();
-         }
-
          EventDescriptor ed = new EventDescriptor();
          ed.EventHandler = eventHandler;
          ed.Sender = sender;
@@ -55,7 +50,15 @@ namespace Bravorio.Legacy.Common.EventScheduler
          ed.NextExecutionTime = nextExecutionTime;
          ed.CycleTime = cycleTime;
 
-         InsertEventDescriptor(ed);
+         // Filed before the thread starts, and under the lock Run takes before it ends on an empty queue.
+         lock (Instance)
+         {
+            InsertEventDescriptor(ed);
+            if (mSchedulerThread == null)
+            {
+               StartScheduler();
+            }
+         }
       }
 
       private void InsertEventDescriptor(EventDescriptor ed)
@@ -130,6 +133,7 @@ namespace Bravorio.Legacy.Common.EventScheduler
                else
                {
                   EventDescriptor ed = RemoveFirstEventDescriptor();
+                  if (ed == null) continue; // emptied by StopEventScheduler meanwhile
                   // The handler runs on the scheduler thread; later events wait until it returns.
                   ed.EventHandler(ed.Sender, ed.Args);
 
@@ -145,8 +149,14 @@ namespace Bravorio.Legacy.Common.EventScheduler
             else
             {
                // Ends the thread once nothing is queued.
-               mSchedulerThread = null;
-               mRunning = false;
+               lock (sInstance)
+               {
+                  if (mEventQueue.Count == 0)
+                  {
+                     mSchedulerThread = null;
+                     mRunning = false;
+                  }
+               }
             }
          }
       }

@@ -180,12 +180,12 @@ namespace Bravorio.Legacy.Common.Xml
                                 break;
                         }
                     }
+                    property.SetValue(dataObject, value, (object[])null);
                 }
                 catch
                 {
                     WarningService.AddWarningFormat("could not set property attribute '{0}'", propertyName);
                 }
-                property.SetValue(dataObject, value, (object[])null);
             }
         }
     }

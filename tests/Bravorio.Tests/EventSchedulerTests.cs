@@ -1,0 +1,47 @@
+using System;
+using System.Threading;
+using Bravorio.Legacy.Common.EventScheduler;
+using Xunit;
+
+namespace Bravorio.Tests
+{
+    public class EventSchedulerTests
+    {
+        [Fact]
+        public void QueuedEventFiresOnceAtItsTime()
+        {
+            var fired = new ManualResetEvent(false);
+            int count = 0;
+            object firedWith = null;
+            DateTime due = DateTime.Now.AddMilliseconds(150);
+            EventScheduler.Instance.EnqueEvent((s, e) => { firedWith = e; Interlocked.Increment(ref count); fired.Set(); },
+                this, EventArgs.Empty, due);
+
+            Assert.True(fired.WaitOne(3000));
+            Assert.True(DateTime.Now >= due);
+            Assert.Same(EventArgs.Empty, firedWith);
+            Thread.Sleep(200);
+            Assert.Equal(1, count);
+        }
+
+        [Fact]
+        public void CyclicEventRepeatsUntilStopped()
+        {
+            var thirdTime = new ManualResetEvent(false);
+            int count = 0;
+            EventScheduler.Instance.EnqueEvent((s, e) => { if (Interlocked.Increment(ref count) == 3) thirdTime.Set(); },
+                this, EventArgs.Empty, DateTime.Now, TimeSpan.FromMilliseconds(50));
+            try
+            {
+                Assert.True(thirdTime.WaitOne(3000));
+            }
+            finally
+            {
+                EventScheduler.Instance.StopEventScheduler();
+            }
+            int stoppedAt = count;
+            Thread.Sleep(200);
+            Assert.Equal(stoppedAt, count);
+        }
+    }
+}
