@@ -39,6 +39,7 @@ namespace Bravorio.Tests
             Assert.Equal(3, container.GetModes().Count);
             Mode7 standard = (Mode7)container.GetModes()[0];
             Assert.Equal("MODE_STANDARD", standard.Identifier);
+            Assert.Equal("V_AR_RINGS", ((Vcode7)standard.GetVcodes()[0]).Identifier);
             Assert.Same(container.GetMode(2), container.GetModes()[2]);
             Assert.Equal("Air pistol rings", standard.GetVcodeById(2).ToString());
             Assert.Equal(2, standard.GetVcodeById(2).Target.TargetCode);

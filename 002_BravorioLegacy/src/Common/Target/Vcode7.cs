@@ -57,9 +57,12 @@ namespace Bravorio.Legacy.Common.Target
 			return dictionary[identifier];
 		}
 
+		/// <summary>
+		/// Orders by the first id, so the scoring of id 0 comes first.
+		/// </summary>
 		public int CompareTo(object obj)
 		{
-			return ToString().CompareTo(obj == null ? "" : obj.ToString());
+			return (obj is Vcode7) ? ((int)ids[0]).CompareTo((int)((Vcode7)obj).ids[0]) : 1;
 		}
 	}
 }
