@@ -7,7 +7,6 @@ using Bravorio.Legacy.Common.Target.Contracts.ConfigPart;
 using Bravorio.Legacy.CommonServices.ConfigServiceModule;
 using Bravorio.Legacy.Common.Controls;
 using System.Collections;
-using Bravorio.Legacy.Common.Target.Contracts.SignalPart;
 
 namespace Bravorio.Legacy.Common.Target
 {

@@ -7,13 +7,10 @@ using log4net;
 using Bravorio.Legacy.Common;
 using Bravorio.Legacy.Common.Controls;
 using Bravorio.Legacy.Common.Helper;
-using Bravorio.Legacy.Common.Helper.EventArg;
 using Bravorio.Legacy.Common.Target.Contracts;
 using Bravorio.Legacy.Common.Target.Contracts.ConfigPart;
-using Bravorio.Legacy.Common.Target.DataStructures;
 using Bravorio.Legacy.CommonServices.ConfigServiceModule;
 using Bravorio.Legacy.Common.Drawable;
-using Bravorio.Legacy.Common.Target.ConfigPartDialog;
 using Bravorio.Legacy.Common.Target.TargetObjects;
 
 namespace Bravorio.Legacy.Common.Target {
@@ -81,6 +78,9 @@ namespace Bravorio.Legacy.Common.Target {
                     mShotConfigGroupLastShot = new Contracts.ConfigPart.LastShotConfigGroup();
                 }
             }
+            mShotConfigGroupCompetitionShots.ConfigChanged += mShotConfigGroupCompetitionShots_ConfigChanged;
+            mShotConfigGroupSightingShots.ConfigChanged += mShotConfigGroupSightingShots_ConfigChanged;
+            mShotConfigGroupLastShot.ConfigChanged += mShotConfigGroupLastShot_ConfigChanged;
 
             UpdateSettings();
         }

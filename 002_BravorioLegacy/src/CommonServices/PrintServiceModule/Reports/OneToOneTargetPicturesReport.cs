@@ -143,7 +143,7 @@ namespace Bravorio.Legacy.CommonServices.PrintServiceModule.Reports
                     }
                     else
                     {
-                        mXrLabelScore.Visible = false;
+                        mXrLabelScore.Visible = true;
                         mXrLabelPaperFeed.Visible = false;
                     }
                     ShotGroup shotgroup = new ShotGroup();

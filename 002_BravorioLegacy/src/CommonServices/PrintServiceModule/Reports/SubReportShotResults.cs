@@ -108,8 +108,11 @@ namespace Bravorio.Legacy.CommonServices.PrintServiceModule.Reports
                         mXrTableCellY.Width = 0;
                         mXrTableCellY.Visible = false;
 
+                        mXrLabelScore.Visible = true;
+                        mXrTableCellScore.Visible = true;
+
                         mXrTableShots.Width = mXrLabelShotNumber.Width + mXrLabelScore.Width;
-                        mXrTableCellShotNr.Width = mXrTableCellShotNr.Width;
+                        mXrTableCellShotNr.Width = mXrLabelShotNumber.Width;
                         mXrTableCellScore.Width = mXrLabelScore.Width;
 
                         break;

@@ -138,6 +138,7 @@ namespace Bravorio.Legacy.CommonServices.PrintServiceModule.Reports
                 {
                     mSubReportShotResults.ReportShotResultType = ReportShotResultType.Score;
                 }
+                UpdateTargetSize();
             }
         }
 
