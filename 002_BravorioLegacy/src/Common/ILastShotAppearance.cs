@@ -3,7 +3,7 @@ namespace Bravorio.Legacy.Common
     using System.Drawing;
 
     /// <summary>
-    /// Darstellung des letzten Schusses mit den Farben je Wertungsbereich
+    /// How the last shot is drawn: its colour follows its score.
     /// </summary>
     public interface ILastShotAppearance : IShotAppearance
     {

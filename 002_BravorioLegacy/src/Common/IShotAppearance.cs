@@ -3,7 +3,7 @@ namespace Bravorio.Legacy.Common
     using System.Drawing;
 
     /// <summary>
-    /// Darstellung eines Schusses auf der Scheibe
+    /// How the shots are drawn on a target.
     /// </summary>
     public interface IShotAppearance
     {
