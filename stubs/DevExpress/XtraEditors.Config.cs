@@ -167,7 +167,17 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemRadioGroup : RepositoryItem
     {
+        private int mColumns;
+
         public RadioGroupItemCollection Items { get; } = new RadioGroupItemCollection();
+
+        /// <summary>Number of items side by side; 0 or 1 puts them one below the other.</summary>
+        public int Columns
+        {
+            get { return mColumns; }
+            set { mColumns = value; OnPropertiesChanged(); }
+        }
+
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
@@ -508,6 +518,8 @@ namespace DevExpress.XtraEditors
         protected override void OnPropertiesChanged()
         {
             mPanel.Enabled = !Properties.ReadOnly;
+            mPanel.FlowDirection = Properties.Columns > 1 ? FlowDirection.LeftToRight : FlowDirection.TopDown;
+            mPanel.WrapContents = Properties.Columns > 1;
         }
     }
 

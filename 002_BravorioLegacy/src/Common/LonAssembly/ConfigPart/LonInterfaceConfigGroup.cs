@@ -22,7 +22,7 @@ namespace Bravorio.Legacy.Common.LonAssembly.ConfigPart
             : base(name, caption, icon == null ? Resources.LonInterface : icon, sortPosition)
         {
             InitParamList();
-            mGroupEditorControl = new LonInterfaceGroupEditorControl(caption, Icon.FromHandle(Icon.GetHicon()));
+            mGroupEditorControl = new LonInterfaceGroupEditorControl(caption, System.Drawing.Icon.FromHandle(Icon.GetHicon()));
         }
 
         private void InitParamList()

@@ -158,6 +158,12 @@ namespace Bravorio.Legacy.Common.Rank.Spectator.Contracts.ConfigPart
             set { this[ConfigIDConstants.ParamIds.SBDocuments.cNumberOfVisibleStages].Value = value; }
         }
 
+        public ScoreBoardConstants.SettingValueOffOnAuto ShowHeader
+        {
+            get { return (ScoreBoardConstants.SettingValueOffOnAuto)(this["ShowHeader"].Value); }
+            set { this["ShowHeader"].Value = value; }
+        }
+
         public ScoreBoardConstants.SettingScrollMode ScrollMode
         {
             get { return (ScoreBoardConstants.SettingScrollMode)(this["ScrollMode"].Value); }
@@ -256,6 +262,7 @@ namespace Bravorio.Legacy.Common.Rank.Spectator.Contracts.ConfigPart
             Result.ShowHideLostScore = this.ShowHideBehindPerfectScore;
             Result.NumberOfVisibleSeries = this.NumberOfVisibleSeries;
             Result.NumberOfVisibleStages = this.NumberOfVisibleStages;
+            Result.ShowHeader = this.ShowHeader;
             Result.ScrollMode = this.ScrollMode;
             Result.ScrollInterval = this.ScrollInterval;
             Result.RowSeparatorHeight = this.RowSeparatorHeight;
@@ -290,6 +297,7 @@ namespace Bravorio.Legacy.Common.Rank.Spectator.Contracts.ConfigPart
             this.ShowHideBehindPerfectScore = dta.ShowHideLostScore;
             this.NumberOfVisibleSeries = dta.NumberOfVisibleSeries;
             this.NumberOfVisibleStages = dta.NumberOfVisibleStages;
+            this.ShowHeader = dta.ShowHeader;
             this.ScrollMode = dta.ScrollMode;
             this.ScrollInterval = dta.ScrollInterval;
             this.RowSeparatorHeight = dta.RowSeparatorHeight;
