@@ -29,13 +29,14 @@ namespace Bravorio.Legacy.Common.Helper
         }
 
         /// <summary>
-        /// Checks the MOD 97 check value of a string.
+        /// Checks the MOD 97 check value of a string: the digits followed by the two digits of their
+        /// Crc97. Such a string is divisible by 97, so its own Crc97 is 97.
         /// </summary>
         /// <param name="digitString"></param>
         /// <returns></returns>
         public static bool CheckCrc97(string digitString)
         {
-            return Crc.Crc97(digitString) == 0;
+            return Crc.Crc97(digitString) == 97;
         }
 
         /// <summary>

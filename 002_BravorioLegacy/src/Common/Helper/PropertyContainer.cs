@@ -34,6 +34,12 @@ namespace Bravorio.Legacy.Common.Helper
           }
         }
 
+        // Tokens before the first switch belong to no switch.
+        if (tag == null)
+        {
+          continue;
+        }
+
         // Value can contain white spaces
         if (value == null)
         {

@@ -107,10 +107,11 @@ namespace Bravorio.Legacy.Common.Helper
 		/// <returns>Der gerundete und Umgewandelte Wert als string.</returns>
 		public static string ToFormatedDouble (double value, int numberOfDecimals)
 		{
-			double preComma = Math.Floor(value);
+			// The digits come from the magnitude and the sign is put in front, so -1.25 gives "-1.25".
+			double preComma = Math.Floor(Math.Abs(value));
 			// Math.Round rounds midpoints to even by default and throws for a digit count below 0
 			// or above 15.
-			double postComma = Math.Round(value-preComma, numberOfDecimals);
+			double postComma = Math.Round(Math.Abs(value)-preComma, numberOfDecimals);
 
 			// A rounded fraction can reach a whole unit, which is carried into the integer part.
 			// For example, 2.996 with two decimals becomes 3 and 0.
@@ -124,7 +125,7 @@ namespace Bravorio.Legacy.Common.Helper
 			// prints at most four digits.
 			if (numberOfDecimals > 4)
 				numberOfDecimals = 4;
-			string resultValue = ((int)preComma).ToString();
+			string resultValue = (value < 0 ? "-" : "") + ((int)preComma).ToString();
 			if (numberOfDecimals>0)
 				resultValue = string.Format (System.Globalization.CultureInfo.InvariantCulture,"{0}.{1}",resultValue,(postComma.ToString()+"00000").Substring(2,numberOfDecimals));
 
@@ -166,9 +167,10 @@ namespace Bravorio.Legacy.Common.Helper
 				if (endIndex > startIndex)
 					resultValue = text.Substring (0,startIndex)+text.Substring (endIndex+tag.Length+3);
 			}
+			tmpText = (string.Empty+resultValue).ToUpper ();
 			startIndex = tmpText.IndexOf ("<"+tag.Trim ()+"/>");
 			if (startIndex >= 0)
-				resultValue = text.Substring (0,startIndex)+text.Substring (startIndex+tag.Length+3);
+				resultValue = resultValue.Substring (0,startIndex)+resultValue.Substring (startIndex+tag.Length+3);
 
 			return resultValue;
 		}

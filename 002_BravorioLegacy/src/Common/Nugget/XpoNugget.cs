@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
-using Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts;
 
 namespace Bravorio.Legacy.Common.Nugget
 {

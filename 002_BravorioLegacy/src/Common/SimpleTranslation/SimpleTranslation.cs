@@ -89,7 +89,7 @@ namespace Bravorio.Legacy.Common.SimpleTranslation
 
                             if (!result.ContainsKey(splittedLine[1]))
                             {
-                                result.Add(splittedLine[1], splittedLine[2]);
+                                result.Add(splittedLine[1], string.Join(";", splittedLine, 2, splittedLine.Length - 2));
                             }
                         }
                     }
