@@ -472,7 +472,7 @@ namespace Bravorio.Legacy.Common.Rank.Contracts.Entries {
     /// <summary>
     /// The current shot group of the entry.
     /// </summary>
-    IShotGroup CurrentShotGroup { get; set; }
+    Bravorio.Legacy.Common.Rank.Contracts.Shots.IShotGroup CurrentShotGroup { get; set; }
     /// <summary>
     /// Entries will be sorted by a numeric code they are assigned to.
     /// </summary>

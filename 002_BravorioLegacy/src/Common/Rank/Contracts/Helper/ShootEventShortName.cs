@@ -77,7 +77,7 @@ namespace Bravorio.Legacy.Common.Rank.Contracts.Helper
             var phaseType = String.Empty + this.PhaseType.ToString()[0];
             if (this.PhaseType == PhaseTypes.Undefined)
                 phaseType = "";
-            var expandedName = String.Format("{0}{1}{2}{3}", this.ShortName, this.mGender, koRound, ShooterGroup != null ? ShooterGroup.ShortName : null, phaseType);
+            var expandedName = String.Format("{0}{1}{2}{3}{4}", this.ShortName, this.mGender, koRound, ShooterGroup != null ? ShooterGroup.ShortName : null, phaseType);
             return expandedName;
         }
 
@@ -133,6 +133,14 @@ namespace Bravorio.Legacy.Common.Rank.Contracts.Helper
                     }
                 }
 
+                if (this.PhaseType == PhaseTypes.KoPhase && shortName.Contains("_"))
+                {
+                    int koIndex = 1;
+                    int.TryParse(shortName.Substring(shortName.IndexOf("_") + 1),out koIndex);
+                    this.mKoPhaseIndex = koIndex;
+                    // the KO round stands between gender and shooter group
+                    shortName = shortName.Substring(0, shortName.IndexOf("_"));
+                }
                 if (shortName.EndsWith("X") || shortName.EndsWith("M") || shortName.EndsWith("W"))
                 {
                     if (!(shortName.EndsWith("MIX") || shortName.Equals("SPM") || shortName.Equals("CISMCFPRF") || shortName.Equals("CISMSPRF")))
@@ -140,12 +148,6 @@ namespace Bravorio.Legacy.Common.Rank.Contracts.Helper
                         this.mGender = shortName.Substring(shortName.Length - 1, 1);
                         shortName = shortName.Substring(0, shortName.Length - 1);
                     }
-                }
-                if (this.PhaseType == PhaseTypes.KoPhase && shortName.Contains("_"))
-                {
-                    int koIndex = 1;
-                    int.TryParse(shortName.Substring(shortName.IndexOf("_") + 1),out koIndex);
-                    this.mKoPhaseIndex = koIndex;
                 }
                 this.EventCode = shortName;
             }

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using DevExpress.Data;
-using DevExpress.XtraCharts;
-
 using Bravorio.Legacy.Common.Nugget;
 
 using Bravorio.Legacy.Common.Rank.Contracts.Documents;
