@@ -101,7 +101,7 @@ namespace Bravorio.Legacy.Common.Controls
       }
       catch
       {
-        XtraMessageBox.Show(Resources.Message_WrongLink);
+        XtraMessageBox.Show(string.Format(Resources.Message_WrongLink, mLinkLabel.Text));
       }
     }
 

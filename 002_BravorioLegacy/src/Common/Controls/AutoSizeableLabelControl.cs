@@ -180,7 +180,7 @@ namespace Bravorio.Legacy.Common.Controls
       {
         int width = image.Width * ClientSize.Height / image.Height;
         Bitmap fittedImage = new Bitmap(width, ClientSize.Height);
-        image.ZoomImageInto(fittedImage, backColor);
+        ImageHelper.ZoomImageInto(image, fittedImage, backColor);
         Appearance.Image = fittedImage;
       }
       else

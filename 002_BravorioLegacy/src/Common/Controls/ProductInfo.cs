@@ -57,8 +57,9 @@ namespace Bravorio.Legacy.Common.Controls
             mCompanyName = companyName;
             mCopyright = copyright;
             mApplicationVersion = string.Empty;
+            mApplicationIcon = SystemIcons.Application;
         }
-        public string ApplicationName { get; set; }
+        public string ApplicationName { get { return mApplicationName; } set { mApplicationName = value; } }
 
         public string GetProductName()
         {
@@ -71,10 +72,10 @@ namespace Bravorio.Legacy.Common.Controls
                 }
                 return result; 
         }
-        public string ApplicationVersion { get; set; }
-        public string Copyright { get; set; }
-        public string CompanyName { get; set; }
-        public Icon ApplicationIcon { get; set; }
+        public string ApplicationVersion { get { return mApplicationVersion; } set { mApplicationVersion = value; } }
+        public string Copyright { get { return mCopyright; } set { mCopyright = value; } }
+        public string CompanyName { get { return mCompanyName; } set { mCompanyName = value; } }
+        public Icon ApplicationIcon { get { return mApplicationIcon; } set { mApplicationIcon = value; } }
     }
 
 }

@@ -114,7 +114,8 @@ namespace Bravorio.Legacy.Common.Controls
         /// </summary>   
         public static Bitmap CreateScreenshot(Control control)
         {
-            return CreateScreenshot(control.Left, control.Top, control.Width, control.Height);
+            Point location = control.Parent == null ? control.Location : control.Parent.PointToScreen(control.Location);
+            return CreateScreenshot(location.X, location.Y, control.Width, control.Height);
         }
 
         /// <summary>

@@ -50,8 +50,11 @@ namespace Bravorio.Legacy.Common.Controls
 
         private void ShowWarning_FormClosing(object sender, FormClosingEventArgs e)
         {
-            e.Cancel = true;
-            Hide();
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
         }
 
         protected override void OnVisibleChanged(EventArgs e)

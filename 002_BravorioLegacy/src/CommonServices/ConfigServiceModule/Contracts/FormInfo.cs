@@ -27,11 +27,11 @@ namespace Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts
 
         private bool mMinimizeButton = true;
 
-        private FormStartPosition mStartPosition;
+        private FormStartPosition mStartPosition = FormStartPosition.WindowsDefaultLocation;
 
-        private FormBorderStyle mFormBorderStyle;
+        private FormBorderStyle mFormBorderStyle = FormBorderStyle.Sizable;
 
-        private bool mShowInTaskBar = false;
+        private bool mShowInTaskBar = true;
 
         public FormInfo()
         {
