@@ -113,6 +113,7 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public bool AutoHeight { get; set; } = true;
+        public string Name { get; set; }
         public string AccessibleName { get; set; }
         public string AccessibleDescription { get; set; }
 
@@ -194,6 +195,10 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemCheckEdit : RepositoryItem
     {
+        public HorzAlignment GlyphAlignment { get; set; }
+        public string DisplayValueChecked { get; set; }
+        public string DisplayValueGrayed { get; set; }
+        public string DisplayValueUnchecked { get; set; }
         private string mCaption = string.Empty;
 
         public string Caption

@@ -220,6 +220,16 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler EditValueChanged;
 
+        /// <summary>Enter moves the focus to the next control.</summary>
+        public bool EnterMoveNextControl { get; set; }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (EnterMoveNextControl && e.KeyCode == Keys.Enter && Parent != null)
+                Parent.SelectNextControl(this, true, true, true, true);
+        }
+
         public virtual object EditValue
         {
             get { return mEditValue; }
