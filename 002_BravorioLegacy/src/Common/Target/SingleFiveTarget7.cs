@@ -116,17 +116,6 @@ namespace Bravorio.Legacy.Common.Target
                     farb = appearance.FillColor;
                 }
 
-                if (FiveTargetEventConfigGroup.EnableHitMissMode)
-                {
-                    // Treffer füllen die Trefferzone, Fehler umranden sie gestrichelt
-                    bool hit = shot.Score >= FiveTargetEventConfigGroup.ScoreLevelForHit;
-                    new Circle7(0, 0, HitZoneRadius, hit ? CircleType.FilledCircle : CircleType.DashedCircle, farb, farb)
-                        .Draw(this, g, properties);
-                    continue;
-                }
-
-                float sx = (float)shot.CoordinateX * 10;
-                float sy = -(float)shot.CoordinateY * 10;
                 float radius;
                 if (appearance.ShotSymbol != ShotSymbol.Automatic)
                 {
@@ -136,6 +125,18 @@ namespace Bravorio.Legacy.Common.Target
                 {
                     radius = shot.Caliber > 0 ? 5000 * (float)shot.Caliber : 22.5f;
                 }
+
+                if (FiveTargetEventConfigGroup.EnableHitMissMode)
+                {
+                    // Treffer füllen die Trefferzone, Fehler umranden sie gestrichelt
+                    bool hit = shot.Score >= FiveTargetEventConfigGroup.ScoreLevelForHit;
+                    new Circle7(0, 0, Math.Max(HitZoneRadius, radius), hit ? CircleType.FilledCircle : CircleType.DashedCircle, farb, farb)
+                        .Draw(this, g, properties);
+                    continue;
+                }
+
+                float sx = (float)shot.CoordinateX * 10;
+                float sy = -(float)shot.CoordinateY * 10;
                 if (appearance.ShotSymbol == ShotSymbol.Cross || appearance.ShotSymbol == ShotSymbol.ThinCross)
                 {
                     float width = appearance.ShotSymbol == ShotSymbol.ThinCross ? 1 : 2;
