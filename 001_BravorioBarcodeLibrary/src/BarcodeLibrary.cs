@@ -178,12 +178,14 @@ namespace Bravorio.BarcodeLibrary
         /// destination already exists. A local file with no counterpart at the destination is
         /// moved. When both exist, the local file is copied over only if it is newer, and it is
         /// then deleted either way. Example: a local copy changed on day 5 and a destination copy
-        /// changed on day 3 means the local copy wins and is removed.
+        /// changed on day 3 means the local copy wins and is removed. When the destination is the
+        /// local Config folder itself, nothing is moved or deleted.
         /// </summary>
         private void MoveLocalConfigFilesToCommonAppData(string destinationPath)
         {
             string localConfigPath = Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, "Config");
-            if (Directory.Exists(destinationPath))
+            if (Directory.Exists(destinationPath) &&
+                !string.Equals(Path.GetFullPath(destinationPath), Path.GetFullPath(localConfigPath), StringComparison.OrdinalIgnoreCase))
             {
                 DirectoryInfo localConfigBin = new DirectoryInfo(localConfigPath);
                 foreach (FileInfo fileInfo in localConfigBin.GetFiles())
@@ -203,7 +205,7 @@ namespace Bravorio.BarcodeLibrary
                     }
                     else
                     {
-                        fileInfo.MoveTo(destinationPath + "\\" + fileInfo.Name);
+                        fileInfo.MoveTo(fileOnDestination);
                     }
                 }
             }
