@@ -24,6 +24,7 @@ using Bravorio.BarcodeLibrary;
 using Bravorio.BarcodeLibrary.Forms;
 using Bravorio.Legacy.Common;
 using Bravorio.Legacy.Common.Barcode;
+using Bravorio.Legacy.Common.Controls;
 using Bravorio.Legacy.Common.Dictionary;
 using Bravorio.Legacy.Common.Helper;
 using Bravorio.Legacy.Common.Target;
@@ -1687,7 +1688,9 @@ namespace Bravorio.BarcodeLibrary
         {
             if ((aboutBox == null) || aboutBox.IsDisposed)
             {
-                aboutBox = new AboutBox(dictionary);
+                aboutBox = new AboutBox(new ProductInfo(dictionary["BARCODE_LIBRARY"], Application.CompanyName,
+                    ((AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyCopyrightAttribute))).Copyright)
+                    { ApplicationVersion = Application.ProductVersion });
             }
             aboutBox.ShowDialog(this);
         }
