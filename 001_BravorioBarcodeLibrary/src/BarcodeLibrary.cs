@@ -24,6 +24,7 @@ using Bravorio.BarcodeLibrary;
 using Bravorio.BarcodeLibrary.Forms;
 using Bravorio.Legacy.Common;
 using Bravorio.Legacy.Common.Barcode;
+using Bravorio.Legacy.Common.Controls;
 using Bravorio.Legacy.Common.Dictionary;
 using Bravorio.Legacy.Common.Helper;
 using Bravorio.Legacy.Common.Target;
@@ -178,12 +179,14 @@ namespace Bravorio.BarcodeLibrary
         /// destination already exists. A local file with no counterpart at the destination is
         /// moved. When both exist, the local file is copied over only if it is newer, and it is
         /// then deleted either way. Example: a local copy changed on day 5 and a destination copy
-        /// changed on day 3 means the local copy wins and is removed.
+        /// changed on day 3 means the local copy wins and is removed. When the destination is the
+        /// local Config folder itself, nothing is moved or deleted.
         /// </summary>
         private void MoveLocalConfigFilesToCommonAppData(string destinationPath)
         {
             string localConfigPath = Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, "Config");
-            if (Directory.Exists(destinationPath))
+            if (Directory.Exists(destinationPath) &&
+                !string.Equals(Path.GetFullPath(destinationPath), Path.GetFullPath(localConfigPath), StringComparison.OrdinalIgnoreCase))
             {
                 DirectoryInfo localConfigBin = new DirectoryInfo(localConfigPath);
                 foreach (FileInfo fileInfo in localConfigBin.GetFiles())
@@ -203,7 +206,7 @@ namespace Bravorio.BarcodeLibrary
                     }
                     else
                     {
-                        fileInfo.MoveTo(destinationPath + "\\" + fileInfo.Name);
+                        fileInfo.MoveTo(fileOnDestination);
                     }
                 }
             }
@@ -1685,7 +1688,9 @@ namespace Bravorio.BarcodeLibrary
         {
             if ((aboutBox == null) || aboutBox.IsDisposed)
             {
-                aboutBox = new AboutBox(dictionary);
+                aboutBox = new AboutBox(new ProductInfo(dictionary["BARCODE_LIBRARY"], Application.CompanyName,
+                    ((AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyCopyrightAttribute))).Copyright)
+                    { ApplicationVersion = Application.ProductVersion });
             }
             aboutBox.ShowDialog(this);
         }
