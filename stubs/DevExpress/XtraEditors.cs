@@ -202,7 +202,7 @@ namespace DevExpress.XtraEditors
     /// Base of the editors: hosts one Windows Forms control filling it, keeps the settings in
     /// Properties and the value in EditValue.
     /// </summary>
-    public class BaseEdit : Control
+    public class BaseEdit : ContainerControl
     {
         private readonly RepositoryItem mProperties;
         private object mEditValue;
