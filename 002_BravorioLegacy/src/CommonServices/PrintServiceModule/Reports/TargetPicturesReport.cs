@@ -28,11 +28,11 @@ namespace Bravorio.Legacy.CommonServices.PrintServiceModule.Reports
         public TargetPicturesReport()
             : base(false)
         {
-            mXrLabelName.Name = "mXrLabelName";
+            mXrLabelName.Name = "mXrLabelEntryName";
             mXrLabelName.Font = new Font("Arial", 12F, FontStyle.Bold);
             mXrLabelName.LocationF = new PointF(0, 0);
             mXrLabelName.SizeF = new SizeF(425, 25);
-            mXrLabelScore.Name = "mXrLabelScore";
+            mXrLabelScore.Name = "mXrLabelEntryScore";
             mXrLabelScore.Font = new Font("Arial", 12F, FontStyle.Bold);
             mXrLabelScore.LocationF = new PointF(425, 0);
             mXrLabelScore.SizeF = new SizeF(200, 25);
