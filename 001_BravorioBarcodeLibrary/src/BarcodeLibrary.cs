@@ -1547,7 +1547,7 @@ namespace Bravorio.BarcodeLibrary
             barcodeTree.Requery(parent);
             barcodeTree.EnsureVisible(newBarcode);
             barcodeTree.SelectedNode = newBarcode;
-            barcodeTree.SetTreeNodeText(newBarcode, newBarcode.Identifier);
+            barcodeTree.SetTreeNodeText(newBarcode, newBarcode.ToString());
             barcodeControl.Refresh();
         }
 
@@ -1957,6 +1957,7 @@ namespace Bravorio.BarcodeLibrary
                     // The tree's own edit is cancelled, but the node is given the name with the
                     // dots removed, so the new edit starts from the corrected text.
                     barcodeTree.SelectedNode.SetName(e.Label.Replace(".", ""));
+                    e.Node.Text = barcodeTree.SelectedNode.ToString();
                     e.Node.BeginEdit();
                 }
                 else

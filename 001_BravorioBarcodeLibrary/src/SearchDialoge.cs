@@ -163,7 +163,7 @@ namespace Bravorio.BarcodeLibrary
 				if (deepFirstList.Count > 0)
 				{
 					String upperCaseSearchText = textBoxSearchText.Text.ToUpper();
-					if (currentNode == null)
+					if (currentNode == null || !deepFirstList.Contains(currentNode))
 					{
 						currentNode = (ITreeNode)deepFirstList[0];
 					}

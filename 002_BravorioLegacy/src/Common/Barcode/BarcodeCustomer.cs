@@ -373,7 +373,6 @@ namespace Bravorio.Legacy.Common.Barcode
             receiver.CreateGroupsBecauseOfDigitStrings();
             receiver.filter = filter;
             receiver.comment = comment;
-            receiver.isSystem = isSystem;
             receiver.Mode = Mode;
             receiver.ExternalNumber = externalNumber;
             receiver.Legalisation = legalisation;
