@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using Bravorio.Legacy.Common;
 using Bravorio.Legacy.Common.Barcode;
 using Bravorio.Legacy.Common.Dictionary;
+using Bravorio.Legacy.Common.Drawable;
 using Xunit;
 using Bravorio.BarcodeLibrary;
 using Library = Bravorio.BarcodeLibrary.BarcodeLibrary;
@@ -192,15 +193,20 @@ namespace Bravorio.Tests
                 form.BarcodeTree.SelectedNode = club;
                 string before = club.DigitString;
 
-                // Entry > Edit: another group of 7 rounds, legalisation 2, external number 45, OK
+                // Entry > Edit: group 2 on the pistol target as rapid fire, another group of 7
+                // rounds, legalisation 2, external number 45, OK
                 bool edited = false;
                 WhenShown<BarcodeEditor>(editor =>
                 {
                     Field<NumericUpDown>(editor, "numericUpDownLegalisation").Value = 2;
                     Field<NumericUpDown>(editor, "numericUpDownExternalNumber").Value = 45;
+                    var groups = Field<Panel>(editor, "panel_Footer").Controls.OfType<GroupEditor>().ToList();
+                    ComboBox target = Field<ComboBox>(groups[1], "mComboBoxTarget");
+                    target.SelectedItem = target.Items.Cast<object>().Single(t => t.Equals("TARGET_AIR_PISTOL"));
+                    Click(groups[1], "button1");
+                    Assert.Same(groups[1].PracticeGroup.Vcode.Target, Field<DrawableControl>(groups[1], "targetPanel").Drawable);
                     Click(editor, "buttonInsert");
-                    Control footer = Field<Panel>(editor, "panel_Footer");
-                    GroupEditor last = footer.Controls.OfType<GroupEditor>().Last(g => g.Visible);
+                    GroupEditor last = Field<Panel>(editor, "panel_Footer").Controls.OfType<GroupEditor>().Last(g => g.Visible);
                     Assert.Same(last.PracticeGroup, Field<BarcodeCustomer>(editor, "barcodeWorkingCopy").GetPracticeGroup(4));
                     Field<NumericUpDown>(last, "numericUpDown1").Value = 7;
                     Assert.Equal(before, club.DigitString);                  // the original waits for OK
@@ -215,6 +221,8 @@ namespace Bravorio.Tests
                 Assert.StartsWith("72045", club.DigitString);
                 Assert.Equal(5, customer.NumberOfGroups);
                 Assert.Equal(7, customer.GetPracticeGroup(4).NumberOfRounds);
+                Assert.Equal("TARGET_AIR_PISTOL", customer.GetPracticeGroup(1).Vcode.Target.Identifier);
+                Assert.Equal(2, customer.GetPracticeGroup(1).FireKind);
                 Assert.Equal(club.ToString(), TreeNodeOf(form, club).Text);
                 Assert.Same(club, form.BarcodeTree.SelectedNode);
 
@@ -223,12 +231,16 @@ namespace Bravorio.Tests
                 WhenShown<BarcodeEditor>(editor =>
                 {
                     Field<NumericUpDown>(editor, "numericUpDownLegalisation").Value = 5;
+                    ComboBox mode = Field<ComboBox>(editor, "comboBoxMode");
+                    mode.SelectedIndex = 1;
+                    Assert.Same(mode.SelectedItem, Field<BarcodeCustomer>(editor, "barcodeWorkingCopy").GetPracticeGroup(0).Mode);
                     Click(editor, "buttonDelete");
                     Click(editor, "buttonCancel");
                 });
                 Click(form, "mToolStripMenuItemEdit");
                 Assert.Equal(after, club.DigitString);
                 Assert.Equal(5, customer.NumberOfGroups);
+                Assert.Same(customer.Mode, customer.GetPracticeGroup(0).Mode);
                 Assert.Equal(0, Index(club));
             });
         }
