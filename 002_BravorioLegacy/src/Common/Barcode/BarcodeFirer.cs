@@ -7,7 +7,7 @@ namespace Bravorio.Legacy.Common.Barcode
 	/// the six-digit firer number (the firer id 1000000 * legalisation + number of the target
 	/// system).
 	/// </summary>
-	public class BarcodeFirer : Barcode
+	public class BarcodeFirer : BarcodeSimple
 	{
 		private int legalisation;
 		private int firerId;

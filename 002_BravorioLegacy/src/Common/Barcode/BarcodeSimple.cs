@@ -12,6 +12,11 @@ namespace Bravorio.Legacy.Common.Barcode
 		{
 		}
 
+		public BarcodeSimple(Dictionary.Dictionary7 dictionary, string identifier, bool isSystem)
+			: base(dictionary, identifier, isSystem)
+		{
+		}
+
 		public BarcodeSimple(Dictionary.Dictionary7 dictionary, string identifier, string parentIdentifier)
 			: base(dictionary, identifier, parentIdentifier)
 		{
