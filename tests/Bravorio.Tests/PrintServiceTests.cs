@@ -115,6 +115,22 @@ namespace Bravorio.Tests
             Assert.Contains("Trial Version", Printed(report, null));
         }
 
+        [Fact]
+        public void NewMarginsInThePreviewMoveHeaderAndFooterByTheChangeOfPrintableWidth()
+        {
+            var report = new TargetPicturesReport();
+            PointF title = report.FindControl("mXrLabelTitle", true).LocationF;
+            PointF date = report.FindControl("mXrLabelDateTime", true).LocationF;
+
+            // 827 wide with margins of 100: 627 printable; new margins of 50 leave 727, a shift of -100
+            report.PrintingSystem.SetPageSettings(new System.Drawing.Printing.Margins(50, 50, 98, 79), System.Drawing.Printing.PaperKind.A4, "A4", false, new Size(827, 1169));
+
+            Assert.Equal(title.X + 50, report.FindControl("mXrLabelTitle", true).LocationF.X);
+            Assert.Equal(date.X + 100, report.FindControl("mXrLabelDateTime", true).LocationF.X);
+            Assert.Equal(727, report.FindControl("mXrLineHeader", true).WidthF);
+            Assert.Equal(50, report.Margins.Left);
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
