@@ -26,6 +26,15 @@ namespace Bravorio.Tests
             return Math.Abs(actual.R - expected.R) < 40 && Math.Abs(actual.G - expected.G) < 40 && Math.Abs(actual.B - expected.B) < 40;
         }
 
+        private static int Darkest(Bitmap picture, Rectangle area)
+        {
+            int darkest = 255;
+            for (int x = area.Left; x < area.Right; x++)
+                for (int y = area.Top; y < area.Bottom; y++)
+                    darkest = Math.Min(darkest, picture.GetPixel(x, y).R);
+            return darkest;
+        }
+
         private static bool AnyNear(Bitmap picture, Rectangle area, Color expected)
         {
             for (int x = area.Left; x < area.Right; x++)
@@ -70,16 +79,18 @@ namespace Bravorio.Tests
                 Assert.True(AnyNear(picture, new Rectangle(259, 172, 7, 7), last.Item3), "line " + last);
             }
 
-            Assert.True(IsNear(target.GetTargetPicture(new SizeF(400, 400), 96).GetPixel(5, 5), Color.Black));
+            Assert.True(IsNear(target.GetTargetPicture(new SizeF(400, 400), 96).GetPixel(136, 136), Color.Black));
             target.StatusColor = Color.Red;
-            Color status = target.GetTargetPicture(new SizeF(400, 400), 96).GetPixel(5, 5);
+            Color status = target.GetTargetPicture(new SizeF(400, 400), 96).GetPixel(136, 136);
             Assert.True(status.R > 50 && status.G < 20, status.ToString());
 
             target.StatusColor = Color.Transparent;
+            Bitmap plain = target.GetTargetPicture(new SizeF(400, 400), 96);
             target.BorderTexts.TextTop.Text = "DOE John";
             Bitmap withText = target.GetTargetPicture(new SizeF(400, 400), 96);
-            // the text's strip lies light over the black target
-            Assert.True(IsNear(withText.GetPixel(300, 20), Color.Gray));
+            // the text's strip lies light over the target: its ring lines and numbers there are no longer black
+            Rectangle strip = new Rectangle(120, 0, 160, 20);
+            Assert.True(Darkest(plain, strip) < 40 && Darkest(withText, strip) > 60);
             Assert.True(AnyNear(withText, new Rectangle(0, 10, 60, 15), Color.Black));
         }
 
