@@ -202,7 +202,7 @@ namespace DevExpress.XtraEditors
     /// Base of the editors: hosts one Windows Forms control filling it, keeps the settings in
     /// Properties and the value in EditValue.
     /// </summary>
-    public class BaseEdit : Control
+    public class BaseEdit : ContainerControl
     {
         private readonly RepositoryItem mProperties;
         private object mEditValue;
@@ -219,6 +219,16 @@ namespace DevExpress.XtraEditors
         }
 
         public event EventHandler EditValueChanged;
+
+        /// <summary>Enter moves the focus to the next control.</summary>
+        public bool EnterMoveNextControl { get; set; }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (EnterMoveNextControl && e.KeyCode == Keys.Enter && Parent != null)
+                Parent.SelectNextControl(this, true, true, true, true);
+        }
 
         public virtual object EditValue
         {
