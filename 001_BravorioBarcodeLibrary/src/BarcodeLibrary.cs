@@ -946,10 +946,10 @@ namespace Bravorio.BarcodeLibrary
                 else
                 {
                     // Passende Kundendatei für die Projekt-Version suchen
-                    string workingProjectDir = "_" + companyFolder;
-                    // The FileVersion setting stores the folder name with a leading underscore; a
-                    // folder "X" is stored as "_X". It is written only when it changes, which
-                    // avoids saving settings on every start.
+                    string workingProjectDir = mProjectFileContainer.CurrentVersion.ToString();
+                    // The FileVersion setting stores the version as the container names it, the
+                    // form it compares and the settings dialog stores. It is written only when it
+                    // changes, which avoids saving settings on every start.
                     if (Properties.Settings.Default.FileVersion != workingProjectDir)
                     {
                         Properties.Settings.Default.FileVersion = workingProjectDir;
@@ -1646,6 +1646,7 @@ namespace Bravorio.BarcodeLibrary
 
                 menuItemInsert.Text = dictionary["INSERT"];
                 menuItemInsertBarcodeCustomer.Text = dictionary["CUSTOMER_BARCODE"];
+                menuItemInsertBarcodeSimple.Text = dictionary["BARCODE"];
                 menuItemInsertFirerInfo.Text = dictionary["FIRER_INFO"];
                 menuItemInsertDirectory.Text = dictionary["DIRECTORY"];
 

@@ -7,6 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
@@ -63,6 +64,7 @@ namespace Bravorio.Tests
             {
                 try
                 {
+                    timers = new List<System.Windows.Forms.Timer>();
                     var form = new Program();
                     string configPath = config;
                     Field(form, "mProjectFileContainer").SetValue(form, new ProjectFileContainer((string)settings["FileVersion"], ref configPath));
@@ -71,11 +73,12 @@ namespace Bravorio.Tests
                         try { job(form); }
                         catch (Exception ex) { error = ex; }
                         if (!close)
-                            Answer<Form>(dialog => dialog.DialogResult = DialogResult.No);
+                            Answer<Form>(dialog => dialog.DialogResult = DialogResult.No, "MessageBoxForm");
                         if (!form.IsDisposed)
                             form.Close();
                     };
                     Application.Run(form);
+                    timers.ForEach(timer => timer.Dispose());
                 }
                 catch (Exception ex) { error = error ?? ex; }
             });
@@ -87,26 +90,35 @@ namespace Bravorio.Tests
                 throw new Exception("in the main window", error);
         }
 
+        /// <summary>The answer timers of the window running on this thread, stopped when it closes.</summary>
+        [ThreadStatic] static List<System.Windows.Forms.Timer> timers;
+
         static FieldInfo Field(object target, string name)
         {
             return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
         }
 
+        static ToolStripMenuItem Menu(Program form, string menuItem)
+        {
+            return (ToolStripMenuItem)Field(form, menuItem).GetValue(form);
+        }
+
         static void Click(Program form, string menuItem)
         {
-            ((ToolStripMenuItem)Field(form, menuItem).GetValue(form)).PerformClick();
+            Menu(form, menuItem).PerformClick();
         }
 
         /// <summary>
         /// Answers the next modal dialog of type T that opens on this thread: a timer finds it among
         /// the open forms and hands it to answer, which sets its result or closes it.
         /// </summary>
-        static void Answer<T>(Action<T> answer) where T : Form
+        static void Answer<T>(Action<T> answer, string typeName = null) where T : Form
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timers.Add(timer);
             timer.Tick += (s, e) =>
             {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal && f.Visible && !(f is Program));
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal && f.Visible && !(f is Program) && (typeName == null || f.GetType().Name == typeName));
                 if (dialog != null)
                 {
                     timer.Stop();
@@ -122,10 +134,9 @@ namespace Bravorio.Tests
         {
             Answer<Form>(dialog =>
             {
-                Assert.Equal("MessageBoxForm", dialog.GetType().Name);
                 asked.Add(dialog.Text + ": " + Field(dialog, "msgbox_text").GetValue(dialog));
                 dialog.DialogResult = result;
-            });
+            }, "MessageBoxForm");
         }
 
         static int Ink(Bitmap page)
@@ -308,6 +319,104 @@ namespace Bravorio.Tests
             {
                 if (!existed)
                     File.Delete(scPrograms);
+            }
+        }
+
+        [Fact]
+        public void SettingsStoresTheChoicesRetranslatesAndAsksToRestartForAnotherSystem()
+        {
+            string export = Path.Combine(temp, "export");
+            var asked = new List<string>();
+            Run(form =>
+            {
+                Answer<Bravorio.BarcodeLibrary.Forms.SettingsDialog>(dialog =>
+                {
+                    var languages = (ComboBox)Field(dialog, "mComboBoxLanguage").GetValue(dialog);
+                    languages.SelectedItem = languages.Items.Cast<object>().First(language => language.Equals("GERMAN"));
+                    ((TextBox)Field(dialog, "mTextBoxPath").GetValue(dialog)).Text = export;
+                    ((Button)Field(dialog, "mButtonOk").GetValue(dialog)).PerformClick();
+                });
+                Click(form, "menuItemSettings");
+                Assert.Equal("GERMAN", settings["ApplicationLanguage"]);
+                Assert.Equal(export, settings["ExportPath"]);
+                Assert.Equal("Speichern", Menu(form, "menuItemSave").Text);
+                Assert.Equal("Strichcode", Menu(form, "menuItemInsertBarcodeSimple").Text);
+                Assert.Equal("Freie Serien", Select(form, b => b.Identifier == "FOLDER_FREE_SERIES").Text);
+
+                Answer<Bravorio.BarcodeLibrary.Forms.SettingsDialog>(dialog =>
+                {
+                    ((ComboBox)Field(dialog, "mComboBoxSystem").GetValue(dialog)).SelectedItem = settings["SA_Version_9002_Text"];
+                    AnswerMessageBox(DialogResult.Cancel, asked);
+                    ((Button)Field(dialog, "mButtonOk").GetValue(dialog)).PerformClick();
+                });
+                Click(form, "menuItemSettings");
+                Assert.Equal("9002", settings["SA_Version"]);
+                Assert.Equal("_1", settings["FileVersion"]);                 // 9002 has no data version here
+            });
+            Assert.Equal(new[] { "Neustart erforderlich: Die Änderung wirkt nach einem Neustart. Jetzt neu starten?" }, asked);
+        }
+
+        [Fact]
+        public void TheDataVersionIsStoredAsTheContainerComparesIt()
+        {
+            foreach (string file in Directory.GetFiles(config, "*_1.*"))
+            {
+                File.Copy(file, file.Replace("_1.", "2."));
+                File.Move(file, file.Replace("_1.", "3."));
+            }
+            settings["FileVersion"] = "2";
+            Run(form => Assert.EndsWith(": 2", form.Text));
+            Assert.Equal("2", settings["FileVersion"]);
+            Run(form => Assert.EndsWith(": 2", form.Text));
+        }
+
+        [Fact]
+        public void AboutShowsTheProgramsNameVersionAndCopyright()
+        {
+            Run(form =>
+            {
+                var labels = new List<string>();
+                Answer<Bravorio.Legacy.Common.Controls.AboutBox>(dialog =>
+                {
+                    foreach (string label in new[] { "mLabelProductName", "mLabelVersion", "mLabelCopyright" })
+                        labels.Add(((Control)Field(dialog, label).GetValue(dialog)).Text);
+                    dialog.Close();
+                });
+                Click(form, "menuItemAbout");
+                Assert.Equal(new[] { "Barcode library", "Version " + typeof(Program).Assembly.GetName().Version.ToString(3), "Copyright © BRAVORIO AG" }, labels);
+            });
+        }
+
+        [Fact]
+        public void HelpOpensTheManualOfTheLanguageOrTheEnglishOneAndIsHiddenWithoutOne()
+        {
+            Run(form => Assert.False(Menu(form, "menuItemHelpItem").Available));
+
+            // the manual here is a script that notes it was opened
+            string help = Path.Combine(Application.StartupPath, "Help");
+            string manual = Path.Combine(help, "BarcodeLibrary_English.pdf");
+            string opened = Path.Combine(temp, "opened");
+            bool existed = Directory.Exists(help);
+            Directory.CreateDirectory(help);
+            try
+            {
+                File.WriteAllText(manual, "#!/bin/sh\necho \"$0\" > " + opened + "\n");
+                Process.Start("chmod", "+x \"" + manual + "\"").WaitForExit();
+                settings["ApplicationLanguage"] = "GERMAN";
+                Run(form =>
+                {
+                    Assert.True(Menu(form, "menuItemHelpItem").Available);
+                    Click(form, "menuItemHelpItem");
+                });
+                for (int i = 0; i < 100 && !File.Exists(opened); i++)
+                    Thread.Sleep(50);
+                Assert.Equal(manual, File.ReadAllText(opened).Trim());
+            }
+            finally
+            {
+                File.Delete(manual);
+                if (!existed)
+                    Directory.Delete(help);
             }
         }
 

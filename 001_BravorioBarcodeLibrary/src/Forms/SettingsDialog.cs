@@ -307,11 +307,15 @@ namespace Bravorio.BarcodeLibrary.Forms
                 restartRequired = true;
             }
 
-            value = mComboBoxSoftwareVersion.SelectedItem.ToString();
-            if (value != Properties.Settings.Default.FileVersion)
+            // A system without data versions leaves nothing selected and the stored one unchanged.
+            if (mComboBoxSoftwareVersion.SelectedItem != null)
             {
-                Properties.Settings.Default.FileVersion = value;
-                restartRequired = true;
+                value = mComboBoxSoftwareVersion.SelectedItem.ToString();
+                if (value != Properties.Settings.Default.FileVersion)
+                {
+                    Properties.Settings.Default.FileVersion = value;
+                    restartRequired = true;
+                }
             }
 
             // Saved before asking, so declining the restart still keeps the new values for the
