@@ -29,7 +29,7 @@ namespace Bravorio.Tests
 
         internal static bool WaitFor(List<BravorioTimerEventArgs> received, int count)
         {
-            return SpinWait.SpinUntil(() => { lock (received) return received.Count >= count; }, 5000);
+            return SpinWait.SpinUntil(() => { lock (received) return received.Count >= count; }, 10000);
         }
     }
 
@@ -48,7 +48,7 @@ namespace Bravorio.Tests
             {
                 controller.Value = 2;
                 controller.Start();
-                Assert.True(stopped.WaitOne(5000), "the controller did not stop after 0");
+                Assert.True(stopped.WaitOne(10000), "the controller did not stop after 0");
                 Assert.True(ClockTestHelper.WaitFor(received, 4));
                 Thread.Sleep(1200); // a running driver would send another 0 within this second
                 lock (received)

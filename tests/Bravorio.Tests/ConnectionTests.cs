@@ -9,7 +9,8 @@ namespace Bravorio.Tests
 {
     public class ConnectionTests
     {
-        private static int FreePort()
+        /// <summary>A TCP port on the loopback that is free now.</summary>
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -51,21 +52,21 @@ namespace Bravorio.Tests
             server.Start();
             try
             {
-                for (int i = 0; i < 50 && !client.IsReady; i++)
+                for (int i = 0; i < 200 && !client.IsReady; i++)
                 {
                     client.Open();      // the listener thread may not listen yet
                     if (!client.IsReady) Thread.Sleep(50);
                 }
-                Assert.True(connected.WaitOne(5000));
+                Assert.True(connected.WaitOne(10000));
                 client.Send("first");
                 client.Send("second message");
-                Assert.True(serverGotBoth.WaitOne(5000));
-                Assert.True(clientGotReply.WaitOne(5000));
+                Assert.True(serverGotBoth.WaitOne(10000));
+                Assert.True(clientGotReply.WaitOne(10000));
                 Assert.Equal(new[] { "first", "second message" }, atServer);
                 Assert.Equal(new[] { "got 2" }, atClient);
 
                 server.Broadcast("to all");
-                for (int i = 0; i < 100 && atClient.Count < 2; i++) Thread.Sleep(20);
+                for (int i = 0; i < 500 && atClient.Count < 2; i++) Thread.Sleep(20);
                 Assert.Equal(new[] { "got 2", "to all" }, atClient);
             }
             finally

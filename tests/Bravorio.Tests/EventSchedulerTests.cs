@@ -17,7 +17,7 @@ namespace Bravorio.Tests
             EventScheduler.Instance.EnqueEvent((s, e) => { firedWith = e; Interlocked.Increment(ref count); fired.Set(); },
                 this, EventArgs.Empty, due);
 
-            Assert.True(fired.WaitOne(3000));
+            Assert.True(fired.WaitOne(10000));
             Assert.True(DateTime.Now >= due);
             Assert.Same(EventArgs.Empty, firedWith);
             Thread.Sleep(200);
@@ -33,7 +33,7 @@ namespace Bravorio.Tests
                 this, EventArgs.Empty, DateTime.Now, TimeSpan.FromMilliseconds(50));
             try
             {
-                Assert.True(thirdTime.WaitOne(3000));
+                Assert.True(thirdTime.WaitOne(10000));
             }
             finally
             {

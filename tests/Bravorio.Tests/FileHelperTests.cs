@@ -28,15 +28,6 @@ namespace Bravorio.Tests
             Directory.Delete(mFolder, true);
         }
 
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         private static Process StartFtpServer(string folder, int port)
         {
             var server = Process.Start(new ProcessStartInfo("/usr/bin/python3",
@@ -77,7 +68,7 @@ namespace Bravorio.Tests
             string served = Path.Combine(mFolder, "served");
             string root = Path.Combine(mFolder, "Share", "DATA", "Out");
             Directory.CreateDirectory(served);
-            int port = FreePort();
+            int port = ConnectionTests.FreePort();
             string ftpRoot = string.Format(":ftp,hostname=127.0.0.1:{0},username=bravorio,password=secret,directory=results", port);
             Process server = StartFtpServer(served, port);
             string errors = string.Empty;
@@ -145,7 +136,7 @@ namespace Bravorio.Tests
                 hanging.Stop();
 
                 // a server that is not there: the job is tried again and then given up
-                string deadRoot = string.Format(":ftp,hostname=127.0.0.1:{0},username=u,password=p,directory=x", FreePort());
+                string deadRoot = string.Format(":ftp,hostname=127.0.0.1:{0},username=u,password=p,directory=x", ConnectionTests.FreePort());
                 FileHelper.Instance.DumpDocumentToFile(new byte[] { 1 }, new[] { deadRoot }, "d.txt");
                 Assert.True(gaveUp.WaitOne(20000));
                 Assert.Contains("Could not send 'd.txt'", errors);

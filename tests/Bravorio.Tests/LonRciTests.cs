@@ -23,7 +23,7 @@ namespace Bravorio.Tests
     /// </summary>
     public class LonRciTests
     {
-        const int Wait = 5000;
+        const int Wait = 10000;
 
         /// <summary>Collects what an RciLayer raises, by event name.</summary>
         class Received

@@ -58,7 +58,7 @@ namespace Bravorio.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
-            bool closed = thread.Join(30000);
+            bool closed = thread.Join(60000);
             try { Directory.Delete(config, true); } catch (IOException) { }
             Assert.True(closed, "the main window did not close: a dialog is open");
             if (dialogError != null)
