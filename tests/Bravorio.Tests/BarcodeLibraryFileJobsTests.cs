@@ -152,14 +152,9 @@ namespace Bravorio.Tests
         static TreeNode Select(Program form, Func<Barcode, bool> which)
         {
             var treeView = (TreeView)form.BarcodeTree.Controls[0];
-            TreeNode node = treeView.Nodes.Cast<TreeNode>().SelectMany(Flatten).First(n => which((Barcode)n.Tag));
+            TreeNode node = treeView.Nodes.Cast<TreeNode>().SelectMany(BarcodeLibraryProgramTests.Flatten).First(n => which((Barcode)n.Tag));
             treeView.SelectedNode = node;
             return node;
-        }
-
-        static IEnumerable<TreeNode> Flatten(TreeNode node)
-        {
-            return new[] { node }.Concat(node.Nodes.Cast<TreeNode>().SelectMany(Flatten));
         }
 
         [Fact]
@@ -295,7 +290,7 @@ namespace Bravorio.Tests
         public void CreateShortcutFileWritesTheProgramsOfTheFolderAndKeepsANamedCopy()
         {
             string scPrograms = Path.Combine(Application.StartupPath, "SCPrograms.ini");
-            bool existed = File.Exists(scPrograms);
+            byte[] existing = File.Exists(scPrograms) ? File.ReadAllBytes(scPrograms) : null;
             try
             {
                 Run(form =>
@@ -317,8 +312,10 @@ namespace Bravorio.Tests
             }
             finally
             {
-                if (!existed)
+                if (existing == null)
                     File.Delete(scPrograms);
+                else
+                    File.WriteAllBytes(scPrograms, existing);
             }
         }
 
@@ -376,14 +373,18 @@ namespace Bravorio.Tests
             Run(form =>
             {
                 var labels = new List<string>();
+                Image icon = null;
                 Answer<Bravorio.Legacy.Common.Controls.AboutBox>(dialog =>
                 {
-                    foreach (string label in new[] { "mLabelProductName", "mLabelVersion", "mLabelCopyright" })
-                        labels.Add(((Control)Field(dialog, label).GetValue(dialog)).Text);
+                    foreach (string label in new[] { "Text", "mLabelProductName", "mLabelVersion", "mLabelCopyright", "mTextBoxDescription" })
+                        labels.Add(label == "Text" ? dialog.Text : ((Control)Field(dialog, label).GetValue(dialog)).Text);
+                    icon = ((PictureBox)Field(dialog, "mPictureBoxApplicationIcon").GetValue(dialog)).Image;
                     dialog.Close();
                 });
                 Click(form, "menuItemAbout");
-                Assert.Equal(new[] { "Barcode library", "Version " + typeof(Program).Assembly.GetName().Version.ToString(3), "Copyright © BRAVORIO AG" }, labels);
+                Assert.Equal(new[] { "About Barcode library", "Barcode library", "Version " + typeof(Program).Assembly.GetName().Version.ToString(3), "Copyright © BRAVORIO AG" }, labels.Take(4));
+                Assert.Contains("Bravorio.Legacy", labels[4]);          // the loaded modules
+                Assert.NotNull(icon);
             });
         }
 
@@ -400,7 +401,8 @@ namespace Bravorio.Tests
             Directory.CreateDirectory(help);
             try
             {
-                File.WriteAllText(manual, "#!/bin/sh\necho \"$0\" > " + opened + "\n");
+                // written aside and moved, so that the file is whole once it is there
+                File.WriteAllText(manual, "#!/bin/sh\necho \"$0\" > " + opened + ".part && mv " + opened + ".part " + opened + "\n");
                 Process.Start("chmod", "+x \"" + manual + "\"").WaitForExit();
                 settings["ApplicationLanguage"] = "GERMAN";
                 Run(form =>
@@ -408,7 +410,7 @@ namespace Bravorio.Tests
                     Assert.True(Menu(form, "menuItemHelpItem").Available);
                     Click(form, "menuItemHelpItem");
                 });
-                for (int i = 0; i < 100 && !File.Exists(opened); i++)
+                for (int i = 0; i < 400 && !File.Exists(opened); i++)
                     Thread.Sleep(50);
                 Assert.Equal(manual, File.ReadAllText(opened).Trim());
             }

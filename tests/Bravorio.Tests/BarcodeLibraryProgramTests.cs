@@ -4,6 +4,7 @@
  * GUI tests share the collection "GUI" so that no two windows run their message loops at once.
  */
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -13,6 +14,56 @@ using Xunit;
 
 namespace Bravorio.Tests
 {
+    [CollectionDefinition("GUI")]
+    public class GuiCollection : ICollectionFixture<HomeFilesRestorer>
+    {
+    }
+
+    /// <summary>
+    /// Puts back what the program and Mono's file dialog write into the user's home (the stored
+    /// program settings, user.config; Mono's ~/.mono/mwf_config) once all GUI tests have run.
+    /// </summary>
+    public sealed class HomeFilesRestorer : IDisposable
+    {
+        readonly string data = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+        readonly Dictionary<string, byte[]> before = new Dictionary<string, byte[]>();
+
+        public HomeFilesRestorer()
+        {
+            foreach (string file in Files())
+                before[file] = File.ReadAllBytes(file);
+        }
+
+        static IEnumerable<string> Folders(string folder)
+        {
+            try { return Directory.GetDirectories(folder); }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException) { return new string[0]; }
+        }
+
+        /// <summary>data/company/program_evidence/[version/]user.config, and Mono's dialog settings.</summary>
+        List<string> Files()
+        {
+            var programs = Folders(data).SelectMany(Folders).ToList();
+            var files = programs.Concat(programs.SelectMany(Folders)).Select(f => Path.Combine(f, "user.config")).ToList();
+            files.Add(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".mono", "mwf_config"));
+            return files.Where(File.Exists).ToList();
+        }
+
+        public void Dispose()
+        {
+            foreach (string file in Files().Where(f => !before.ContainsKey(f)))
+            {
+                File.Delete(file);
+                for (var folder = new DirectoryInfo(Path.GetDirectoryName(file));
+                     folder.FullName.StartsWith(data + Path.DirectorySeparatorChar) && !folder.EnumerateFileSystemInfos().Any();
+                     folder = folder.Parent)
+                    folder.Delete();
+            }
+            foreach (var file in before)
+                File.WriteAllBytes(file.Key, file.Value);
+        }
+    }
+
     [Collection("GUI")]
     public class BarcodeLibraryProgramTests
     {
@@ -90,7 +141,7 @@ namespace Bravorio.Tests
                 Assert.Equal(file.Value, File.ReadAllText(file.Key));
         }
 
-        static System.Collections.Generic.IEnumerable<TreeNode> Flatten(TreeNode node)
+        internal static IEnumerable<TreeNode> Flatten(TreeNode node)
         {
             return new[] { node }.Concat(node.Nodes.Cast<TreeNode>().SelectMany(Flatten));
         }
