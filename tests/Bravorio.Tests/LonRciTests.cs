@@ -61,6 +61,7 @@ namespace Bravorio.Tests
             string registryKey = @"Software\LonWorks\DeviceDrivers\BravorioTest" + Guid.NewGuid().ToString("N");
             string xlonName = "LON-test-" + Guid.NewGuid().ToString("N");
             string logPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            bool softwareExisted = Registry.LocalMachine.OpenSubKey("Software") != null;
             bool lonWorksExisted = Registry.LocalMachine.OpenSubKey(@"Software\LonWorks") != null;
             ILonConnection connection = null;
             try
@@ -142,7 +143,8 @@ namespace Bravorio.Tests
             {
                 if (connection != null) LonDriverPool.RemoveConnection(connection);
                 if (!sni) Registry.LocalMachine.DeleteSubKeyTree(registryKey, false);
-                foreach (string key in lonWorksExisted ? new string[0] : new[] { @"Software\LonWorks\DeviceDrivers", @"Software\LonWorks" })
+                var made = lonWorksExisted ? new string[0] : new[] { @"Software\LonWorks\DeviceDrivers", @"Software\LonWorks" };
+                foreach (string key in softwareExisted ? made : made.Concat(new[] { "Software" }))
                 {
                     try { Registry.LocalMachine.DeleteSubKey(key, false); }
                     catch (InvalidOperationException) { } // still holds another run's device
