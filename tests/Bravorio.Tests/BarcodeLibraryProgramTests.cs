@@ -5,6 +5,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -20,8 +21,9 @@ namespace Bravorio.Tests
     }
 
     /// <summary>
-    /// Puts back what the program and Mono's file dialog write into the user's home (the stored
-    /// program settings, user.config; Mono's ~/.mono/mwf_config) once all GUI tests have run.
+    /// The GUI tests start the program with the settings of a new installation, and afterwards put
+    /// back what the program and Mono's file dialog write into the user's home (the stored program
+    /// settings, user.config; Mono's ~/.mono/mwf_config).
     /// </summary>
     public sealed class HomeFilesRestorer : IDisposable
     {
@@ -32,6 +34,12 @@ namespace Bravorio.Tests
         {
             foreach (string file in Files())
                 before[file] = File.ReadAllBytes(file);
+            // the program starts as newly installed, whatever settings an earlier or parallel run left there
+            var settings = (ApplicationSettingsBase)typeof(Bravorio.BarcodeLibrary.BarcodeLibrary).Assembly
+                .GetType("Bravorio.BarcodeLibrary.Properties.Settings").GetProperty("Default").GetValue(null);
+            foreach (SettingsProperty property in settings.Properties)
+                if (property.Attributes.ContainsKey(typeof(UserScopedSettingAttribute)))
+                    settings[property.Name] = property.DefaultValue;
         }
 
         static IEnumerable<string> Folders(string folder)
