@@ -68,17 +68,6 @@ namespace DevExpress.XtraEditors.Controls
             OnChanged();
         }
 
-        public void Clear()
-        {
-            mItems.Clear();
-            OnChanged();
-        }
-
-        public int IndexOf(T item)
-        {
-            return mItems.IndexOf(item);
-        }
-
         public IEnumerator GetEnumerator()
         {
             return mItems.GetEnumerator();

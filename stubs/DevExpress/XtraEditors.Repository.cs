@@ -176,21 +176,11 @@ namespace DevExpress.XtraEditors.Repository
             set { mDisplayMember = value; OnPropertiesChanged(); }
         }
 
-        public string ValueMember { get; set; } = string.Empty;
         public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
         public string NullText { get; set; } = string.Empty;
         public int PopupWidth { get; set; }
         public int SortColumnIndex { get; set; }
         public bool UseCtrlScroll { get; set; }
-
-        /// <summary>The value an item of the data source stands for: itself, or its ValueMember.</summary>
-        public object GetValue(object item)
-        {
-            if (item == null || string.IsNullOrEmpty(ValueMember))
-                return item;
-            PropertyDescriptor property = TypeDescriptor.GetProperties(item)[ValueMember];
-            return property != null ? property.GetValue(item) : null;
-        }
     }
 
     public class RepositoryItemCheckEdit : RepositoryItem

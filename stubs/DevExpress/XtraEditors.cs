@@ -377,7 +377,7 @@ namespace DevExpress.XtraEditors
             int index = -1;
             for (int i = 0; i < mComboBox.Items.Count; i++)
             {
-                if (Equals(Properties.GetValue(mComboBox.Items[i]), EditValue))
+                if (Equals(mComboBox.Items[i], EditValue))
                     index = i;
             }
             mFilling = true;
@@ -388,7 +388,7 @@ namespace DevExpress.XtraEditors
         private void ComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (!mFilling)
-                base.EditValue = Properties.GetValue(mComboBox.SelectedItem);
+                base.EditValue = mComboBox.SelectedItem;
         }
 
         protected override void OnPropertiesChanged()
