@@ -11,8 +11,6 @@ namespace DevExpress.Xpo
 {
     public class Session
     {
-        public bool IsObjectsLoading { get; set; }
-
         /// <summary>
         /// Where the mapper writes the object to its database; this stand-in has none.
         /// </summary>
@@ -31,20 +29,18 @@ namespace DevExpress.Xpo
         protected XPBaseObject(Session session)
         {
             Session = session;
-            if (session == null || !session.IsObjectsLoading)
-            {
-                AfterConstruction();
-            }
+            AfterConstruction();
         }
 
         public Session Session { get; private set; }
 
         /// <summary>
-        /// True while the object's session loads objects.
+        /// True while the object's session loads it from the database; the stand-in session has none
+        /// and loads nothing.
         /// </summary>
         public bool IsLoading
         {
-            get { return Session != null && Session.IsObjectsLoading; }
+            get { return false; }
         }
 
         public bool IsSaving { get; private set; }
