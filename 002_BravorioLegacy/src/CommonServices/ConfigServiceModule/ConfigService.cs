@@ -60,11 +60,6 @@ namespace Bravorio.Legacy.CommonServices.ConfigServiceModule
             }
         }
 
-        public string SettingsFile
-        {
-            get { return mSettingsFile; }
-        }
-
         #region IConfigService Member
 
         public IConfigCategory GetOrRegisterCategory(string name, string caption, double sortPosition, Bitmap icon)
