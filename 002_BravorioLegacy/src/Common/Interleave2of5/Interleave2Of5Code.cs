@@ -10,7 +10,7 @@ namespace Bravorio.Legacy.Common.Interleave2of5
     /// </summary>
     public class Interleave2Of5Code : Drawable.IDrawable
     {
-        public const float WIDE_NARROW_RATIO = 2.5f;
+        private const float WIDE_NARROW_RATIO = 2.5f;
         private const float QUIET_ZONE = 10.0f;
 
         // wide (true) and narrow (false) elements of each digit
@@ -51,7 +51,7 @@ namespace Bravorio.Legacy.Common.Interleave2of5
         /// <summary>
         /// The bar (true) and space (false) widths in narrow units, from start to stop.
         /// </summary>
-        public ArrayList GetElements()
+        private ArrayList GetElements()
         {
             ArrayList elements = new ArrayList();
             for (int i = 0; i < 4; i++)
