@@ -60,7 +60,7 @@ namespace Bravorio.Tests
         void Run(Action<Program> job, bool close = false)
         {
             Exception error = null;
-            var thread = new Thread(() =>
+            BarcodeLibraryProgramTests.RunOnStaThread(() =>
             {
                 try
                 {
@@ -82,10 +82,6 @@ namespace Bravorio.Tests
                 }
                 catch (Exception ex) { error = error ?? ex; }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
-            Assert.True(thread.Join(60000), "the main window did not close: a dialog is open");
             if (error != null)
                 throw new Exception("in the main window", error);
         }

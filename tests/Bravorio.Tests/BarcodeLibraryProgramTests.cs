@@ -82,7 +82,7 @@ namespace Bravorio.Tests
         static void RunMainWindow(Action<Bravorio.BarcodeLibrary.BarcodeLibrary> check)
         {
             Exception error = null;
-            var thread = new Thread(() =>
+            RunOnStaThread(() =>
             {
                 try
                 {
@@ -97,12 +97,18 @@ namespace Bravorio.Tests
                 }
                 catch (Exception ex) { error = error ?? ex; }
             });
+            if (error != null)
+                throw new Exception("in the main window", error);
+        }
+
+        /// <summary>Runs a window's message loop on an STA thread; fails when it does not end within a minute (a dialog open).</summary>
+        internal static void RunOnStaThread(ThreadStart body)
+        {
+            var thread = new Thread(body);
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
             Assert.True(thread.Join(60000), "the main window did not close: a dialog is open");
-            if (error != null)
-                throw new Exception("in the main window", error);
         }
 
         static int AssertTreeMirrorsModel(TreeNodeCollection nodes, Barcode parent)

@@ -37,7 +37,7 @@ namespace Bravorio.Tests
                 File.Copy(file, Path.Combine(config, Path.GetFileName(file)));
             Exception error = null;
             dialogError = null;
-            var thread = new Thread(() =>
+            ThreadStart run = () =>
             {
                 try
                 {
@@ -54,13 +54,15 @@ namespace Bravorio.Tests
                     Application.Run(form);
                 }
                 catch (Exception ex) { error = error ?? ex; }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
-            bool closed = thread.Join(60000);
-            try { Directory.Delete(config, true); } catch (IOException) { }
-            Assert.True(closed, "the main window did not close: a dialog is open");
+            };
+            try
+            {
+                BarcodeLibraryProgramTests.RunOnStaThread(run);
+            }
+            finally
+            {
+                try { Directory.Delete(config, true); } catch (IOException) { }
+            }
             if (dialogError != null)
                 throw new Exception("in a dialog", dialogError);
             if (error != null)
