@@ -43,5 +43,20 @@ namespace Bravorio.Tests
             Thread.Sleep(200);
             Assert.Equal(stoppedAt, count);
         }
+
+        [Fact]
+        public void CyclicEventStoppedWhileItRunsIsNotQueuedAgain()
+        {
+            int count = 0;
+            var later = new ManualResetEvent(false);
+            // the handler itself stops the scheduler, so it is still running when the queue is emptied
+            EventScheduler.Instance.EnqueEvent((s, e) => { Interlocked.Increment(ref count); EventScheduler.Instance.StopEventScheduler(); },
+                this, EventArgs.Empty, DateTime.Now, TimeSpan.FromMilliseconds(50));
+            Thread.Sleep(800);
+            EventScheduler.Instance.EnqueEvent((s, e) => later.Set(), this, EventArgs.Empty, DateTime.Now.AddMilliseconds(200));
+            Assert.True(later.WaitOne(10000));
+            Thread.Sleep(200);
+            Assert.Equal(1, count);
+        }
     }
 }

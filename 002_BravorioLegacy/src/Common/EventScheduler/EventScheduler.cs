@@ -142,7 +142,11 @@ namespace Bravorio.Legacy.Common.EventScheduler
                      // The next time counts from the planned time, not from now: due at 10:00:00
                      // with a 5 s cycle, it is next due at 10:00:05 even if it ran late.
                      ed.NextExecutionTime = ed.NextExecutionTime.Add(ed.CycleTime);
-                     InsertEventDescriptor(ed);
+                     lock (sInstance)
+                     {
+                        // not filed again when StopEventScheduler came while the handler ran
+                        if (mRunning) InsertEventDescriptor(ed);
+                     }
                   }
                }
             }
