@@ -163,6 +163,16 @@ namespace Bravorio.Tests
                 for (int i = 0; i < 5; i++)
                     folder.Add((Barcode)entry.Clone());
                 List<Bitmap> pages = null, again = null;
+                // Mono's preview control, when it gets to draw, says "No printers are installed" in a message box of its own
+                var noPrinters = new System.Windows.Forms.Timer { Interval = 50 };
+                timers.Add(noPrinters);
+                noPrinters.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.OfType<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible
+                        && ((string)Field(f, "msgbox_text").GetValue(f)).Contains("printer")).ToList())
+                        box.DialogResult = DialogResult.OK;
+                };
+                noPrinters.Start();
                 Answer<PrintPreviewDialog>(dialog =>
                 {
                     pages = PrintPages(dialog.Document);
