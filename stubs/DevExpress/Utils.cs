@@ -28,7 +28,6 @@ namespace DevExpress.Utils
     public class AppearanceObject
     {
         private Color mBackColor = Color.Empty;
-        private Color mForeColor = Color.Empty;
         private Font mFont;
         private Image mImage;
 
@@ -41,12 +40,6 @@ namespace DevExpress.Utils
         {
             get { return mBackColor; }
             set { mBackColor = value; Options.UseBackColor = !value.IsEmpty; OnChanged(); }
-        }
-
-        public Color ForeColor
-        {
-            get { return mForeColor; }
-            set { mForeColor = value; OnChanged(); }
         }
 
         public Font Font
@@ -66,13 +59,11 @@ namespace DevExpress.Utils
         public Image PressedImage { get; set; }
         public LinearGradientMode GradientMode { get; set; }
 
-        /// <summary>Gives the control the colours and font that are set here.</summary>
+        /// <summary>Gives the control the back colour and font that are set here.</summary>
         public void ApplyTo(Control control)
         {
             if (Options.UseBackColor && !mBackColor.IsEmpty)
                 control.BackColor = mBackColor;
-            if (!mForeColor.IsEmpty)
-                control.ForeColor = mForeColor;
             if (mFont != null)
                 control.Font = mFont;
             control.Invalidate();

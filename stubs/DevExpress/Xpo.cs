@@ -87,10 +87,7 @@ namespace DevExpress.Xpo
     {
         public OptimisticLockingAttribute(bool enabled)
         {
-            Enabled = enabled;
         }
-
-        public bool Enabled { get; private set; }
     }
 
     [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property | AttributeTargets.Class)]
@@ -102,10 +99,7 @@ namespace DevExpress.Xpo
 
         public PersistentAttribute(string mapTo)
         {
-            MapTo = mapTo;
         }
-
-        public string MapTo { get; private set; }
     }
 
     [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]

@@ -172,15 +172,8 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemTrackBar : RepositoryItem
     {
-        private int mMinimum;
         private int mMaximum = 10;
         private Orientation mOrientation;
-
-        public int Minimum
-        {
-            get { return mMinimum; }
-            set { mMinimum = value; OnPropertiesChanged(); }
-        }
 
         public int Maximum
         {
@@ -512,7 +505,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A track bar between Properties.Minimum and Maximum; EditValue is the int Value.</summary>
+    /// <summary>A track bar between 0 and Properties.Maximum; EditValue is the int Value.</summary>
     public class TrackBarControl : BaseEdit, ISupportInitialize
     {
         private readonly TrackBar mTrackBar = new TrackBar();
@@ -557,8 +550,7 @@ namespace DevExpress.XtraEditors
         protected override void OnPropertiesChanged()
         {
             mSetting = true;
-            mTrackBar.Minimum = Properties.Minimum;
-            mTrackBar.Maximum = Math.Max(Properties.Minimum, Properties.Maximum);
+            mTrackBar.Maximum = Properties.Maximum;
             mTrackBar.Orientation = Properties.Orientation;
             mTrackBar.Enabled = !Properties.ReadOnly;
             mSetting = false;

@@ -40,28 +40,11 @@ namespace DevExpress.XtraEditors.Controls
     {
         public LookUpColumnInfo(string fieldName, int width, string caption)
         {
-            FieldName = fieldName;
-            Width = width;
-            Caption = caption;
-            Visible = true;
         }
 
         public LookUpColumnInfo(string fieldName, string caption, int width, FormatType formatType, string formatString, bool visible, HorzAlignment alignment)
-            : this(fieldName, width, caption)
         {
-            FormatType = formatType;
-            FormatString = formatString;
-            Visible = visible;
-            Alignment = alignment;
         }
-
-        public string FieldName { get; set; }
-        public string Caption { get; set; }
-        public int Width { get; set; }
-        public FormatType FormatType { get; set; }
-        public string FormatString { get; set; }
-        public bool Visible { get; set; }
-        public HorzAlignment Alignment { get; set; }
     }
 
     public class LookUpColumnInfoCollection : List<LookUpColumnInfo>

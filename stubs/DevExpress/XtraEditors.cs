@@ -92,12 +92,6 @@ namespace DevExpress.XtraEditors
     {
         private ImageLocation mImageLocation;
 
-        public SimpleButton()
-        {
-            Appearance.Changed += delegate { Appearance.ApplyTo(this); };
-        }
-
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
         public ImageLocation ImageLocation

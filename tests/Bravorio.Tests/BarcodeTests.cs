@@ -1,6 +1,8 @@
+using System;
 using System.Collections;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using Bravorio.Legacy.Common.Barcode;
 using Bravorio.Legacy.Common.Dictionary;
 using Bravorio.Legacy.Common.Helper;
@@ -106,7 +108,7 @@ namespace Bravorio.Tests
 
             // a new mode keeps the target of each group
             read.Mode = container.GetMode(0);
-            Assert.Equal("V_AP_RINGS", read.GetPracticeGroup(0).Vcode.Identifier);
+            Assert.Same(container.GetMode(0).GetVcodeById(2), read.GetPracticeGroup(0).Vcode);
             Assert.Equal("TARGET_AIR_PISTOL", read.GetPracticeGroup(5).Vcode.Target.Identifier);
             Assert.StartsWith("62045600", read.DigitString);
         }
@@ -164,13 +166,14 @@ namespace Bravorio.Tests
         public void Interleave2of5SymbolOfDigitsWithCheckDigits()
         {
             Interleave2Of5Code code = new Interleave2Of5Code();
-            code.SetCode("123", true);
-            string digits = "0123" + string.Format("{0:00}", Crc.Crc97("123"));
-            Assert.Equal(digits, code.Code);
-            code.SetCode("1234", false);
-            Assert.Equal("1234", code.Code);
-
             code.SetCode("7204550", true);
+            Assert.Equal("07204550" + string.Format("{0:00}", Crc.Crc97("7204550")), DrawnDigits(code));
+            code.SetCode("1234567890", false);
+            Assert.Equal("1234567890", DrawnDigits(code));
+        }
+
+        private string DrawnDigits(Interleave2Of5Code code)
+        {
             using (Bitmap bitmap = new Bitmap(400, 80))
             using (Graphics g = Graphics.FromImage(bitmap))
             {
@@ -182,10 +185,7 @@ namespace Bravorio.Tests
                 code.Draw(this, g, properties);
                 ZXing.BarcodeReader reader = new ZXing.BarcodeReader();
                 reader.Options.PossibleFormats = new[] { ZXing.BarcodeFormat.ITF };
-                ZXing.Result result = reader.Decode(bitmap);
-                Assert.NotNull(result);
-                Assert.Equal(code.Code, result.Text);
-                Assert.Equal("07204550" + string.Format("{0:00}", Crc.Crc97("7204550")), code.Code);
+                return reader.Decode(bitmap).Text;
             }
         }
 
@@ -195,16 +195,21 @@ namespace Bravorio.Tests
             Target7Container container = TargetTests.ShippedTargets(out Dictionary7 dictionary);
             BarcodeSimple simple = new BarcodeSimple(dictionary, "A name much too long for the narrow space it is drawn into");
             simple.BarcodeString = "12345";
-            using (Bitmap bitmap = new Bitmap(120, 80))
+            using (Bitmap bitmap = new Bitmap(200, 80))
             using (Graphics g = Graphics.FromImage(bitmap))
             {
-                foreach (float x in new[] { 0f, 50f })
+                foreach (int x in new[] { 0, 50 })
                 {
+                    g.Clear(Color.White);
                     Hashtable properties = new Hashtable();
                     properties.Add("CLIP", new RectangleF(x, 0, 120, 80));
                     properties.Add("ENABLE_LABLES", true);
                     simple.Draw(this, g, properties);
-                    Assert.Equal(new RectangleF(x, 0, 120, 80), properties["CLIP"]);
+                    // the label row: text within the clip's width less its left edge, none beyond
+                    Func<int, int, bool> dark = (from, to) => Enumerable.Range(from, to - from)
+                        .Any(px => Enumerable.Range(0, 12).Any(py => bitmap.GetPixel(px, py).GetBrightness() < 0.5f));
+                    Assert.True(dark(x, 120));
+                    Assert.False(dark(120, 200));
                 }
             }
         }

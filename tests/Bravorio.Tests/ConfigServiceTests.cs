@@ -109,7 +109,6 @@ namespace Bravorio.Tests
                 Assert.True(shotEditor.Visible && shotEditor.Width > 300 && shotEditor.Height > 200);
                 Assert.Equal(new[] { "Automatic", "Circle", "Cross", "Thin cross" },
                     Find<RadioGroup>(shotEditor, "mRadioGroupShotSymbol").Properties.Items.Cast<DevExpress.XtraEditors.Controls.RadioGroupItem>().Select(i => i.Description));
-                ControlsTestHelper.Snap("configservice-settings");
 
                 Find<ColorEdit>(shotEditor, "mColorEditFill").Color = Color.Red;
                 Find<RadioGroup>(shotEditor, "mRadioGroupShotSymbol").SelectedIndex = 2;
@@ -229,7 +228,6 @@ namespace Bravorio.Tests
             {
                 Assert.EndsWith(", 26.25pt, Regular", Find<ButtonEdit>(editor, "mButtonEditHeaderFont").Text);
                 Find<ColorEdit>(editor, "mColorEditBackground").Color = Color.Black;
-                ControlsTestHelper.Snap("configservice-sbgeneral");
             });
 
             Assert.Equal(Color.Black, scoreBoard.BackgroundColor);
@@ -274,7 +272,6 @@ namespace Bravorio.Tests
                 Assert.False(cancel.Cancel);
                 Validate(selection);
                 Find<RadioGroup>(editor, "mRadioGroupTargetDisplayOrder").SelectedIndex = 1;
-                ControlsTestHelper.Snap("configservice-sbtargets");
             });
 
             Assert.Equal("5;1-3", targets.TargetSelection);
@@ -328,7 +325,6 @@ namespace Bravorio.Tests
                 CloseNextDialog(dialog =>
                 {
                     tabs = dialog.Controls.Find("ConfigControl", true).OfType<TabEditorContainer>().Single().TabPages.Cast<TabPage>().Select(p => p.Text).ToArray();
-                    ControlsTestHelper.Snap("configservice-shots");
                     Find<ColorEdit>(container.CompetitionShots.EditorControl.Editor, "mColorEditFill").Color = Color.Orange;
                     return DialogResult.OK;
                 });
@@ -359,7 +355,6 @@ namespace Bravorio.Tests
                 CloseNextDialog(dialog =>
                 {
                     tabs = dialog.Controls.Find("ConfigControl", true).OfType<TabEditorContainer>().Single().TabPages.Cast<TabPage>().Select(p => p.Text).ToArray();
-                    ControlsTestHelper.Snap("configservice-scoreboard");
                     Find<CheckEdit>(container.FiveTargetEvents.EditorControl.Editor, "mCheckEditShowShots").Checked = true;
                     return DialogResult.Cancel;
                 });

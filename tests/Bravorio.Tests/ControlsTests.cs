@@ -21,7 +21,6 @@ namespace Bravorio.Tests
                 box.Shown += delegate
                 {
                     box.Controls["mTextEdit"].Text = "new name";
-                    ControlsTestHelper.Snap("inputbox");
                     ((Button)box.Controls["mSimpleButtonOk"]).PerformClick();
                 };
                 Assert.Equal(DialogResult.OK, box.ShowDialog());
@@ -47,7 +46,6 @@ namespace Bravorio.Tests
                 Assert.Equal(FormBorderStyle.Sizable, dialog.FormBorderStyle);
                 Assert.True(dialog.ShowInTaskbar);
                 Assert.Equal(new Size(200, 80), dialog.ClientSize);
-                ControlsTestHelper.Snap("formdialog");
             }
         }
 
@@ -60,7 +58,6 @@ namespace Bravorio.Tests
                 WarningService.AddWarning("Target 3 does not answer");
                 Application.DoEvents();
                 Assert.Contains("Target 3 does not answer", warning.Controls["mMemoEditMessage"].Text);
-                ControlsTestHelper.Snap("showwarning");
 
                 warning.Close();
                 Assert.False(warning.IsDisposed);
@@ -165,21 +162,8 @@ namespace Bravorio.Tests
             Assert.Equal("1-4;7", new IntegerRanges(new[] { 1, 2, 3, 4, 7 }).Text);
             Assert.Equal(new[] { 5, 4, 3 }, new IntegerRanges("5-3").Values);
             Assert.Equal(new[] { 1, 2 }, new IntegerRanges("0-2").Values);
-            Assert.Equal(new[] { 0, 1, 2 }, new IntegerRanges("0-2", true).Values);
-        }
-    }
-
-    internal static class ControlsTestHelper
-    {
-        /// <summary>Saves a picture of the screen when BRAVORIO_SNAP names a folder (to look at a dialog).</summary>
-        internal static void Snap(string name)
-        {
-            string folder = Environment.GetEnvironmentVariable("BRAVORIO_SNAP");
-            if (string.IsNullOrEmpty(folder))
-                return;
-            Application.DoEvents();
-            using (Bitmap screen = ScreenShot.CreateScreenshot())
-                screen.Save(System.IO.Path.Combine(folder, name + ".png"));
+            var withZero = new IntegerRanges(new int[0]) { EnableZero = true, Text = "0-2" };
+            Assert.Equal(new[] { 0, 1, 2 }, withZero.Values);
         }
     }
 }

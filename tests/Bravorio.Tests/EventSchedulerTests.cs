@@ -48,11 +48,14 @@ namespace Bravorio.Tests
         public void CyclicEventStoppedWhileItRunsIsNotQueuedAgain()
         {
             int count = 0;
+            Thread schedulerThread = null;
+            var stopped = new ManualResetEvent(false);
             var later = new ManualResetEvent(false);
             // the handler itself stops the scheduler, so it is still running when the queue is emptied
-            EventScheduler.Instance.EnqueEvent((s, e) => { Interlocked.Increment(ref count); EventScheduler.Instance.StopEventScheduler(); },
+            EventScheduler.Instance.EnqueEvent((s, e) => { Interlocked.Increment(ref count); EventScheduler.Instance.StopEventScheduler(); schedulerThread = Thread.CurrentThread; stopped.Set(); },
                 this, EventArgs.Empty, DateTime.Now, TimeSpan.FromMilliseconds(50));
-            Thread.Sleep(800);
+            Assert.True(stopped.WaitOne(10000));
+            Assert.True(schedulerThread.Join(10000)); // its thread has left its loop
             EventScheduler.Instance.EnqueEvent((s, e) => later.Set(), this, EventArgs.Empty, DateTime.Now.AddMilliseconds(200));
             Assert.True(later.WaitOne(10000));
             Thread.Sleep(200);

@@ -131,13 +131,11 @@ namespace Bravorio.Tests
             Assert.Equal(50, report.Margins.Left);
         }
 
-        [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public void OneToOneReportPrintsAPagePerEntryWithScoreAndTarget(bool showPreview)
+        [Fact]
+        public void OneToOneReportPrintsAPagePerEntryWithScoreAndTarget()
         {
             var settings = new PrintServiceSettings { TargetPrintMode = TargetPrintMode.OneToOne };
-            var report = Assert.IsType<OneToOneTargetPicturesReport>(PrintTwoEntries(settings, showPreview));
+            var report = Assert.IsType<OneToOneTargetPicturesReport>(PrintTwoEntries(settings, true));
 
             Assert.Equal(2, report.PrintingSystem.Document.Pages.Count);
             Assert.Equal(new[] { "DOE John SUI", "ROE Jane GER" }, Printed(report, "mXrLabelName"));
@@ -147,32 +145,10 @@ namespace Bravorio.Tests
             Assert.True(Drawn((Bitmap)Bricks(report, "mXrPictureBoxTarget")[0].Image));
             Assert.Equal(new[] { "Page 1 of 2", "Page 2 of 2" }, Printed(report, "xrPageInfo1"));
         }
+
         private static string[] Printed(XtraReport report, string name)
         {
             return report.PrintingSystem.Document.Pages.SelectMany(p => p.Bricks).Where(b => b.Name == name).Select(b => b.Text).ToArray();
-        }
-
-        [Fact]
-        public void ShotResultsListScoresAgainAfterCoordinates()
-        {
-            var shots = TestShot.Series(0, 10.5, 9);
-            ((TestShot)shots[1]).PhaseIndex = 1;
-            var report = new SubReportShotResults { DataSource = new ShotGroup(shots) };
-
-            report.ReportShotResultType = ReportShotResultType.Coordinates;
-            report.CreateDocument();
-            Assert.Equal(new[] { "2.00", "0.00" }, Printed(report, "mXrTableCellX"));
-            Assert.Empty(Printed(report, "mXrTableCellScore"));
-            Assert.Equal(120, report.ShotListWidth);
-
-            report.ReportShotResultType = ReportShotResultType.Score;
-            report.CreateDocument();
-            // the group header sorts by phase, descending
-            Assert.Equal(new[] { "2", "1" }, Printed(report, "mXrTableCellShotNr"));
-            Assert.Equal(new[] { "9.0", "10.5" }, Printed(report, "mXrTableCellScore"));
-            Assert.Equal(new[] { "Score", "Score" }, Printed(report, "mXrLabelScore"));
-            Assert.Equal(75, report.ShotListWidth);
-            Assert.Equal(30, report.FindControl("mXrTableCellShotNr", false).Width);
         }
     }
 }

@@ -46,13 +46,13 @@ namespace Bravorio.Tests
         public void ShotListIsSplitIntoSighterGroupAndSeriesOfTheGivenLengths()
         {
             var shots = TestShot.Series(2, 10, 9, 8, 7, 10.5);
-            shots[3].IgnoreShot = true;
+            ((TestShot)shots[3]).IgnoreShot = true;
 
             var groups = ShotGroupList.CreateShotGroupList(shots, true, new[] { 2, 2 });
 
             Assert.Equal(new[] { 2, 2, 2 }, groups.Select(g => g.Count).ToArray());
-            Assert.True(groups[0].GetIsSighter());
-            Assert.False(groups[1].GetIsSighter());
+            Assert.True(((ShotGroup)groups[0]).GetIsSighter());
+            Assert.False(((ShotGroup)groups[1]).GetIsSighter());
             Assert.Equal(new[] { 10.0, 8.0 }, groups[1].Select(s => s.Score).ToArray());
             Assert.Equal(new[] { 7.0, 10.5 }, groups.LastShotGroup.Select(s => s.Score).ToArray());
         }
@@ -61,11 +61,11 @@ namespace Bravorio.Tests
         public void SightersAreLeftOutOnRequestAndANewTargetStartsANewGroup()
         {
             var shots = TestShot.Series(2, 10, 9, 8);
-            shots[4].TargetCode = 7;
+            ((TestShot)shots[4]).TargetCode = 7;
 
             var bySeries = ShotGroupList.CreateShotGroupList(shots, false, 5);
             Assert.Equal(new[] { 2, 1 }, bySeries.Select(g => g.Count).ToArray());
-            Assert.Equal(7, bySeries[1].GetTargetCode());
+            Assert.Equal(7, ((ShotGroup)bySeries[1]).GetTargetCode());
 
             var all = ShotGroupList.CreateShotGroupList(shots, false);
             Assert.Single(all);
@@ -76,7 +76,7 @@ namespace Bravorio.Tests
         [Fact]
         public void TotalsAndScoreListCountSightersOnlyWhenAsked()
         {
-            IShotGroup group = new ShotGroup(TestShot.Series(1, 10.5, 9.5));
+            ShotGroup group = new ShotGroup(TestShot.Series(1, 10.5, 9.5));
 
             Assert.Equal(20, group.GetGroupTotal(false));
             Assert.Equal(28, group.GetGroupTotal(true));
@@ -118,7 +118,7 @@ namespace Bravorio.Tests
             var shots = TestShot.Series(0, 1, 2, 3, 4, 5);
             ((TestShot)shots[3]).IgnoreShot = true;
             ((TestShot)shots[1]).Show = false;
-            IShotGroup group = new ShotGroup(shots);
+            ShotGroup group = new ShotGroup(shots);
 
             Assert.Equal(new[] { 2.0, 3, 5 }, group.ExtractLastShots(3).Select(s => s.Score).ToArray());
             Assert.Equal(new[] { 1.0, 3, 4, 5 }, group.ExtractNotSeriesShots().Select(s => s.Score).ToArray());

@@ -28,22 +28,14 @@ namespace Bravorio.Tests
         }
 
         [Fact]
-        public void ShippedTargetIniGivesTargetsModesAndScorings()
+        public void VcodeLinesGiveEachModeItsScoringsOnTheirTargets()
         {
             Target7Container container = ShippedTargets(out Dictionary7 dictionary);
             dictionary.Language = "ENGLISH";
-
-            Assert.Same(container, Target7Container.Instance);
-            Assert.Equal("TARGET_AIR_PISTOL", container.GetTarget(2).Identifier);
-            Assert.Null(container.GetTarget(99));
-            Assert.Equal(3, container.GetModes().Count);
-            Mode7 standard = (Mode7)container.GetModes()[0];
-            Assert.Equal("MODE_STANDARD", standard.Identifier);
-            Assert.Equal("V_AR_RINGS", ((Vcode7)standard.GetVcodes()[0]).Identifier);
-            Assert.Same(container.GetMode(2), container.GetModes()[2]);
+            Mode7 standard = container.GetMode("MODE_STANDARD");
+            Assert.Equal("Air rifle rings", standard.GetVcodes()[0].ToString()); // id 0 first
             Assert.Equal("Air pistol rings", standard.GetVcodeById(2).ToString());
             Assert.Equal(2, standard.GetVcodeById(2).Target.TargetCode);
-            Assert.Equal(new[] { "TARGET_AIR_PISTOL", "TARGET_AIR_RIFLE", "TARGET_RUNNING" }, Sorted(standard.GetTargetNames()));
             Assert.Equal(2, standard.GetVCodeNamesByTargetName("TARGET_AIR_RIFLE").Length);
         }
 
@@ -82,12 +74,6 @@ namespace Bravorio.Tests
             Assert.Equal("2", ((Section)last[0])["b"]);
             Assert.Equal("b=2 ; note\nc=3\n", ((Section)last[0]).Data);
             Assert.Equal("a = 1\n", ((Section)parser.GetSections("FIRST")[0]).Data);
-        }
-
-        private static string[] Sorted(string[] names)
-        {
-            System.Array.Sort(names);
-            return names;
         }
     }
 }

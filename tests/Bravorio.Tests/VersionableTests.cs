@@ -79,7 +79,6 @@ namespace Bravorio.Tests
                 Assert.Same(repository.Versions[0], list.Items[0]); // newest (highest type) first
                 Assert.Same(repository.Versions[1], editor.SelectedVersion); // the draft
                 Assert.Same(repository.Versions[1], list.SelectedItem);
-                ControlsTestHelper.Snap("repositoryeditor");
 
                 ((Button)panel.Controls["mSimpleButtonCreateNew"]).PerformClick();
                 Assert.Equal(3, list.Items.Count);

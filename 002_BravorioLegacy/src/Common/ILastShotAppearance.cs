@@ -7,9 +7,9 @@ namespace Bravorio.Legacy.Common
     /// </summary>
     public interface ILastShotAppearance : IShotAppearance
     {
-        Color ColorInnerTen { get; set; }
-        Color ColorTenOrBetter { get; set; }
-        Color ColorNineOrBetter { get; set; }
-        Color ColorLessThanNine { get; set; }
+        Color ColorInnerTen { get; }
+        Color ColorTenOrBetter { get; }
+        Color ColorNineOrBetter { get; }
+        Color ColorLessThanNine { get; }
     }
 }

@@ -5,11 +5,11 @@ namespace Bravorio.Legacy.Common
     /// </summary>
     public interface IShot7
     {
-        bool IsSighter { get; set; }
+        bool IsSighter { get; }
 
-        int TargetCode { get; set; }
+        int TargetCode { get; }
 
-        double Score { get; set; }
+        double Score { get; }
 
         /// <summary>The score after penalties.</summary>
         double ScorePenalised { get; }
@@ -17,28 +17,28 @@ namespace Bravorio.Legacy.Common
         string ScoreText { get; }
 
         /// <summary>X coordinate in mm.</summary>
-        double CoordinateX { get; set; }
+        double CoordinateX { get; }
 
         /// <summary>Y coordinate in mm.</summary>
-        double CoordinateY { get; set; }
+        double CoordinateY { get; }
 
         bool IsOverTime { get; }
 
-        bool IsAdvanceShot { get; set; }
+        bool IsAdvanceShot { get; }
 
-        int LogicalTargetIndex { get; set; }
+        int LogicalTargetIndex { get; }
 
-        bool Show { get; set; }
+        bool Show { get; }
 
-        bool IgnoreShot { get; set; }
+        bool IgnoreShot { get; }
 
         bool InvalidCoordinates { get; }
 
-        bool IsInnerTen { get; set; }
+        bool IsInnerTen { get; }
 
-        double Caliber { get; set; }
+        double Caliber { get; }
 
-        int Number { get; set; }
+        int Number { get; }
 
         string NumberText { get; }
 

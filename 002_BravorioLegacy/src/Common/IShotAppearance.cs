@@ -7,14 +7,14 @@ namespace Bravorio.Legacy.Common
     /// </summary>
     public interface IShotAppearance
     {
-        ShotSymbol ShotSymbol { get; set; }
+        ShotSymbol ShotSymbol { get; }
         bool ShowShotNumber { get; set; }
         bool DrawArrow { get; set; }
         bool DrawLineBetweenShots { get; set; }
-        int SymbolSize { get; set; }
+        int SymbolSize { get; }
         Color FillColor { get; set; }
         Color BorderColor { get; set; }
-        Color NumberColor { get; set; }
+        Color NumberColor { get; }
         Color NumberBackgroundColor { get; set; }
     }
 }

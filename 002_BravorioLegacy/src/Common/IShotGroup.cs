@@ -7,26 +7,8 @@ namespace Bravorio.Legacy.Common
     /// </summary>
     public interface IShotGroup : IList<IShot7>
     {
-        bool GetIsSighter();
-
-        int GetTargetCode();
-
-        bool GetAnyShotMissing();
-
-        bool GetAnyOvertime();
-
-        bool GetAnyShotIsAdvance();
-
-        double GetGroupTotal(bool countSighters);
-
-        string GetScoreList(string separator);
-
         bool GetLargestCoordinate(out double largestCoordinate);
 
-        IShotGroup ExtractLastShots(int numberOfShots);
-
         IShotGroup ExtractNotSeriesShots();
-
-        void Add(IShotGroup shotGroup);
     }
 }

@@ -19,13 +19,8 @@ namespace Bravorio.Legacy.Common.Controls
         private bool mEnableZero;
         private int mUpperLimit = 999;
 
-        public IntegerRanges(string text) : this(text, false)
+        public IntegerRanges(string text)
         {
-        }
-
-        public IntegerRanges(string text, bool enableZero)
-        {
-            mEnableZero = enableZero;
             Text = text;
         }
 

@@ -133,7 +133,10 @@ namespace Bravorio.Legacy.Common.EventScheduler
                else
                {
                   EventDescriptor ed = RemoveFirstEventDescriptor();
-                  if (ed == null) continue; // emptied by StopEventScheduler meanwhile
+                  if (ed == null)
+                  {
+                     continue; // emptied by StopEventScheduler meanwhile
+                  }
                   // The handler runs on the scheduler thread; later events wait until it returns.
                   ed.EventHandler(ed.Sender, ed.Args);
 
@@ -145,7 +148,10 @@ namespace Bravorio.Legacy.Common.EventScheduler
                      lock (sInstance)
                      {
                         // not filed again when StopEventScheduler came while the handler ran
-                        if (mRunning) InsertEventDescriptor(ed);
+                        if (mRunning)
+                        {
+                           InsertEventDescriptor(ed);
+                        }
                      }
                   }
                }

@@ -43,11 +43,6 @@ namespace Bravorio.Legacy.Common.Interleave2of5
                 code = "0" + code;
         }
 
-        public string Code
-        {
-            get { return code; }
-        }
-
         /// <summary>
         /// The bar (true) and space (false) widths in narrow units, from start to stop.
         /// </summary>

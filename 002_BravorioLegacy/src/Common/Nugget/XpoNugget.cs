@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
+using Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts;
 
 namespace Bravorio.Legacy.Common.Nugget
 {

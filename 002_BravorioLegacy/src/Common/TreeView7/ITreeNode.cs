@@ -6,14 +6,11 @@ namespace Bravorio.Legacy.Common
 	public interface ITreeNode
 	{
 		void AddChild(ITreeNode child, int index);
-		bool AllowsChildren();
 		ITreeNode ChildAt(int index);
 		int ChildCount();
 		ITreeNode GetParent();
 		void SetParent(ITreeNode parent);
 		void ForceParent(ITreeNode parent);
-		int IndexOf(ITreeNode child);
-		bool IsLeaf();
 		void RemoveChild(int index);
 		void RemoveChild(ITreeNode child);
 		void SetName(string name);

@@ -79,14 +79,12 @@ public class RciLayer
         }
 
       // the next Send starts a sender on the new connection
-	      {
-        if (RciMessageSender != null)
-    	    {
-          RciMessageSender.Stop();
-	        }
+      if (RciMessageSender != null)
+        {
+        RciMessageSender.Stop();
+        }
 
-        RciMessageSender = null;
-		    }
+      RciMessageSender = null;
       }
   }
 

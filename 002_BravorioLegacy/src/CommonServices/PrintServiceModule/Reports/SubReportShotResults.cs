@@ -108,9 +108,6 @@ namespace Bravorio.Legacy.CommonServices.PrintServiceModule.Reports
                         mXrTableCellY.Width = 0;
                         mXrTableCellY.Visible = false;
 
-                        mXrLabelScore.Visible = true;
-                        mXrTableCellScore.Visible = true;
-
                         mXrTableShots.Width = mXrLabelShotNumber.Width + mXrLabelScore.Width;
                         mXrTableCellShotNr.Width = mXrLabelShotNumber.Width;
                         mXrTableCellScore.Width = mXrLabelScore.Width;

@@ -50,7 +50,6 @@ namespace Bravorio.Legacy.CommonServices.PrintServiceModule.Reports
 
         public IEntryAssignment[] EntryAssignments
         {
-            get { return mEntryAssignments; }
             set
             {
                 mEntryAssignments = value;

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 
+using DevExpress.Data;
+
 using Bravorio.Legacy.Common.Nugget;
 
 using Bravorio.Legacy.Common.Rank.Contracts.Documents;
