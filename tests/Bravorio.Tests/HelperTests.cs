@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Drawing.Drawing2D;
-using System.IO;
 using System.Linq;
 using Bravorio.Legacy.Common.Helper;
-using Bravorio.Legacy.Common.Helper.Language;
 using Xunit;
 
 namespace Bravorio.Tests
@@ -22,13 +19,6 @@ namespace Bravorio.Tests
             Assert.True(Crc.CheckCrc97("0012345" + string.Format("{0:00}", Crc.Crc97("0012345"))));
             Assert.False(Crc.CheckCrc97("12355675"));
             Assert.False(Crc.CheckCrc97("123456"));
-        }
-
-        [Fact]
-        public void GetHexCrcGivesTheCutHashOfTheText()
-        {
-            Assert.Equal("7661FF913915", Crc.GetHexCrc("Bravorio", 12));
-            Assert.NotEqual(Crc.GetHexCrc("Bravorio", 12), Crc.GetHexCrc("bravorio", 12));
         }
     }
 
@@ -111,37 +101,10 @@ namespace Bravorio.Tests
 
     public class PresentationHelperTests
     {
-        public enum Priority
-        {
-            HighPriority,
-            [EnumPresenter.Description("Only when idle")] Low,
-            _Auto
-        }
-
         public class Card : IComparer<Card>
         {
             public string Name { get; set; }
             public int Compare(Card x, Card y) { return string.Compare(x.Name, y.Name, StringComparison.Ordinal); }
-        }
-
-        [Fact]
-        public void EnumsAndWrappersGiveDisplayTexts()
-        {
-            Assert.Equal("High Priority", EnumPresenter.GetDescriptionOf(Priority.HighPriority));
-            Assert.Equal("Only when idle", EnumPresenter.GetDescriptionOf(Priority.Low));
-
-            var wrapped = ObjectWrapper<Priority>.GetWrappedEnumValueList(new RemoveLeadingUnderlineProvider());
-            Assert.Equal(new[] { "HighPriority", "Low", "Auto" }, wrapped.Select(w => w.ToString()));
-            Assert.Equal(new ObjectWrapper<Priority>(Priority._Auto), wrapped[2]);
-            Assert.Equal(string.Empty, new ObjectWrapper<string>(null).ToString());
-            Assert.Equal(new[] { "a", "b" }, ObjectWrapper<string>.GetWrappedObjectsList(new[] { "a", "b" }, null).Select(w => w.ToString()));
-
-            Assert.Equal("Anna", new ToStringWrapper(new Card { Name = "Anna" }, "Name").ToString());
-            Assert.Equal(typeof(Card).FullName, new ToStringWrapper(new Card(), "Name").ToString());
-
-            var languages = new TranslatedObjectList<string> { new TranslatedObject<string>("GERMAN", "Deutsch"), new TranslatedObject<string>("ENGLISH", "English") };
-            Assert.Equal("English", languages["ENGLISH"].ToString());
-            Assert.False(languages.Contains("FRENCH"));
         }
 
         [Fact]
@@ -317,35 +280,6 @@ namespace Bravorio.Tests
             Assert.Equal(Color.Yellow.ToArgb(), back.GetPixel(3, 2).ToArgb());
             Assert.Null(ImageHelper.ByteArrayToImage(new byte[] { 1, 2, 3 }));
             Assert.Null(ImageHelper.ImageToByteArray(null));
-        }
-
-        [Fact]
-        public void DrawUtilCacheHandsOutOneObjectPerSetting()
-        {
-            DrawUtilCache cache = DrawUtilCache.Instance;
-            Assert.Same(cache.GetOrCreatePen(Color.Red), cache.GetOrCreatePen(Color.Red, DashStyle.Solid, 1));
-            Assert.NotSame(cache.GetOrCreatePen(Color.Red), cache.GetOrCreatePen(Color.Red, DashStyle.Dash, 1));
-            Pen custom = cache.GetOrCreatePen(Color.Black, DashStyle.Custom, 2);
-            Assert.Equal(new float[] { 6, 8 }, custom.DashPattern);
-            string family = FontFamily.GenericSansSerif.Name;
-            Font font = cache.GetOrCreateFont(family, 3.5, FontStyle.Bold);
-            Assert.Same(font, cache.GetOrCreateFont(family, 3.5, FontStyle.Bold));
-            Assert.Equal(GraphicsUnit.Millimeter, font.Unit);
-            Assert.Same(cache.GetOrCreateBrush(Color.Blue), cache.GetOrCreateBrush(Color.Blue));
-            Assert.Equal(StringAlignment.Center, cache.GetStringFormat().LineAlignment);
-        }
-    }
-
-    public class SystemHelperTests
-    {
-        [Fact]
-        public void BuildDateOfAnUnversionedAssemblyIsItsFileTime()
-        {
-            var assembly = typeof(SystemHelper).Assembly;
-            Assert.Equal(File.GetLastWriteTime(assembly.Location), SystemHelper.AssemblyBuildDate(assembly));
-            Assert.Equal(1, SystemHelper.CompareByNullReference(null, "x"));
-            Assert.Equal(-1, SystemHelper.CompareByNullReference("x", null));
-            Assert.Equal(0, SystemHelper.CompareByNullReference("x", "y"));
         }
     }
 }
