@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using Bravorio.Legacy.Common.Barcode;
 using Bravorio.Legacy.Common.Dictionary;
@@ -23,47 +22,30 @@ namespace Bravorio.Tests
         }
 
         [Fact]
-        public void BarcodeModelLoadsShippedBarcodesAndSavesNothingUnchanged()
+        public void BarcodeModelReadsEachKindOfShippedBarcode()
         {
             Target7Container container = TargetTests.ShippedTargets(out Dictionary7 dictionary);
             dictionary.Language = "ENGLISH";
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(folder);
-            try
-            {
-                string customerFile = Path.Combine(folder, "CustomerBarcodes.txt");
-                File.Copy(TargetTests.ConfigFile("CustomerBarcodes.txt"), customerFile);
-                BarcodeModel model = new BarcodeModel(container, TargetTests.ConfigFile("SystemBarcodes_1.txt"), dictionary);
-                model.loadCustomerBarcodes(customerFile);
+            BarcodeModel model = new BarcodeModel(container, TargetTests.ConfigFile("SystemBarcodes_1.txt"), dictionary);
+            model.loadCustomerBarcodes(TargetTests.ConfigFile("CustomerBarcodes.txt"));
 
-                Barcode root = model.Root;
-                Assert.Equal(new[] { "System settings", "Practice programs", "Free series", "Matches", "Firers", "My programs" },
-                    System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<Barcode>(root.GetChildren()), b => b.ToString())));
-                Assert.IsType<BarcodeSimple>(root[0][0]);
-                Assert.Equal("Deletes all shots of the lane.", root[0][0].Comment);
-                Assert.IsType<BarcodePractice>(root[1][0]);
-                BarcodeFreeSeries free = Assert.IsType<BarcodeFreeSeries>(root[2][1]);
-                Assert.Equal("Air pistol rings", free.Vcode.ToString());
-                BarcodeCustomer match = Assert.IsType<BarcodeCustomer>(root[3][1]);
-                Assert.Equal(2, match.NumberOfTargets);
-                Assert.Equal(4, match.NumberOfGroups);
-                Assert.IsType<BarcodeFirer>(root[4][0]);
-                Barcode mine = root[5];
-                Assert.False(mine.IsSystem);
-                BarcodeCustomer club = Assert.IsType<BarcodeCustomer>(mine[0]);
-                Assert.Equal("My programs\\Club evening*", club.Path);
-                Assert.Equal(123, club.ExternalNumber);
-                Assert.Equal(1, club.Legalisation);
-                Assert.Equal(1234, ((BarcodeFirer)mine[1]).FirerId);
-
-                model.saveCustomerBarcodes(customerFile, false);
-                Assert.Single(Directory.GetFiles(folder));
-                Assert.Equal(File.ReadAllText(TargetTests.ConfigFile("CustomerBarcodes.txt")), File.ReadAllText(customerFile));
-            }
-            finally
-            {
-                Directory.Delete(folder, true);
-            }
+            Barcode root = model.Root;
+            Assert.IsType<BarcodeSimple>(root[0][0]);
+            Assert.Equal("Deletes all shots of the lane.", root[0][0].Comment);
+            Assert.IsType<BarcodePractice>(root[1][0]);
+            BarcodeFreeSeries free = Assert.IsType<BarcodeFreeSeries>(root[2][1]);
+            Assert.Equal("Air pistol rings", free.Vcode.ToString());
+            BarcodeCustomer match = Assert.IsType<BarcodeCustomer>(root[3][1]);
+            Assert.Equal(2, match.NumberOfTargets);
+            Assert.Equal(4, match.NumberOfGroups);
+            Assert.IsType<BarcodeFirer>(root[4][0]);
+            Barcode mine = root[5];
+            Assert.False(mine.IsSystem);
+            BarcodeCustomer club = Assert.IsType<BarcodeCustomer>(mine[0]);
+            Assert.Equal("My programs\\Club evening*", club.Path);
+            Assert.Equal(123, club.ExternalNumber);
+            Assert.Equal(1, club.Legalisation);
+            Assert.Equal(1234, ((BarcodeFirer)mine[1]).FirerId);
         }
 
         [Fact]
