@@ -138,6 +138,8 @@ namespace Bravorio.Tests
             Assert.Equal(Color.DimGray, shots.BorderColor);
             Assert.Equal(Color.DimGray, ((SimpleShotConfigGroup)shots.EditorControl.EditValue).BorderColor);
             Assert.False(shots.EditorControl.HasChanged);
+            // the settings open again, showing the group's colour
+            EditInSettingsDialog(shots, editor => Assert.Equal(Color.DimGray, Find<ColorEdit>(editor, "mColorEditBorder").Color));
         }
 
         [Fact]
@@ -341,6 +343,21 @@ namespace Bravorio.Tests
 
             Assert.Equal(Color.Orange, container.CompetitionShots.FillColor);
             Assert.Equal(1, changes);
+
+            // a sub-dialog edit dropped by the main dialog's Cancel is gone when the sub-dialog opens again
+            var shown = new System.Collections.Generic.List<Color>();
+            foreach (DialogResult result in new[] { DialogResult.Cancel, DialogResult.OK })
+                EditInSettingsDialog(container, editor =>
+                {
+                    CloseNextDialog(dialog =>
+                    {
+                        shown.Add(((SimpleShotConfigGroup)container.CompetitionShots.EditorControl.EditValue).FillColor);
+                        Find<ColorEdit>(container.CompetitionShots.EditorControl.Editor, "mColorEditFill").Color = Color.Red;
+                        return result == DialogResult.Cancel ? DialogResult.OK : DialogResult.Cancel;
+                    });
+                    Find<SimpleButton>(editor, "mSimpleButtonShotSettings").PerformClick();
+                }, result);
+            Assert.Equal(new[] { Color.Orange, Color.Orange }, shown);
         }
 
         [Fact]

@@ -115,9 +115,6 @@ namespace Bravorio.Legacy.Common.Target.Contracts.ConfigPart
 				mSubGroupDialogControl.ShowHideAcceptButton(false);
 				TabEditorContainer tabEditorContainer = new TabEditorContainer(mCaption, System.Drawing.Icon.FromHandle(Icon.GetHicon()));
 				
-				SightingShots.EditorControl.EditValue = ((SimpleShotConfigGroupContainer)this.EditorControl.EditValue).SightingShots.CopyData();
-				CompetitionShots.EditorControl.EditValue = ((SimpleShotConfigGroupContainer)this.EditorControl.EditValue).CompetitionShots.CopyData();
-				LastShot.EditorControl.EditValue = ((SimpleShotConfigGroupContainer)this.EditorControl.EditValue).LastShot.CopyData();
 
 				foreach (IConfigGroup group in mGroupList)
 				{						
@@ -128,6 +125,9 @@ namespace Bravorio.Legacy.Common.Target.Contracts.ConfigPart
 				mSubGroupDialogControl.ConfigEditorContainer = tabEditorContainer;
 			}
 			if (mSubGroupDialog == null) { mSubGroupDialog = new FormDialog(); }
+			SightingShots.EditorControl.EditValue = ((SimpleShotConfigGroupContainer)this.EditorControl.EditValue).SightingShots.CopyData();
+			CompetitionShots.EditorControl.EditValue = ((SimpleShotConfigGroupContainer)this.EditorControl.EditValue).CompetitionShots.CopyData();
+			LastShot.EditorControl.EditValue = ((SimpleShotConfigGroupContainer)this.EditorControl.EditValue).LastShot.CopyData();
 
 			DialogResult dialogResult = mSubGroupDialog.Show(mSubGroupDialogControl,
 				FormInfo.CreateModalFormInfo(mSubGroupDialogControl.ConfigEditorContainer.Caption,

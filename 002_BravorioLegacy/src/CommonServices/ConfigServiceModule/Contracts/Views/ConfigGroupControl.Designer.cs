@@ -40,6 +40,8 @@ namespace Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts.Views
 			{
 				components.Dispose();
 			}
+			if (disposing && mEditor != null)
+				this.Controls.Remove(mEditor.Editor);
 			base.Dispose(disposing);
 		}
 

@@ -75,9 +75,6 @@ namespace Bravorio.Legacy.Common.Rank.Spectator.Contracts.ConfigPart
         mSubGroupDialogControl = new ConfigDialogControl();
         mSubGroupDialogControl.ShowHideAcceptButton(false);
         TabEditorContainer editorContainer = new TabEditorContainer(mCaption, System.Drawing.Icon.FromHandle(this.Icon.GetHicon()));
-        this.ScoreBoardRanklist.EditorControl.EditValue = ((SimpleSBContentConfigGroupContainer)this.EditorControl.EditValue).ScoreBoardRanklist.CopyData();
-        this.ScoreBoardTargets.EditorControl.EditValue = ((SimpleSBContentConfigGroupContainer)this.EditorControl.EditValue).ScoreBoardTargets.CopyData();
-        this.FiveTargetEvents.EditorControl.EditValue = ((SimpleSBContentConfigGroupContainer)this.EditorControl.EditValue).FiveTargetEvents.CopyData();
         foreach (IConfigGroup sg in mGroupList)
         {
           editorContainer.InsertElement(sg.EditorControl);
@@ -89,6 +86,9 @@ namespace Bravorio.Legacy.Common.Rank.Spectator.Contracts.ConfigPart
       {
         mSubGroupDialog = new FormDialog();
       }
+      this.ScoreBoardRanklist.EditorControl.EditValue = ((SimpleSBContentConfigGroupContainer)this.EditorControl.EditValue).ScoreBoardRanklist.CopyData();
+      this.ScoreBoardTargets.EditorControl.EditValue = ((SimpleSBContentConfigGroupContainer)this.EditorControl.EditValue).ScoreBoardTargets.CopyData();
+      this.FiveTargetEvents.EditorControl.EditValue = ((SimpleSBContentConfigGroupContainer)this.EditorControl.EditValue).FiveTargetEvents.CopyData();
       dialogResult = mSubGroupDialog.Show(mSubGroupDialogControl, FormInfo.CreateModalFormInfo(mSubGroupDialogControl.ConfigEditorContainer.Caption, mSubGroupDialogControl.ConfigEditorContainer.Icon));
       this.HandleDialogResult(dialogResult);
       return this.EditorControl.HasChanged;
