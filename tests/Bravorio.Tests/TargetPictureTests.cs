@@ -92,6 +92,9 @@ namespace Bravorio.Tests
             Rectangle strip = new Rectangle(120, 0, 160, 20);
             Assert.True(Darkest(plain, strip) < 40 && Darkest(withText, strip) > 60);
             Assert.True(AnyNear(withText, new Rectangle(0, 10, 60, 15), Color.Black));
+            // the sighter triangle in the top right corner
+            target.SighterTriangle = true;
+            Assert.True(IsNear(target.GetTargetPicture(new SizeF(400, 400), 96).GetPixel(390, 100), Color.Gray));
         }
 
         /// <summary>Registers the groups the target controls look up and removes them again.</summary>
@@ -230,10 +233,13 @@ namespace Bravorio.Tests
                     Assert.False(AnyNear(picture, new Rectangle(35, 195, 10, 10), Color.Magenta));
                     Assert.True(AnyNear(picture, new Rectangle(275, 195, 10, 10), groups.Last.ColorTenOrBetter));
 
-                    // hit/miss mode: the 9 misses a score level of 10, the 10 hits
+                    // hit/miss mode: the 9 misses a score level of 10, the 10 hits and fills the 10 mm (1/100 mm) zone
                     groups.FiveTargets.EnableHitMissMode = true;
+                    groups.FiveTargets.HitZoneRadius = 1000;
                     Bitmap hitMiss = control.GetTargetPicture(new Size(400, 400), 96);
-                    Assert.True(AnyNear(hitMiss, new Rectangle(275, 195, 10, 10), groups.Last.ColorTenOrBetter));
+                    Assert.True(IsNear(hitMiss.GetPixel(293, 200), groups.Last.ColorTenOrBetter));
+                    control.SighterTriangle = true;
+                    Assert.True(IsNear(control.GetTargetPicture(new Size(400, 400), 96).GetPixel(390, 100), Color.Gray));
                 }
             }
         }

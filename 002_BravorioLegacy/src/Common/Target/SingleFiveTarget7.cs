@@ -30,11 +30,11 @@ namespace Bravorio.Legacy.Common.Target
         }
 
         /// <summary>
-        /// Radius der Trefferzone in Zehntelmillimetern (HitZoneRadius ist in Mikrometern).
+        /// Radius der Trefferzone in Zehntelmillimetern (HitZoneRadius ist in 1/100 mm).
         /// </summary>
         private float HitZoneRadius
         {
-            get { return FiveTargetEventConfigGroup.HitZoneRadius / 100f; }
+            get { return FiveTargetEventConfigGroup.HitZoneRadius / 10f; }
         }
 
         /// <summary>
@@ -167,14 +167,7 @@ namespace Bravorio.Legacy.Common.Target
         /// </summary>
         private void PaintSighterTriangle(Graphics g, RectangleF rect)
         {
-            if (SighterTriangle)
-            {
-                float side = Math.Min(rect.Width, rect.Height) / 6f;
-                g.FillPolygon(Brushes.Gray, new[]
-                {
-                    new PointF(rect.Right - side, rect.Top), new PointF(rect.Right, rect.Top), new PointF(rect.Right, rect.Top + side)
-                });
-            }
+            new SingleTarget7 { SighterTriangle = SighterTriangle }.PaintSighterTriangle(g, rect);
         }
 
         #region IDrawable Member

@@ -39,7 +39,7 @@ namespace Bravorio.Legacy.Common.Target
         /// </summary>
         ///<param name="g">Grafik-Objekt</param>
         ///<param name="rect">Ausmaß des Dreiecks</param>
-        private void PaintSighterTriangle(Graphics g, RectangleF rect)
+        internal void PaintSighterTriangle(Graphics g, RectangleF rect)
         {
             if (SighterTriangle)
             {
@@ -47,8 +47,7 @@ namespace Bravorio.Legacy.Common.Target
                 for (int y = cornerValue; y < rect.Width; y++)
                 {
                     int x = (int)(y + rect.X);
-                    g.CopyFromScreen(
-                        x, (y - cornerValue), (x), (y - cornerValue), new Size((int)(rect.Width - y), 1), CopyPixelOperation.DestinationInvert);
+                    g.FillRectangle(Brushes.Gray, x, y - cornerValue, (int)(rect.Width - y), 1);
                 }
             }
         }
