@@ -34,10 +34,10 @@ namespace Bravorio.Tests
             return shot.Object;
         }
 
-        /// <summary>An entry of a 2 x 2 shots event with one sighter and four match shots.</summary>
+        /// <summary>An entry of a 2 x 2 shots event with one sighter and four match shots (given no scores, no shots).</summary>
         private static IEntryAssignment Entry(string name, string nation, params double[] scores)
         {
-            var shots = TestShot.Series(1, scores);
+            var shots = TestShot.Series(Math.Min(1, scores.Length), scores);
             foreach (TestShot s in shots) s.TargetCode = 1;
             var championship = new Mock<IChampionship>();
             championship.SetupGet(c => c.Name).Returns("Club championship");
@@ -58,7 +58,7 @@ namespace Bravorio.Tests
             return entry.Object;
         }
 
-        /// <summary>Hands two entries to the print service and returns the report it printed.</summary>
+        /// <summary>Hands two entries, and between them one without shots, to the print service and returns the report it printed.</summary>
         private static XtraReport PrintTwoEntries(PrintServiceSettings settings, bool showPreview)
         {
             TargetTests.ShippedTargets(out Bravorio.Legacy.Common.Dictionary.Dictionary7 dictionary);
@@ -69,7 +69,7 @@ namespace Bravorio.Tests
             try
             {
                 PrintService.Instance.Settings = settings;
-                PrintService.Instance.PrintEntryTargets(new[] { Entry("DOE John", "SUI", 10.5, 9.5, 10.1, 8.7), Entry("ROE Jane", "GER", 9.9, 10.9, 10.0, 10.2) }, showPreview);
+                PrintService.Instance.PrintEntryTargets(new[] { Entry("DOE John", "SUI", 10.5, 9.5, 10.1, 8.7), Entry("POE Max", "AUT"), Entry("ROE Jane", "GER", 9.9, 10.9, 10.0, 10.2) }, showPreview);
             }
             finally
             {
