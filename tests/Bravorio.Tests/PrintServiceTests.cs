@@ -34,11 +34,11 @@ namespace Bravorio.Tests
             return shot.Object;
         }
 
-        /// <summary>An entry of a 2 x 2 shots event with one sighter and four match shots (given no scores, no shots).</summary>
-        private static IEntryAssignment Entry(string name, string nation, params double[] scores)
+        /// <summary>An entry of a 2 x 2 shots event with one sighter and four match shots (given no scores, no shots) on the target of the code.</summary>
+        private static IEntryAssignment Entry(int targetCode, string name, string nation, params double[] scores)
         {
             var shots = TestShot.Series(Math.Min(1, scores.Length), scores);
-            foreach (TestShot s in shots) s.TargetCode = 1;
+            foreach (TestShot s in shots) s.TargetCode = targetCode;
             var championship = new Mock<IChampionship>();
             championship.SetupGet(c => c.Name).Returns("Club championship");
             var shootEvent = new Mock<IShootEvent>();
@@ -58,7 +58,7 @@ namespace Bravorio.Tests
             return entry.Object;
         }
 
-        /// <summary>Hands two entries, and between them one without shots, to the print service and returns the report it printed.</summary>
+        /// <summary>Hands two entries (the second's shots without a target code), and between them one without shots, to the print service and returns the report it printed.</summary>
         private static XtraReport PrintTwoEntries(PrintServiceSettings settings, bool showPreview)
         {
             TargetTests.ShippedTargets(out Bravorio.Legacy.Common.Dictionary.Dictionary7 dictionary);
@@ -69,7 +69,7 @@ namespace Bravorio.Tests
             try
             {
                 PrintService.Instance.Settings = settings;
-                PrintService.Instance.PrintEntryTargets(new[] { Entry("DOE John", "SUI", 10.5, 9.5, 10.1, 8.7), Entry("POE Max", "AUT"), Entry("ROE Jane", "GER", 9.9, 10.9, 10.0, 10.2) }, showPreview);
+                PrintService.Instance.PrintEntryTargets(new[] { Entry(1, "DOE John", "SUI", 10.5, 9.5, 10.1, 8.7), Entry(1, "POE Max", "AUT"), Entry(0, "ROE Jane", "GER", 9.9, 10.9, 10.0, 10.2) }, showPreview);
             }
             finally
             {
@@ -144,7 +144,7 @@ namespace Bravorio.Tests
             Assert.Equal(new[] { "38.8 Points", "41.0 Points" }, Printed(report, "mXrLabelScore"));
             Assert.Equal(new[] { "10m Air Rifle", "10m Air Rifle" }, Printed(report, "mXrLabelShootEvent"));
             Assert.Equal(2, Bricks(report, "mXrPictureBoxTarget").Count(b => b.Image != null));
-            Assert.True(Drawn((Bitmap)Bricks(report, "mXrPictureBoxTarget")[0].Image));
+            Assert.All(Bricks(report, "mXrPictureBoxTarget"), b => Assert.True(Drawn((Bitmap)b.Image)));
             Assert.Equal(new[] { "Page 1 of 2", "Page 2 of 2" }, Printed(report, "xrPageInfo1"));
         }
         private static string[] Printed(XtraReport report, string name)
