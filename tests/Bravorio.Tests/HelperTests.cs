@@ -250,7 +250,7 @@ namespace Bravorio.Tests
             Assert.Equal("Valid column names are allowed only. Invalid column names: 'Nam' 'Weight' ", badColumns);
             Assert.Equal("No data available in excel export.", NewHelper(new Entry()).ParseData("Tag;Name\r\n"));
 
-            string badValue = NewHelper(new Entry()).ParseData("Tag;Schuesse;Final;Name\nE;sixty;yes;Anna\nE;40;1\n");
+            string badValue = NewHelper(new Entry()).ParseData("Tag;Schuesse;Final;Name\nE;sixty;yes;Anna\nE;40\n");
             Assert.StartsWith("- Not all rows have same number of fields!", badValue);
             Assert.Contains("- Value \"sixty\" can not be casted to int (Field name: Shots)\n", badValue);
             Assert.Contains("- Value \"yes\" can not be casted to Boolean (Field name: Final)\n", badValue);

@@ -129,7 +129,7 @@ namespace Bravorio.Legacy.Common.Helper
     {
       StringBuilder result = new StringBuilder();
       // '** >=1, because of first field is null because of the tag name (Header)
-      for (int i = 1; fieldNames != null && i < fieldNames.Length; i++)
+      for (int i = 1; fieldNames != null && i < fieldNames.Length && i < values.Length; i++)
       {
         PropertyInfo pInfo = o.GetType().GetProperty(fieldNames[i]);
 
