@@ -55,6 +55,17 @@ namespace Bravorio.Tests
             Assert.Same(regulars, qualification.ShooterGroup);
             Assert.NotEqual(qualification, new ShootEventShortName(championship.Object, "AR60WF"));
             Assert.Equal("MIX", new ShootEventShortName(championship.Object, "MIX").EventCode);
+
+            // every phase type and every ISSF firer category reads back as itself
+            foreach (PhaseTypes type in Enum.GetValues(typeof(PhaseTypes)))
+            {
+                name.PhaseType = type;
+                var back = new ShootEventShortName(championship.Object, name.GetExpandedShortName());
+                Assert.Equal(type + " AR60", back.PhaseType + " " + back.EventCode);
+            }
+            championship.Setup(c => c.GetShooterGroup(It.IsAny<string>())).Returns((string group) => Group(0, group, ""));
+            for (int category = 0; category < 9; category++)
+                Assert.Equal(category, new ShootEventShortName(championship.Object, "AR60", category).IssfFirerCat);
         }
 
         [Fact]

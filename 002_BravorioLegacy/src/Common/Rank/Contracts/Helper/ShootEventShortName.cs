@@ -43,7 +43,9 @@ namespace Bravorio.Legacy.Common.Rank.Contracts.Helper
                 mGender = "W";
             else if (Math.Abs(issfFirerCat - 1) % 3 == 0)
                 mGender = "M";
-            if (issfFirerCat > 2)
+            if (issfFirerCat > 5)
+                this.ShooterGroup = championship.GetShooterGroup("Youth");
+            else if (issfFirerCat > 2)
                 this.ShooterGroup = championship.GetShooterGroup("Junior");
             else
                 this.ShooterGroup = championship.GetShooterGroup("Regulars");
@@ -86,7 +88,7 @@ namespace Bravorio.Legacy.Common.Rank.Contracts.Helper
             this.PhaseType = PhaseTypes.Undefined;
             if (!string.IsNullOrEmpty(shortName))
             {
-                if ("EQISKFU".IndexOf(shortName[shortName.Length - 1]) >= 0)
+                if ("EQISKFUPC".IndexOf(shortName[shortName.Length - 1]) >= 0)
                 {
                     char type = shortName[shortName.Length - 1];
                     shortName = shortName.Remove(shortName.Length - 1);
@@ -111,7 +113,13 @@ namespace Bravorio.Legacy.Common.Rank.Contracts.Helper
                             this.PhaseType = PhaseTypes.Finals;
                             break;
                         case 'U':
-                            this.PhaseType = PhaseTypes.Finals;
+                            this.PhaseType = PhaseTypes.UnofficialTraining;
+                            break;
+                        case 'P':
+                            this.PhaseType = PhaseTypes.PreEventTraining;
+                            break;
+                        case 'C':
+                            this.PhaseType = PhaseTypes.Combi;
                             break;
 
                         default:
