@@ -268,10 +268,13 @@ namespace Bravorio.Tests
             EditInSettingsDialog(targets, editor =>
             {
                 var selection = Find<IntegerValuesEditor>(editor, "mRangesEditorTargetSelection");
-                selection.Text = "5;1;2;3;0";
-                var cancel = new CancelEventArgs();
-                typeof(Control).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(selection, new object[] { cancel });
-                Assert.False(cancel.Cancel);
+                foreach (string text in new[] { "1-x", "5;1;2;3;0" })
+                {
+                    selection.Text = text;
+                    var cancel = new CancelEventArgs();
+                    typeof(Control).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(selection, new object[] { cancel });
+                    Assert.Equal(text == "1-x", cancel.Cancel); // text is refused
+                }
                 Validate(selection);
                 Find<RadioGroup>(editor, "mRadioGroupTargetDisplayOrder").SelectedIndex = 1;
             });
@@ -297,19 +300,7 @@ namespace Bravorio.Tests
         }
 
         [Fact]
-        public void IntegerValuesEditorRefusesText()
-        {
-            using (var editor = new IntegerValuesEditor())
-            {
-                editor.Text = "1-x";
-                var cancel = new CancelEventArgs();
-                typeof(Control).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { cancel });
-                Assert.True(cancel.Cancel);
-            }
-        }
-
-        [Fact]
-        public void ShotContainerOpensItsSubGroupsInTabsAndIsFoundByItsSubGroupNames()
+        public void ShotAndScoreBoardContainersOpenTheirSubGroupsInTabs()
         {
             var container = new ShotConfigGroupContainer("ReportShots", "Shots", null, 1);
             var service = new ConfigService(SettingsFile);
@@ -318,12 +309,12 @@ namespace Bravorio.Tests
             Assert.Equal(new[] { "SightingShots", "CompetitionShots", "LastShot" }, service.GetOrRegisterCategory("ReportSettings", "Report", 1, null).GetGroupNames("ReportShots"));
             int changes = 0;
             container.CompetitionShots.ConfigChanged += delegate { changes++; };
+            string[] tabs = null;
 
             using (var form = new FormDialog())
             {
                 form.Show(service.GetSettingsControl(ConfigUserLevel.Admin), new FormInfo("Settings"));
                 Application.DoEvents();
-                string[] tabs = null;
                 CloseNextDialog(dialog =>
                 {
                     tabs = dialog.Controls.Find("ConfigControl", true).OfType<TabEditorContainer>().Single().TabPages.Cast<TabPage>().Select(p => p.Text).ToArray();
@@ -354,33 +345,21 @@ namespace Bravorio.Tests
                     Find<SimpleButton>(editor, "mSimpleButtonShotSettings").PerformClick();
                 }, result);
             Assert.Equal(new[] { Color.Orange, Color.Orange }, shown);
-        }
 
-        [Fact]
-        public void ScoreBoardContentContainerOpensItsSubGroupsInTabs()
-        {
-            var container = new SBContentConfigGroupContainer("ScoreBoardContent", "Scoreboard content", null, 1);
-            var service = new ConfigService(SettingsFile);
-            service.GetOrRegisterCategory("ScoreBoardSettings", "Scoreboard", 1, null).AddGroup(container);
-            Assert.Same(container.FiveTargetEvents, service.GetConfigGroup("FiveTargetEvent"));
-
-            using (var form = new FormDialog())
+            // the scoreboard content container opens its sub-groups the same way
+            var content = new SBContentConfigGroupContainer("ScoreBoardContent", "Scoreboard content", null, 1);
+            EditInSettingsDialog(content, editor =>
             {
-                form.Show(service.GetSettingsControl(ConfigUserLevel.Admin), new FormInfo("Settings"));
-                Application.DoEvents();
-                string[] tabs = null;
                 CloseNextDialog(dialog =>
                 {
                     tabs = dialog.Controls.Find("ConfigControl", true).OfType<TabEditorContainer>().Single().TabPages.Cast<TabPage>().Select(p => p.Text).ToArray();
-                    Find<CheckEdit>(container.FiveTargetEvents.EditorControl.Editor, "mCheckEditShowShots").Checked = true;
+                    Find<CheckEdit>(content.FiveTargetEvents.EditorControl.Editor, "mCheckEditShowShots").Checked = true;
                     return DialogResult.Cancel;
                 });
-                Find<SimpleButton>(container.EditorControl.Editor, "mSimpleButtonShotSettings").PerformClick();
-                Assert.Equal(new[] { "Ranking lists", "Targets", "Five target events" }, tabs);
-                service.HandleDialogResult(DialogResult.OK);
-            }
-
-            Assert.False(container.FiveTargetEvents.ShowShots);
+                Find<SimpleButton>(editor, "mSimpleButtonShotSettings").PerformClick();
+            });
+            Assert.Equal(new[] { "Ranking lists", "Targets", "Five target events" }, tabs);
+            Assert.False(content.FiveTargetEvents.ShowShots);
         }
 
         /// <summary>When the next modal dialog shows, lets <paramref name="handle"/> work in it and closes it with the result it returns.</summary>
