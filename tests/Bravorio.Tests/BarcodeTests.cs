@@ -54,12 +54,14 @@ namespace Bravorio.Tests
                 Assert.Equal(1, club.Legalisation);
                 Assert.Equal(1234, ((BarcodeFirer)mine[1]).FirerId);
 
+                Barcode.SetActiveFilter("9002");                   // another system: each barcode keeps its own
                 model.saveCustomerBarcodes(customerFile, false);
                 Assert.Single(Directory.GetFiles(folder));
                 Assert.Equal(File.ReadAllText(TargetTests.ConfigFile("CustomerBarcodes.txt")), File.ReadAllText(customerFile));
             }
             finally
             {
+                Barcode.SetActiveFilter("9003");
                 Directory.Delete(folder, true);
             }
         }

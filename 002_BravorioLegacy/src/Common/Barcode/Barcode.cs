@@ -573,7 +573,7 @@ namespace Bravorio.Legacy.Common.Barcode
             // [4] name
             // [5] comment
             // [6] filter
-            string filter = string.Format("\"{0}\"", GetActiveFilter());
+            string filter = string.Format("\"{0}\"", this.filter);
             // [7] revision
             string revision = "\"\"";
             // [8] timestamp
