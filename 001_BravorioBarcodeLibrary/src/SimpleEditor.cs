@@ -185,7 +185,13 @@ namespace Bravorio.BarcodeLibrary
         /// </summary>
         private void buttonOk_Click(object sender, EventArgs e)
         {
-            barcode.Identifier = textBoxName.Text;
+            if (textBoxName.Text.Contains("."))
+            {
+                MessageBox.Show(Properties.Resources.Message_DotsNotAllowed, dictionary["INFO"], MessageBoxButtons.OK, MessageBoxIcon.Information);
+                textBoxName.Text = textBoxName.Text.Replace(".", "");
+            }
+            if (textBoxName.Text != barcode.Name)
+                barcode.Identifier = textBoxName.Text;
             barcode.BarcodeString = textBoxBarcodeString.Text;
         }
     }

@@ -335,18 +335,22 @@ namespace Bravorio.Tests
                 });
                 Click(form, "menuItemEdit");
                 Assert.Equal("900111", simple.BarcodeString);
+                Assert.Equal("SIMPLE_CLEAR_LANE", simple.Identifier);          // the unchanged name is not written back as its translation
                 Assert.Equal(2, Index(simple));
 
                 form.BarcodeTree.SelectedNode = program;
+                string message = null;
                 WhenShown<InternalProgramEditor>(editor =>
                 {
-                    Field<TextBox>(editor, "textBoxName").Text = "Air rifle 20";
+                    Field<TextBox>(editor, "textBoxName").Text = "Air rifle 20.";
+                    WhenShown<Form>(IsMessageBox, box => { message = MessageText(box); box.DialogResult = DialogResult.OK; });
                     Field<TextBox>(editor, "textBoxBarcodeString").Text = "3100020";
                     Click(editor, "buttonOk");
                 });
                 Click(form, "menuItemEdit");
                 Assert.Equal("3100020", program.BarcodeString);
                 Assert.Equal("Air rifle 20", TreeNodeOf(form, program).Text);
+                Assert.Contains(new System.Resources.ResourceManager("Bravorio.BarcodeLibrary.Properties.Resources", typeof(Library).Assembly).GetString("Message_DotsNotAllowed"), message);
                 Assert.Equal(3, Index(program));
             });
         }
