@@ -289,7 +289,7 @@ namespace Bravorio.Tests
                 Assert.Contains("Club night", File.ReadAllText(exported));
             });
             Assert.Equal(3, asked.Count);
-            Assert.StartsWith("Information: The file exists already. Overwrite it", asked[1]);
+            Assert.StartsWith("Information: The file " + exported + " exists already. Overwrite it", asked[1]);
         }
 
         [Fact]

@@ -463,7 +463,8 @@ namespace Bravorio.Tests
                 string message = null;
                 WhenShown<Form>(IsMessageBox, box => { message = MessageText(box); box.DialogResult = DialogResult.No; });
                 Click(form, "mToolStripMenuItemDelete");
-                Assert.Contains(Field<Dictionary7>(form, "dictionary")["DELETE_SUBOBJECTS"], message);
+                Assert.Contains(string.Format(Field<Dictionary7>(form, "dictionary")["DELETE_SUBOBJECTS"], club.Name), message);
+                Assert.Contains(club.Name, message);                  // the question names the entry
                 Assert.Same(mine, club.Parent);
 
                 // the Del key, answered Yes: the entry goes with its child
