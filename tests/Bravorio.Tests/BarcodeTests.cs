@@ -22,7 +22,7 @@ namespace Bravorio.Tests
         }
 
         [Fact]
-        public void BarcodeModelReadsEachKindOfShippedBarcode()
+        public void BarcodeModelReadsEachKindOfShippedBarcodeAndKeepsItsFilter()
         {
             Target7Container container = TargetTests.ShippedTargets(out Dictionary7 dictionary);
             dictionary.Language = "ENGLISH";
@@ -46,6 +46,17 @@ namespace Bravorio.Tests
             Assert.Equal(123, club.ExternalNumber);
             Assert.Equal(1, club.Legalisation);
             Assert.Equal(1234, ((BarcodeFirer)mine[1]).FirerId);
+
+            // written under another system, a barcode keeps its own filter
+            Barcode.SetActiveFilter("9002");
+            try
+            {
+                Assert.Contains(";\"9003\";", club.toTextData());
+            }
+            finally
+            {
+                Barcode.SetActiveFilter("9003");
+            }
         }
 
         [Fact]

@@ -335,18 +335,22 @@ namespace Bravorio.Tests
                 });
                 Click(form, "menuItemEdit");
                 Assert.Equal("900111", simple.BarcodeString);
+                Assert.Equal("SIMPLE_CLEAR_LANE", simple.Identifier);          // the unchanged name is not written back as its translation
                 Assert.Equal(2, Index(simple));
 
                 form.BarcodeTree.SelectedNode = program;
+                string message = null;
                 WhenShown<InternalProgramEditor>(editor =>
                 {
-                    Field<TextBox>(editor, "textBoxName").Text = "Air rifle 20";
+                    Field<TextBox>(editor, "textBoxName").Text = "Air rifle 20.";
+                    WhenShown<Form>(IsMessageBox, box => { message = MessageText(box); box.DialogResult = DialogResult.OK; });
                     Field<TextBox>(editor, "textBoxBarcodeString").Text = "3100020";
                     Click(editor, "buttonOk");
                 });
                 Click(form, "menuItemEdit");
                 Assert.Equal("3100020", program.BarcodeString);
                 Assert.Equal("Air rifle 20", TreeNodeOf(form, program).Text);
+                Assert.Contains(new System.Resources.ResourceManager("Bravorio.BarcodeLibrary.Properties.Resources", typeof(Library).Assembly).GetString("Message_DotsNotAllowed"), message);
                 Assert.Equal(3, Index(program));
             });
         }
@@ -459,7 +463,8 @@ namespace Bravorio.Tests
                 string message = null;
                 WhenShown<Form>(IsMessageBox, box => { message = MessageText(box); box.DialogResult = DialogResult.No; });
                 Click(form, "mToolStripMenuItemDelete");
-                Assert.Contains(Field<Dictionary7>(form, "dictionary")["DELETE_SUBOBJECTS"], message);
+                Assert.Contains(string.Format(Field<Dictionary7>(form, "dictionary")["DELETE_SUBOBJECTS"], club.Name), message);
+                Assert.Contains(club.Name, message);                  // the question names the entry
                 Assert.Same(mine, club.Parent);
 
                 // the Del key, answered Yes: the entry goes with its child
