@@ -16,8 +16,8 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Bravorio.Legacy.Common.Barcode;
-using Bravorio.Legacy.Common.Dictionary;
 using Xunit;
+using static Bravorio.Tests.BarcodeLibraryProgramTests;
 using Program = Bravorio.BarcodeLibrary.BarcodeLibrary;
 
 namespace Bravorio.Tests
@@ -27,16 +27,12 @@ namespace Bravorio.Tests
     {
         readonly string temp = Path.Combine(Path.GetTempPath(), "bcl-jobs-" + Guid.NewGuid().ToString("N"));
         readonly string config;
-        readonly ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(Program).Assembly
-            .GetType("Bravorio.BarcodeLibrary.Properties.Settings").GetProperty("Default").GetValue(null);
+        readonly ApplicationSettingsBase settings = Settings;
         readonly Dictionary<string, object> savedSettings = new Dictionary<string, object>();
 
         public BarcodeLibraryFileJobsTests()
         {
-            config = Path.Combine(temp, "Config");
-            Directory.CreateDirectory(config);
-            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config")))
-                File.Copy(file, Path.Combine(config, Path.GetFileName(file)));
+            config = CopyShippedConfig(temp);
             foreach (SettingsProperty property in settings.Properties)
                 savedSettings[property.Name] = settings[property.Name];
             settings["ExportPath"] = "";
@@ -52,51 +48,9 @@ namespace Bravorio.Tests
             Directory.Delete(temp, true);
         }
 
-        /// <summary>
-        /// Runs the main window on the temp Config on an STA thread, calls job once it is shown and
-        /// closes it afterwards (answering a SAVE_CHANGES question with No, unless job has answered
-        /// it). Fails when the window does not close in time.
-        /// </summary>
-        void Run(Action<Program> job, bool close = false)
-        {
-            Exception error = null;
-            BarcodeLibraryProgramTests.RunOnStaThread(() =>
-            {
-                try
-                {
-                    timers = new List<System.Windows.Forms.Timer>();
-                    var form = new Program();
-                    string configPath = config;
-                    Field(form, "mProjectFileContainer").SetValue(form, new ProjectFileContainer((string)settings["FileVersion"], ref configPath));
-                    form.Shown += (s, e) =>
-                    {
-                        try { job(form); }
-                        catch (Exception ex) { error = ex; }
-                        if (!close)
-                            Answer<Form>(dialog => dialog.DialogResult = DialogResult.No, "MessageBoxForm");
-                        if (!form.IsDisposed)
-                            form.Close();
-                    };
-                    Application.Run(form);
-                    timers.ForEach(timer => timer.Dispose());
-                }
-                catch (Exception ex) { error = error ?? ex; }
-            });
-            if (error != null)
-                throw new Exception("in the main window", error);
-        }
-
-        /// <summary>The answer timers of the window running on this thread, stopped when it closes.</summary>
-        [ThreadStatic] static List<System.Windows.Forms.Timer> timers;
-
-        static FieldInfo Field(object target, string name)
-        {
-            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-        }
-
         static ToolStripMenuItem Menu(Program form, string menuItem)
         {
-            return (ToolStripMenuItem)Field(form, menuItem).GetValue(form);
+            return Field<ToolStripMenuItem>(form, menuItem);
         }
 
         static void Click(Program form, string menuItem)
@@ -104,35 +58,14 @@ namespace Bravorio.Tests
             Menu(form, menuItem).PerformClick();
         }
 
-        /// <summary>
-        /// Answers the next modal dialog of type T that opens on this thread: a timer finds it among
-        /// the open forms and hands it to answer, which sets its result or closes it.
-        /// </summary>
-        static void Answer<T>(Action<T> answer, string typeName = null) where T : Form
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timers.Add(timer);
-            timer.Tick += (s, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal && f.Visible && !(f is Program) && (typeName == null || f.GetType().Name == typeName));
-                if (dialog != null)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    answer(dialog);
-                }
-            };
-            timer.Start();
-        }
-
         /// <summary>Answers the next message box with result and notes its caption and text.</summary>
         static void AnswerMessageBox(DialogResult result, List<string> asked)
         {
-            Answer<Form>(dialog =>
+            WhenShown<Form>(IsMessageBox, dialog =>
             {
-                asked.Add(dialog.Text + ": " + Field(dialog, "msgbox_text").GetValue(dialog));
+                asked.Add(dialog.Text + ": " + MessageText(dialog));
                 dialog.DialogResult = result;
-            }, "MessageBoxForm");
+            });
         }
 
         static int Ink(Bitmap page)
@@ -148,7 +81,7 @@ namespace Bravorio.Tests
         static TreeNode Select(Program form, Func<Barcode, bool> which)
         {
             var treeView = (TreeView)form.BarcodeTree.Controls[0];
-            TreeNode node = treeView.Nodes.Cast<TreeNode>().SelectMany(BarcodeLibraryProgramTests.Flatten).First(n => which((Barcode)n.Tag));
+            TreeNode node = Flatten(treeView.Nodes).First(n => which((Barcode)n.Tag));
             treeView.SelectedNode = node;
             return node;
         }
@@ -156,7 +89,7 @@ namespace Bravorio.Tests
         [Fact]
         public void PrintShowsThePreviewOfTheSelectedFolderPageByPage()
         {
-            Run(form =>
+            RunMainWindow(form =>
             {
                 Barcode folder = (Barcode)Select(form, b => b.Name == "My programs").Tag;
                 Barcode entry = folder.Children.Cast<Barcode>().First(b => b.Name == "Club evening");
@@ -168,12 +101,12 @@ namespace Bravorio.Tests
                 timers.Add(noPrinters);
                 noPrinters.Tick += (s, e) =>
                 {
-                    foreach (Form box in Application.OpenForms.OfType<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible
-                        && ((string)Field(f, "msgbox_text").GetValue(f)).Contains("printer")).ToList())
+                    foreach (Form box in Application.OpenForms.OfType<Form>().Where(f => IsMessageBox(f) && f.Visible
+                        && MessageText(f).Contains("printer")).ToList())
                         box.DialogResult = DialogResult.OK;
                 };
                 noPrinters.Start();
-                Answer<PrintPreviewDialog>(dialog =>
+                WhenShown<PrintPreviewDialog>(dialog =>
                 {
                     pages = PrintPages(dialog.Document);
                     again = PrintPages(dialog.Document);            // printing from the preview starts anew
@@ -184,13 +117,13 @@ namespace Bravorio.Tests
                 Assert.Equal(2, pages.Count);
                 Assert.All(pages, page => Assert.True(Ink(page) > 1000));
                 Assert.Equal(pages.Select(Ink), again.Select(Ink));
-            });
+            }, config);
         }
 
         [Fact]
         public void CopyToClipboardPutsTheCodeTheEntryOrTheFolderAsRtf()
         {
-            Run(form =>
+            RunMainWindow(form =>
             {
                 Select(form, b => b.Name == "Club evening");
                 Click(form, "menuItemClipboardCode");
@@ -209,7 +142,7 @@ namespace Bravorio.Tests
                 Assert.Contains("3 series of 10 shots", entry);
                 foreach (string label in new[] { "Air rifle, rings", "Air pistol, rings", "Running target, rings" })
                     Assert.Contains(@"Free series\\" + label, folder);
-            });
+            }, config);
         }
 
         [Fact]
@@ -217,7 +150,7 @@ namespace Bravorio.Tests
         {
             string customerFile = Path.Combine(config, "CustomerBarcodes.txt");
             string shipped = File.ReadAllText(customerFile);
-            Run(form =>
+            RunMainWindow(form =>
             {
                 Click(form, "menuItemSave");
                 Assert.Equal(shipped, File.ReadAllText(customerFile));
@@ -225,7 +158,7 @@ namespace Bravorio.Tests
 
                 ((Barcode)Select(form, b => b.Name == "Club evening").Tag).SetName("Club night");
                 Click(form, "menuItemSave");
-            });
+            }, config);
             string saved = File.ReadAllText(customerFile);
             Assert.Contains("\"Club night\"", saved);
             Assert.DoesNotContain("Club evening", saved);
@@ -241,21 +174,21 @@ namespace Bravorio.Tests
             string shipped = File.ReadAllText(customerFile);
             var asked = new List<string>();
 
-            Run(form =>
+            RunMainWindow(form =>
             {
                 ((Barcode)Select(form, b => b.Name == "Club evening").Tag).SetName("Club night");
                 AnswerMessageBox(DialogResult.No, asked);
-            }, close: true);
+            }, config, answerSave: false);
             Assert.Equal(new[] { "Save: Save the changes?" }, asked);
             Assert.Equal(shipped, File.ReadAllText(customerFile));
 
-            Run(form =>
+            RunMainWindow(form =>
             {
                 ((Barcode)Select(form, b => b.Name == "Club evening").Tag).SetName("Club night");
                 AnswerMessageBox(DialogResult.Yes, asked);
                 Click(form, "menuItemExit");
                 Assert.True(form.IsDisposed);
-            });
+            }, config);
             Assert.Equal(2, asked.Count);
             Assert.Contains("\"Club night\"", File.ReadAllText(customerFile));
         }
@@ -267,9 +200,9 @@ namespace Bravorio.Tests
             Directory.CreateDirectory(export);
             string exported = Path.Combine(export, "CustomerBarcodes.txt");
             var asked = new List<string>();
-            Run(form =>
+            RunMainWindow(form =>
             {
-                Answer<Form>(dialog =>
+                WhenShown<Form>(f => f.Modal, dialog =>
                 {
                     asked.Add(dialog.GetType().Name);
                     Program.FolderBrowserDialog.SelectedPath = export;
@@ -287,7 +220,7 @@ namespace Bravorio.Tests
                 AnswerMessageBox(DialogResult.Yes, asked);
                 Click(form, "mMenuItemUpdateData");
                 Assert.Contains("Club night", File.ReadAllText(exported));
-            });
+            }, config);
             Assert.Equal(3, asked.Count);
             Assert.StartsWith("Information: The file " + exported + " exists already. Overwrite it", asked[1]);
         }
@@ -299,19 +232,19 @@ namespace Bravorio.Tests
             byte[] existing = File.Exists(scPrograms) ? File.ReadAllBytes(scPrograms) : null;
             try
             {
-                Run(form =>
+                RunMainWindow(form =>
                 {
                     Select(form, b => b.Name == "My programs");
-                    Answer<Form>(dialog =>
+                    WhenShown<Form>(f => f.Modal, dialog =>
                     {
                         // the name as typed; closed as its Save button does (which also stores Mono's dialog layout)
-                        var saveFileDialog = (SaveFileDialog)Field(dialog, "owner").GetValue(dialog);
+                        var saveFileDialog = Field<SaveFileDialog>(dialog, "owner");
                         saveFileDialog.FileName = Path.Combine(temp, "club.txt");
                         typeof(FileDialog).GetField("disable_form_closed_event", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(saveFileDialog, true);
                         dialog.DialogResult = DialogResult.OK;
                     });
                     Click(form, "mMenuItemCreateShortcutFile");
-                });
+                }, config);
                 Assert.Equal(new[] { "\"CLUB\",\"Club evening\",\"71123500028079450778665\"", "\"Anna\",\"Anna Example\",\"8100123419\"" },
                     File.ReadAllLines(scPrograms));
                 Assert.Equal(File.ReadAllText(scPrograms), File.ReadAllText(Path.Combine(temp, "SCPrograms_club.ini")));
@@ -330,14 +263,14 @@ namespace Bravorio.Tests
         {
             string export = Path.Combine(temp, "export");
             var asked = new List<string>();
-            Run(form =>
+            RunMainWindow(form =>
             {
-                Answer<Bravorio.BarcodeLibrary.Forms.SettingsDialog>(dialog =>
+                WhenShown<Bravorio.BarcodeLibrary.Forms.SettingsDialog>(dialog =>
                 {
-                    var languages = (ComboBox)Field(dialog, "mComboBoxLanguage").GetValue(dialog);
+                    var languages = Field<ComboBox>(dialog, "mComboBoxLanguage");
                     languages.SelectedItem = languages.Items.Cast<object>().First(language => language.Equals("GERMAN"));
-                    ((TextBox)Field(dialog, "mTextBoxPath").GetValue(dialog)).Text = export;
-                    ((Button)Field(dialog, "mButtonOk").GetValue(dialog)).PerformClick();
+                    Field<TextBox>(dialog, "mTextBoxPath").Text = export;
+                    Field<Button>(dialog, "mButtonOk").PerformClick();
                 });
                 Click(form, "menuItemSettings");
                 Assert.Equal("GERMAN", settings["ApplicationLanguage"]);
@@ -346,16 +279,16 @@ namespace Bravorio.Tests
                 Assert.Equal("Strichcode", Menu(form, "menuItemInsertBarcodeSimple").Text);
                 Assert.Equal("Freie Serien", Select(form, b => b.Identifier == "FOLDER_FREE_SERIES").Text);
 
-                Answer<Bravorio.BarcodeLibrary.Forms.SettingsDialog>(dialog =>
+                WhenShown<Bravorio.BarcodeLibrary.Forms.SettingsDialog>(dialog =>
                 {
-                    ((ComboBox)Field(dialog, "mComboBoxSystem").GetValue(dialog)).SelectedItem = settings["SA_Version_9002_Text"];
+                    Field<ComboBox>(dialog, "mComboBoxSystem").SelectedItem = settings["SA_Version_9002_Text"];
                     AnswerMessageBox(DialogResult.Cancel, asked);
-                    ((Button)Field(dialog, "mButtonOk").GetValue(dialog)).PerformClick();
+                    Field<Button>(dialog, "mButtonOk").PerformClick();
                 });
                 Click(form, "menuItemSettings");
                 Assert.Equal("9002", settings["SA_Version"]);
                 Assert.Equal("_1", settings["FileVersion"]);                 // 9002 has no data version here
-            });
+            }, config);
             Assert.Equal(new[] { "Neustart erforderlich: Die Änderung wirkt nach einem Neustart. Jetzt neu starten?" }, asked);
         }
 
@@ -368,36 +301,36 @@ namespace Bravorio.Tests
                 File.Move(file, file.Replace("_1.", "3."));
             }
             settings["FileVersion"] = "2";
-            Run(form => Assert.EndsWith(": 2", form.Text));
+            RunMainWindow(form => Assert.EndsWith(": 2", form.Text), config);
             Assert.Equal("2", settings["FileVersion"]);
-            Run(form => Assert.EndsWith(": 2", form.Text));
+            RunMainWindow(form => Assert.EndsWith(": 2", form.Text), config);
         }
 
         [Fact]
         public void AboutShowsTheProgramsNameVersionAndCopyright()
         {
-            Run(form =>
+            RunMainWindow(form =>
             {
                 var labels = new List<string>();
                 Image icon = null;
-                Answer<Bravorio.Legacy.Common.Controls.AboutBox>(dialog =>
+                WhenShown<Bravorio.Legacy.Common.Controls.AboutBox>(dialog =>
                 {
                     foreach (string label in new[] { "Text", "mLabelProductName", "mLabelVersion", "mLabelCopyright", "mTextBoxDescription" })
-                        labels.Add(label == "Text" ? dialog.Text : ((Control)Field(dialog, label).GetValue(dialog)).Text);
-                    icon = ((PictureBox)Field(dialog, "mPictureBoxApplicationIcon").GetValue(dialog)).Image;
+                        labels.Add(label == "Text" ? dialog.Text : Field<Control>(dialog, label).Text);
+                    icon = Field<PictureBox>(dialog, "mPictureBoxApplicationIcon").Image;
                     dialog.Close();
                 });
                 Click(form, "menuItemAbout");
                 Assert.Equal(new[] { "About Barcode library", "Barcode library", "Version " + typeof(Program).Assembly.GetName().Version.ToString(3), "Copyright © BRAVORIO AG" }, labels.Take(4));
                 Assert.Contains("Bravorio.Legacy", labels[4]);          // the loaded modules
                 Assert.NotNull(icon);
-            });
+            }, config);
         }
 
         [Fact]
         public void HelpOpensTheManualOfTheLanguageOrTheEnglishOneAndIsHiddenWithoutOne()
         {
-            Run(form => Assert.False(Menu(form, "menuItemHelpItem").Available));
+            RunMainWindow(form => Assert.False(Menu(form, "menuItemHelpItem").Available), config);
 
             // the manual here is a script that notes it was opened
             string help = Path.Combine(Application.StartupPath, "Help");
@@ -411,11 +344,11 @@ namespace Bravorio.Tests
                 File.WriteAllText(manual, "#!/bin/sh\necho \"$0\" > " + opened + ".part && mv " + opened + ".part " + opened + "\n");
                 Process.Start("chmod", "+x \"" + manual + "\"").WaitForExit();
                 settings["ApplicationLanguage"] = "GERMAN";
-                Run(form =>
+                RunMainWindow(form =>
                 {
                     Assert.True(Menu(form, "menuItemHelpItem").Available);
                     Click(form, "menuItemHelpItem");
-                });
+                }, config);
                 for (int i = 0; i < 400 && !File.Exists(opened); i++)
                     Thread.Sleep(50);
                 Assert.Equal(manual, File.ReadAllText(opened).Trim());

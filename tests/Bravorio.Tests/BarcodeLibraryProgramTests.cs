@@ -8,10 +8,13 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Bravorio.Legacy.Common.Barcode;
+using Bravorio.Legacy.Common.Dictionary;
 using Xunit;
+using Library = Bravorio.BarcodeLibrary.BarcodeLibrary;
 
 namespace Bravorio.Tests
 {
@@ -35,8 +38,7 @@ namespace Bravorio.Tests
             foreach (string file in Files())
                 before[file] = File.ReadAllBytes(file);
             // the program starts as newly installed, whatever settings an earlier or parallel run left there
-            var settings = (ApplicationSettingsBase)typeof(Bravorio.BarcodeLibrary.BarcodeLibrary).Assembly
-                .GetType("Bravorio.BarcodeLibrary.Properties.Settings").GetProperty("Default").GetValue(null);
+            var settings = BarcodeLibraryProgramTests.Settings;
             foreach (SettingsProperty property in settings.Properties)
                 if (property.Attributes.ContainsKey(typeof(UserScopedSettingAttribute)))
                     settings[property.Name] = property.DefaultValue;
@@ -75,28 +77,62 @@ namespace Bravorio.Tests
     [Collection("GUI")]
     public class BarcodeLibraryProgramTests
     {
+        internal const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        /// <summary>The program's settings (its Properties.Settings.Default).</summary>
+        internal static readonly ApplicationSettingsBase Settings = (ApplicationSettingsBase)typeof(Library).Assembly
+            .GetType("Bravorio.BarcodeLibrary.Properties.Settings").GetProperty("Default").GetValue(null);
+
+        /// <summary>The first failure inside a dialog of the running window.</summary>
+        static Exception dialogError;
+
+        /// <summary>The answer timers of the window running on this thread, stopped when it closes.</summary>
+        [ThreadStatic] internal static List<System.Windows.Forms.Timer> timers;
+
+        /// <summary>Copies the shipped Config folder (beside the test assembly) into folder/Config and returns its path.</summary>
+        internal static string CopyShippedConfig(string folder)
+        {
+            string config = Path.Combine(folder, "Config");
+            Directory.CreateDirectory(config);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config")))
+                File.Copy(file, Path.Combine(config, Path.GetFileName(file)));
+            return config;
+        }
+
         /// <summary>
-        /// Runs the program's main window on an STA thread and calls check once it is shown; the
-        /// window is closed afterwards. Fails when the window does not close in time (a dialog open).
+        /// Runs the program's main window on an STA thread, on the given Config folder (else on its
+        /// own), and calls check once it is shown; then closes it, answering a save question with No
+        /// unless answerSave is false. Fails when the window does not close in time (a dialog open).
         /// </summary>
-        static void RunMainWindow(Action<Bravorio.BarcodeLibrary.BarcodeLibrary> check)
+        internal static void RunMainWindow(Action<Library> check, string config = null, bool answerSave = true)
         {
             Exception error = null;
+            dialogError = null;
             RunOnStaThread(() =>
             {
                 try
                 {
-                    var form = new Bravorio.BarcodeLibrary.BarcodeLibrary();
+                    timers = new List<System.Windows.Forms.Timer>();
+                    var form = new Library();
+                    string path = config;
+                    if (config != null)
+                        typeof(Library).GetField("mProjectFileContainer", Private).SetValue(form, new ProjectFileContainer((string)Settings["FileVersion"], ref path));
                     form.Shown += (s, e) =>
                     {
                         try { check(form); }
                         catch (Exception ex) { error = ex; }
-                        form.Close();
+                        if (answerSave)
+                            WhenShown<Form>(IsMessageBox, box => box.DialogResult = DialogResult.No);
+                        if (!form.IsDisposed)
+                            form.Close();
                     };
                     Application.Run(form);
+                    timers.ForEach(timer => timer.Dispose());
                 }
                 catch (Exception ex) { error = error ?? ex; }
             });
+            if (dialogError != null)
+                throw new Exception("in a dialog", dialogError);
             if (error != null)
                 throw new Exception("in the main window", error);
         }
@@ -109,6 +145,63 @@ namespace Bravorio.Tests
             thread.IsBackground = true;
             thread.Start();
             Assert.True(thread.Join(60000), "the main window did not close: a dialog is open");
+        }
+
+        internal static bool IsMessageBox(Form form)
+        {
+            return form.GetType().Name == "MessageBoxForm";
+        }
+
+        /// <summary>
+        /// Once a visible form of type T that matches is open, act is called on it once (on the
+        /// window's thread, from a timer that also runs inside modal loops).
+        /// </summary>
+        internal static void WhenShown<T>(Func<T, bool> match, Action<T> act) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timers.Add(timer);
+            timer.Tick += (s, e) =>
+            {
+                T found = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && match(f));
+                if (found != null)
+                {
+                    timer.Stop();
+                    try { act(found); }
+                    catch (Exception ex)
+                    {
+                        dialogError = dialogError ?? ex;
+                        found.DialogResult = DialogResult.Cancel;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        internal static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            WhenShown<T>(f => true, act);
+        }
+
+        /// <summary>The text a message box shows (Mono keeps it in a private field).</summary>
+        internal static string MessageText(Form box)
+        {
+            return Field<string>(box, "msgbox_text");
+        }
+
+        internal static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, Private);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        internal static IEnumerable<TreeNode> Flatten(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Flatten(n.Nodes)));
         }
 
         static int AssertTreeMirrorsModel(TreeNodeCollection nodes, Barcode parent)
@@ -137,27 +230,22 @@ namespace Bravorio.Tests
                 Barcode root = form.BarcodeModel.Root;
                 Assert.True(AssertTreeMirrorsModel(treeView.Nodes, root) > 0);
 
-                var all = treeView.Nodes.Cast<TreeNode>().SelectMany(Flatten).Select(n => (Barcode)n.Tag).ToList();
+                var all = Flatten(treeView.Nodes).Select(n => (Barcode)n.Tag).ToList();
                 Assert.Contains(all, b => b.IsSystem);
                 Assert.Contains(all, b => !b.IsSystem);                      // the shipped customer barcodes
                 Assert.Contains(all, b => b.Name != b.Identifier);          // labels are translated
 
                 // selecting a barcode shows it
-                TreeNode withCode = treeView.Nodes.Cast<TreeNode>().SelectMany(Flatten).First(n => ((Barcode)n.Tag).NumberOfBarcodes > 0);
+                TreeNode withCode = Flatten(treeView.Nodes).First(n => ((Barcode)n.Tag).NumberOfBarcodes > 0);
                 treeView.SelectedNode = withCode;
                 var barcodeControl = (BarcodeControl)Flatten(form).First(c => c is BarcodeControl);
                 Assert.Same(withCode.Tag, barcodeControl.Barcode);
-            });
+            }, answerSave: false);
 
             // the shipped data is as it was: nothing moved, deleted or saved
             Assert.Equal(before.Keys.OrderBy(f => f), Directory.GetFiles(config).OrderBy(f => f));
             foreach (var file in before)
                 Assert.Equal(file.Value, File.ReadAllText(file.Key));
-        }
-
-        internal static IEnumerable<TreeNode> Flatten(TreeNode node)
-        {
-            return new[] { node }.Concat(node.Nodes.Cast<TreeNode>().SelectMany(Flatten));
         }
 
         static System.Collections.Generic.IEnumerable<Control> Flatten(Control control)

@@ -7,122 +7,32 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Bravorio.Legacy.Common;
 using Bravorio.Legacy.Common.Barcode;
 using Bravorio.Legacy.Common.Dictionary;
 using Bravorio.Legacy.Common.Drawable;
 using Xunit;
+using static Bravorio.Tests.BarcodeLibraryProgramTests;
 using Bravorio.BarcodeLibrary;
 using Library = Bravorio.BarcodeLibrary.BarcodeLibrary;
 
 namespace Bravorio.Tests
 {
     [Collection("GUI")]
-    public class ProgramEditJobsTests
+    public class ProgramEditJobsTests : IDisposable
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+        readonly string temp = Path.Combine(Path.GetTempPath(), "EditJobs" + Guid.NewGuid().ToString("N"));
+        readonly string config;
 
-        /// <summary>
-        /// Runs the main window on a copy of the shipped Config folder and calls check once it is
-        /// shown; then closes it, answering the save question with No.
-        /// </summary>
-        static void RunMainWindow(Action<Library> check)
+        public ProgramEditJobsTests()
         {
-            string config = Path.Combine(Path.GetTempPath(), "EditJobs" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(config);
-            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config")))
-                File.Copy(file, Path.Combine(config, Path.GetFileName(file)));
-            Exception error = null;
-            dialogError = null;
-            ThreadStart run = () =>
-            {
-                try
-                {
-                    var form = new Library();
-                    string path = config;
-                    typeof(Library).GetField("mProjectFileContainer", Private).SetValue(form, new ProjectFileContainer(null, ref path));
-                    form.Shown += (s, e) =>
-                    {
-                        try { check(form); }
-                        catch (Exception ex) { error = ex; }
-                        WhenShown<Form>(IsMessageBox, box => box.DialogResult = DialogResult.No);
-                        form.Close();
-                    };
-                    Application.Run(form);
-                }
-                catch (Exception ex) { error = error ?? ex; }
-            };
-            try
-            {
-                BarcodeLibraryProgramTests.RunOnStaThread(run);
-            }
-            finally
-            {
-                try { Directory.Delete(config, true); } catch (IOException) { }
-            }
-            if (dialogError != null)
-                throw new Exception("in a dialog", dialogError);
-            if (error != null)
-                throw new Exception("in the main window", error);
+            config = CopyShippedConfig(temp);
         }
 
-        /// <summary>The first failure inside a dialog of the running window.</summary>
-        static Exception dialogError;
-
-        static bool IsMessageBox(Form form)
+        public void Dispose()
         {
-            return form.GetType().Name == "MessageBoxForm";
-        }
-
-        /// <summary>
-        /// Once a visible form of type T that matches is open, act is called on it once (on the
-        /// window's thread, from a timer that also runs inside modal loops).
-        /// </summary>
-        static void WhenShown<T>(Func<T, bool> match, Action<T> act) where T : Form
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T found = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && match(f));
-                if (found != null)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    try { act(found); }
-                    catch (Exception ex)
-                    {
-                        dialogError = dialogError ?? ex;
-                        found.DialogResult = DialogResult.Cancel;
-                    }
-                }
-            };
-            timer.Start();
-        }
-
-        static void WhenShown<T>(Action<T> act) where T : Form
-        {
-            WhenShown<T>(f => true, act);
-        }
-
-        /// <summary>The text a message box shows (Mono keeps it in a private field).</summary>
-        static string MessageText(Form box)
-        {
-            return string.Join("\n", box.GetType().GetFields(Private).Where(f => f.FieldType == typeof(string))
-                .Select(f => (string)f.GetValue(box)).Where(s => s != null));
-        }
-
-        static T Field<T>(object owner, string name)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, Private);
-                if (field != null)
-                    return (T)field.GetValue(owner);
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
+            Directory.Delete(temp, true);
         }
 
         /// <summary>The barcode of this identifier (the names of system barcodes are translated).</summary>
@@ -139,11 +49,6 @@ namespace Bravorio.Tests
         static TreeNode TreeNodeOf(Library form, Barcode barcode)
         {
             return Flatten(InnerTree(form).Nodes).First(n => n.Tag == barcode);
-        }
-
-        static System.Collections.Generic.IEnumerable<TreeNode> Flatten(TreeNodeCollection nodes)
-        {
-            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Flatten(n.Nodes)));
         }
 
         static bool PressKey(Control control, Keys keys)
@@ -244,17 +149,18 @@ namespace Bravorio.Tests
                 Assert.Equal(5, customer.NumberOfGroups);
                 Assert.Same(customer.Mode, customer.GetPracticeGroup(0).Mode);
                 Assert.Equal(0, Index(club));
-            });
-        }
 
-        [Fact]
-        public void EditOfACopiedSystemBarcodeShowsItsTranslatedName()
-        {
-            RunMainWindow(form =>
-            {
-                Barcode mine = Find(form, "My programs");
-                Assert.Equal(DragDropEffects.Move, DragAndDrop(form, Find(form, "MATCH_AR_30"), mine));
-                var copy = (BarcodeCustomer)mine.Children[2];
+                // a system match edited by double-click stays a system barcode, so it is not saved as a customer one
+                Barcode match = Find(form, "MATCH_AR_30");
+                form.BarcodeTree.SelectedNode = match;
+                WhenShown<BarcodeEditor>(editor => Click(editor, "buttonOk"));
+                typeof(Control).GetMethod("OnDoubleClick", Private).Invoke(InnerTree(form), new object[] { EventArgs.Empty });
+                Assert.True(match.IsSystem);
+                Assert.Equal(0, Index(match));
+
+                // its copy among the customer barcodes, edited, shows its translated name
+                DragAndDrop(form, match, club.Parent);
+                var copy = (BarcodeCustomer)club.Parent.Children[2];
                 Assert.Equal("MATCH_AR_30", copy.Identifier);
                 form.BarcodeTree.SelectedNode = copy;
                 WhenShown<BarcodeEditor>(editor =>
@@ -266,21 +172,7 @@ namespace Bravorio.Tests
                 Assert.StartsWith("70007", copy.DigitString);
                 Assert.Equal(copy.Name, TreeNodeOf(form, copy).Text);
                 Assert.NotEqual(copy.Identifier, copy.Name);
-            });
-        }
-
-        [Fact]
-        public void EditOfASystemMatchByDoubleClickLeavesItASystemBarcode()
-        {
-            RunMainWindow(form =>
-            {
-                Barcode match = Find(form, "MATCH_AR_30");
-                form.BarcodeTree.SelectedNode = match;
-                WhenShown<BarcodeEditor>(editor => Click(editor, "buttonOk"));
-                typeof(Control).GetMethod("OnDoubleClick", Private).Invoke(InnerTree(form), new object[] { EventArgs.Empty });
-                Assert.True(match.IsSystem);                     // so it is not saved as a customer barcode
-                Assert.Equal(0, Index(match));
-            });
+            }, config);
         }
 
         [Fact]
@@ -311,7 +203,7 @@ namespace Bravorio.Tests
                 });
                 Click(form, "mToolStripMenuItemEdit");
                 Assert.StartsWith("83004321(", anna.DigitString);
-            });
+            }, config);
         }
 
         [Fact]
@@ -352,7 +244,7 @@ namespace Bravorio.Tests
                 Assert.Equal("Air rifle 20", TreeNodeOf(form, program).Text);
                 Assert.Contains(new System.Resources.ResourceManager("Bravorio.BarcodeLibrary.Properties.Resources", typeof(Library).Assembly).GetString("Message_DotsNotAllowed"), message);
                 Assert.Equal(3, Index(program));
-            });
+            }, config);
         }
 
         [Fact]
@@ -411,7 +303,7 @@ namespace Bravorio.Tests
 
                 Assert.Equal(mine.Children.Cast<Barcode>().Select(b => b.ToString()),
                     TreeNodeOf(form, mine).Nodes.Cast<TreeNode>().Select(n => n.Text));
-            });
+            }, config);
         }
 
         [Fact]
@@ -444,7 +336,7 @@ namespace Bravorio.Tests
                 Assert.Equal("Juniors", directory.Name);
                 Assert.Equal("Juniors", node.Text);
                 Assert.Same(directory, mine.Children[2]);
-            });
+            }, config);
         }
 
         [Fact]
@@ -481,7 +373,7 @@ namespace Bravorio.Tests
                 Click(form, "menuItemDelete");
                 Assert.Empty(mine.Children);
                 Assert.NotNull(Find(form, "FIRER_GUEST"));
-            });
+            }, config);
         }
 
         [Fact]
@@ -523,7 +415,7 @@ namespace Bravorio.Tests
                 });
                 Click(form, "menuItemSearch");
                 Assert.Equal("FIRER_GUEST", hits.Last());
-            });
+            }, config);
         }
 
         [Fact]
@@ -558,7 +450,7 @@ namespace Bravorio.Tests
                 Assert.False(copy.IsSystem);
                 Assert.Equal(free.DigitString, copy.DigitString);
                 Assert.Same(copy, TreeNodeOf(form, mine).Nodes[1].Tag);
-            });
+            }, config);
         }
     }
 }
