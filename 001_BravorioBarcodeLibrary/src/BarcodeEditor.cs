@@ -199,6 +199,9 @@ namespace Bravorio.BarcodeLibrary {
     }
 
     private void updateLanguage() {
+      if (dictionary == null) {
+        return;
+      }
       this.labelName.Text = dictionary["NAME"] + ":";
       this.mLabelShortName.Text = dictionary["SHORT_NAME"] + ":";
       this.labelMode.Text = dictionary["MODE"] + ":";
