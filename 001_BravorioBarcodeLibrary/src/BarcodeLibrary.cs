@@ -1091,7 +1091,7 @@ namespace Bravorio.BarcodeLibrary
                     simpleEditor.ShowDialog(this);
                 }
             }
-            else if (!selectedNode.IsSystem)
+            else if (selectedNode != null && !selectedNode.IsSystem)
             {
                 // Plain folder nodes are renamed in place. barcodeTree_AfterLableEdit then checks
                 // the new name.
@@ -1105,7 +1105,8 @@ namespace Bravorio.BarcodeLibrary
         /// </summary>
         private void menuItemSave_Click(object sender, EventArgs e)
         {
-            barcodeModel.saveCustomerBarcodes(mProjectFileContainer.CustomerBarcodesFile(), false);
+            if (barcodeModel != null)
+                barcodeModel.saveCustomerBarcodes(mProjectFileContainer.CustomerBarcodesFile(), false);
         }
 
         /// <summary>
@@ -1114,7 +1115,8 @@ namespace Bravorio.BarcodeLibrary
         /// </summary>
         private void menuItemExit_Click(object sender, EventArgs e)
         {
-            barcodeModel.saveCustomerBarcodes(mProjectFileContainer.CustomerBarcodesFile());
+            if (barcodeModel != null)
+                barcodeModel.saveCustomerBarcodes(mProjectFileContainer.CustomerBarcodesFile());
             Dispose(true);
         }
 
@@ -1126,8 +1128,8 @@ namespace Bravorio.BarcodeLibrary
         float getPrintHeight(Barcode barcode)
         {
             using (Bitmap img = new Bitmap(680, 1000))
+            using (Graphics graphics = Graphics.FromImage(img))
             {
-                Graphics graphics = Graphics.FromImage(img);
                 Hashtable parameters = new Hashtable(4);
                 parameters.Add("CLIP", new RectangleF(0, 0, PRINT_WIDTH, 1000));
                 parameters.Add("ENABLE_LABLES", true);
@@ -1147,6 +1149,7 @@ namespace Bravorio.BarcodeLibrary
         void PrintPage(Object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
             float startPosition = 80;
+            float pageTop = startPosition;
             Barcode selectedNode = (Barcode) barcodeTree.SelectedNode;
 
             // Clear the page.
@@ -1178,9 +1181,9 @@ namespace Bravorio.BarcodeLibrary
                 Barcode child = (Barcode) selectedNode.ChildAt(currentNode);
                 float childHeight = getPrintHeight(child);
 
-                // A single child taller than the space left on an empty page can never fit, so the
-                // loop would ask for more pages forever.
-                if (childHeight + startPosition < PRINT_HEIGHT)
+                // A single child taller than the space left on an empty page is printed anyway,
+                // clipped at the page edge, so the loop never asks for more pages forever.
+                if (childHeight + startPosition < PRINT_HEIGHT || startPosition == pageTop)
                 {
                     parameters.Remove("HEIGHT");
                     // Hashtable.Add throws on a key that already exists, so "CLIP" is removed
@@ -1574,15 +1577,17 @@ namespace Bravorio.BarcodeLibrary
             if (barcodeTree.SelectedNode is Barcode)
             {
                 Barcode wurst = (Barcode) barcodeTree.SelectedNode;
-                RichTextBox barcodeRichTextBox = new RichTextBox();
-                Hashtable parameters = new Hashtable(4);
-                Font font = new Font("Arial", 9);
-                parameters.Add("ENABLE_LABLES", true);
-                parameters.Add("BARCODE_SIZE", 60F);
-                parameters.Add("FONT", font);
-                wurst.Draw(barcodeRichTextBox, parameters);
-                Clipboard.Clear();
-                Clipboard.SetData(DataFormats.Rtf, barcodeRichTextBox.Rtf);
+                using (RichTextBox barcodeRichTextBox = new RichTextBox())
+                using (Font font = new Font("Arial", 9))
+                {
+                    Hashtable parameters = new Hashtable(4);
+                    parameters.Add("ENABLE_LABLES", true);
+                    parameters.Add("BARCODE_SIZE", 60F);
+                    parameters.Add("FONT", font);
+                    wurst.Draw(barcodeRichTextBox, parameters);
+                    Clipboard.Clear();
+                    Clipboard.SetData(DataFormats.Rtf, barcodeRichTextBox.Rtf);
+                }
             }
         }
 
@@ -1595,17 +1600,19 @@ namespace Bravorio.BarcodeLibrary
             if (barcodeTree.SelectedNode is Barcode)
             {
                 Barcode wurst = (Barcode) barcodeTree.SelectedNode;
-                RichTextBox barcodeRichTextBox = new RichTextBox();
-                Hashtable parameters = new Hashtable(4);
-                Font font = new Font("Arial", 9);
-                parameters.Add("ENABLE_LABLES", true);
-                parameters.Add("BARCODE_SIZE", 60F);
-                parameters.Add("FONT", font);
-                parameters.Add("TARGET_CONTAINER", targetContainer);
-                parameters.Add("COMMENT", true);
-                wurst.Draw(barcodeRichTextBox, parameters);
-                Clipboard.Clear();
-                Clipboard.SetData(DataFormats.Rtf, barcodeRichTextBox.Rtf);
+                using (RichTextBox barcodeRichTextBox = new RichTextBox())
+                using (Font font = new Font("Arial", 9))
+                {
+                    Hashtable parameters = new Hashtable(4);
+                    parameters.Add("ENABLE_LABLES", true);
+                    parameters.Add("BARCODE_SIZE", 60F);
+                    parameters.Add("FONT", font);
+                    parameters.Add("TARGET_CONTAINER", targetContainer);
+                    parameters.Add("COMMENT", true);
+                    wurst.Draw(barcodeRichTextBox, parameters);
+                    Clipboard.Clear();
+                    Clipboard.SetData(DataFormats.Rtf, barcodeRichTextBox.Rtf);
+                }
             }
         }
 
@@ -1722,34 +1729,36 @@ namespace Bravorio.BarcodeLibrary
         {
             Barcode wurst = (Barcode) barcodeTree.SelectedNode;
             Barcode childNode = null;
-            RichTextBox barcodeRichTextBox = new RichTextBox();
-            Hashtable parameters = new Hashtable(4);
-            Clipboard.Clear();
-            Font font = new Font("Arial", 9);
-            barcodeRichTextBox.SelectionFont = font;
-            parameters.Add("ENABLE_LABLES", true);
-            parameters.Add("BARCODE_SIZE", 60F);
-            parameters.Add("FONT", font);
-            parameters.Add("TARGET_CONTAINER", targetContainer);
-            parameters.Add("COMMENT", true);
-            wurst.Draw(barcodeRichTextBox, parameters);
-
-            barcodeRichTextBox.AppendText(Environment.NewLine + Environment.NewLine + Environment.NewLine);
-
-            // This uses the shared currentNode field as its counter and leaves it at the child
-            // count. Printing resets it before it starts.
-            currentNode = 0;
-            while (currentNode < wurst.ChildCount())
+            using (RichTextBox barcodeRichTextBox = new RichTextBox())
+            using (Font font = new Font("Arial", 9))
             {
-                childNode = (Barcode) wurst.ChildAt(currentNode);
-                if (childNode.NumberOfBarcodes != 0)
+                Hashtable parameters = new Hashtable(4);
+                Clipboard.Clear();
+                barcodeRichTextBox.SelectionFont = font;
+                parameters.Add("ENABLE_LABLES", true);
+                parameters.Add("BARCODE_SIZE", 60F);
+                parameters.Add("FONT", font);
+                parameters.Add("TARGET_CONTAINER", targetContainer);
+                parameters.Add("COMMENT", true);
+                wurst.Draw(barcodeRichTextBox, parameters);
+
+                barcodeRichTextBox.AppendText(Environment.NewLine + Environment.NewLine + Environment.NewLine);
+
+                // This uses the shared currentNode field as its counter and leaves it at the child
+                // count. Printing resets it before it starts.
+                currentNode = 0;
+                while (currentNode < wurst.ChildCount())
                 {
-                    childNode.Draw(barcodeRichTextBox, parameters);
-                    barcodeRichTextBox.AppendText(Environment.NewLine + Environment.NewLine + Environment.NewLine);
+                    childNode = (Barcode) wurst.ChildAt(currentNode);
+                    if (childNode.NumberOfBarcodes != 0)
+                    {
+                        childNode.Draw(barcodeRichTextBox, parameters);
+                        barcodeRichTextBox.AppendText(Environment.NewLine + Environment.NewLine + Environment.NewLine);
+                    }
+                    currentNode++;
                 }
-                currentNode++;
+                Clipboard.SetData(DataFormats.Rtf, barcodeRichTextBox.Rtf);
             }
-            Clipboard.SetData(DataFormats.Rtf, barcodeRichTextBox.Rtf);
         }
 
         /// <summary>

@@ -95,6 +95,10 @@ namespace Bravorio.Tests
                 Barcode entry = folder.Children.Cast<Barcode>().First(b => b.Name == "Club evening");
                 for (int i = 0; i < 5; i++)
                     folder.Add((Barcode)entry.Clone());
+                // an entry taller than a page gets a page of its own, clipped
+                Barcode tall = (Barcode)entry.Clone();
+                tall.Comment = string.Join("\n", Enumerable.Range(1, 80));
+                folder.Add(tall);
                 List<Bitmap> pages = null, again = null;
                 // Mono's preview control, when it gets to draw, says "No printers are installed" in a message box of its own
                 var noPrinters = new System.Windows.Forms.Timer { Interval = 50 };
@@ -114,7 +118,7 @@ namespace Bravorio.Tests
                 });
                 Click(form, "menuItemPrint");
 
-                Assert.Equal(2, pages.Count);
+                Assert.Equal(3, pages.Count);
                 Assert.All(pages, page => Assert.True(Ink(page) > 1000));
                 Assert.Equal(pages.Select(Ink), again.Select(Ink));
             }, config);
