@@ -211,6 +211,10 @@ namespace Bravorio.BarcodeLibrary.Forms
         private void UpdateAvailableFileVersions()
         {
             mComboBoxSoftwareVersion.Items.Clear();
+            if (mProjectFileContainer == null)
+            {
+                return;
+            }
 
             List<FileVersion> lAvailableVersions = new List<FileVersion>();
             string system = "9003";
