@@ -31,7 +31,7 @@ namespace Bravorio.BarcodeLibrary.Forms
             }
             else
             {
-                return obj.ToString() == Id;
+                return obj != null && obj.ToString() == Id;
             }
         }
 
