@@ -84,6 +84,11 @@ namespace Bravorio.BarcodeLibrary
                 {
                     components.Dispose();
                 }
+                if (practiceGroup != null)
+                {
+                    practiceGroup.PracticeGroupChanged -= new ObjectChangedHandler(PracticeGroupChanged);
+                    practiceGroup.GroupModeChanged -= new ObjectChangedHandler(practiceGroup_GroupModeChanged);
+                }
             }
             base.Dispose( disposing );
         }
@@ -327,11 +332,14 @@ namespace Bravorio.BarcodeLibrary
                         
                         // This selects only if an item equals the identifier string. When it does,
                         // SelectedIndexChanged fills and selects the scoring list.
-                        mComboBoxTarget.SelectedItem = practiceGroup.Vcode.Target.Identifier;
+                        if (practiceGroup.Vcode != null)
+                        {
+                            mComboBoxTarget.SelectedItem = practiceGroup.Vcode.Target.Identifier;
+                        }
 
                         // The preview is set directly because the selection above may not change,
                         // and then the target handler would not run.
-                        targetPanel.Drawable = practiceGroup.Vcode.Target;
+                        targetPanel.Drawable = practiceGroup.Vcode != null ? practiceGroup.Vcode.Target : null;
 
  						button1.ImageIndex = practiceGroup.FireKind;
                         // GroupIndex counts from zero but is shown from one: index 0 displays "1".
