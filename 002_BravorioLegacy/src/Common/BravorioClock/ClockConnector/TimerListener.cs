@@ -58,7 +58,10 @@ namespace Bravorio.Legacy.Common.BravorioClock.ClockConnector
         {
             if (client == null)
             {
-                return;
+                client = new UdpClient();
+                client.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+                client.ExclusiveAddressUse = false;
+                client.Client.Bind((EndPoint)ipEndPoint);
             }
 
             //start another thread to start listening
@@ -169,7 +172,7 @@ namespace Bravorio.Legacy.Common.BravorioClock.ClockConnector
         public void StopListening()
         {
             IsListening = false;
-            if (listenerThread != null)
+            if (listenerThread != null || client != null)
             {
                 try
                 {
@@ -181,6 +184,7 @@ namespace Bravorio.Legacy.Common.BravorioClock.ClockConnector
                         //recommended way is to close udp client to stop task
                         client.Client.Close();
                         client.Close();
+                        client = null;
                     }
                 }
                 catch (Exception ex)
