@@ -81,6 +81,10 @@ namespace Bravorio.Legacy.Common.BravorioClock.ClockConnector
                 if (byteArray.Length != TimerPackageLength)
                     return false;
 
+                for (int i = 0; i < HeaderLenght; i++)
+                    if (byteArray[HeaderByteOffset + i] != HeaderByte[i])
+                        return false;
+
                 //Guid can not be parsed from int, thus we pass an array blockwise
                 byte[] guidBytes = new byte[IdLength];
                 Buffer.BlockCopy(byteArray, IdOffset, guidBytes, 0, IdLength);
