@@ -125,12 +125,20 @@ namespace Bravorio.Legacy.Common.Connection
                     {
                         message = mMessageQueue[0];
                         mMessageQueue.RemoveAt(0);
+                        try
+                        {
+                            NativeSend(message);
+                        }
+                        catch
+                        {
+                            //a socket error has occured
+                            break;
+                        }
                     }
                 }
 
                 if (message != null)//we got a message
                 {                    
-                    NativeSend(message);
                     System.Threading.Thread.Sleep(sDeadTime);
                 }
                 else //nothing to send, wait 0.5 seconds
