@@ -129,6 +129,7 @@ namespace Bravorio.Legacy.Common.Connection
                 if (localEndPoint.ToString() != ipEndPoint.ToString())
                 {
                     this.mTcpClient.Close();
+                    this.mTcpClient = new TcpClient();
                     connect = true;
                 }
             }
