@@ -67,6 +67,10 @@ namespace Bravorio.Legacy.Common.Connection
                         this.OnClientConnected(clientHandler);
                     }
                 }
+                else
+                {
+                    tcpClient.Close();
+                }
             }
         }
 
@@ -157,6 +161,7 @@ namespace Bravorio.Legacy.Common.Connection
             tcpClient.Connect(ipEndPoint);
 
             this.mListenerThread.Join();
+            tcpClient.Close();
             this.mTcpListener.Stop();
             this.mTcpListener = null;
 
