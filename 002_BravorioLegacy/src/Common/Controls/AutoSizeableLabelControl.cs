@@ -16,6 +16,8 @@ namespace Bravorio.Legacy.Common.Controls
     #region Members
     private float mFontSizeMaximum = 256;
     private int mNumberOfAllowedLines = 10;
+    private Font mAutoFont;
+    private Bitmap mFittedImage;
     #endregion
     #region Constructors
 
@@ -99,7 +101,11 @@ namespace Bravorio.Legacy.Common.Controls
           } //WHILE TRUE loop
         } //using graphics
         pointSize = Math.Min(pointSize, mFontSizeMaximum);
-        base.Font = new Font(this.Font.FontFamily, pointSize, this.Font.Style);
+        Font previousFont = mAutoFont;
+        mAutoFont = new Font(this.Font.FontFamily, pointSize, this.Font.Style);
+        base.Font = mAutoFont;
+        if (previousFont != null)
+          previousFont.Dispose();
 
         this.ResumeLayout(false);
       }
@@ -173,18 +179,28 @@ namespace Bravorio.Legacy.Common.Controls
     public void ClearImage()
     {
       Appearance.Image = null;
+      if (mFittedImage != null)
+      {
+        mFittedImage.Dispose();
+        mFittedImage = null;
+      }
     }
     public void SetImage(Image image,Color backColor)
     {
+      Bitmap previousImage = mFittedImage;
+      mFittedImage = null;
       if (image != null)
       {
         int width = image.Width * ClientSize.Height / image.Height;
         Bitmap fittedImage = new Bitmap(width, ClientSize.Height);
         ImageHelper.ZoomImageInto(image, fittedImage, backColor);
         Appearance.Image = fittedImage;
+        mFittedImage = fittedImage;
       }
       else
         Appearance.Image = image;
+      if (previousImage != null)
+        previousImage.Dispose();
 
       UpdateFont();
     }
