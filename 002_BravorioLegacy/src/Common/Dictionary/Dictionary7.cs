@@ -143,7 +143,7 @@ namespace Bravorio.Legacy.Common.Dictionary
 		public IEnumerator GetEnumerator()
 		{
 			ArrayList returnValue = new ArrayList();
-            for (int i = 0; i < csvParser.GetNumberOfRows(); i++)
+            for (int i = 1; i < csvParser.GetNumberOfRows(); i++)
             {
                 returnValue.Add(csvParser.GetItem(nrOfFields + languages.IndexOf(language), i));
             }
