@@ -55,6 +55,7 @@ namespace Bravorio.Legacy.Common.Drawable
          {
             e.Graphics.FillRectangle(brush, mWidth - mBorderWidth, 0, mBorderWidth, mHeight);
          }
+         brush.Dispose();
       }
 
       private void UpdatePadding()
