@@ -19,6 +19,8 @@ namespace Bravorio.Legacy.Common.Helper
 
         private string[] mFieldSeparators = { "\t", ",", ";" };
 
+        private string[] mParsedColumnNames;
+
         /// <summary>
         /// Convertes all column names to match equivalent property names
         /// </summary>
@@ -60,6 +62,10 @@ namespace Bravorio.Legacy.Common.Helper
 
         public string ParseData(string data)
         {
+            if (ColumnNames != null && ColumnNames == mParsedColumnNames)
+            {
+                ColumnNames = null;
+            }
             string[] lines = data.Split(mLineSeparators, StringSplitOptions.RemoveEmptyEntries);
             List<string> columnErrorList = new List<string>();
             List<string[]> csvData = new List<string[]>();
@@ -102,6 +108,7 @@ namespace Bravorio.Legacy.Common.Helper
                     {
                         ColumnNames[i] = string.Empty + mColumnMapping[csvData[0][i]];
                     }
+                    mParsedColumnNames = ColumnNames;
                     csvData.RemoveAt(0);
                 }
             }
