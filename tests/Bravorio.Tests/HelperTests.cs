@@ -38,6 +38,7 @@ namespace Bravorio.Tests
             Assert.Equal(new DateTime(2026, 3, 5, 7, 8, 0), DateTimeHelper.GetDateTimeDDMMYYHHmm("0503260708"));
             Assert.Equal(new DateTime(2026, 3, 5), DateTimeHelper.GetDateTimeMMDDYYYY("03/05/2026", "/"));
             Assert.Equal(new DateTime(2026, 3, 5, 14, 30, 0), DateTimeHelper.GetDateTime(time, "14:30"));
+            Assert.Equal(new DateTime(2026, 3, 5, 8, 15, 0), DateTimeHelper.GetDateTime(time, "8:15"));
             Assert.Equal(new DateTime(2026, 3, 5, 14, 30, 15), DateTimeHelper.GetDateTime("2026.03.05 14:30:15"));
             Assert.Equal(new DateTime(2026, 3, 5), DateTimeHelper.GetDateTime("05.03.2026"));
             Assert.Equal(new DateTime(2026, 3, 5, 8, 15, 0), DateTimeHelper.GetDateTime("03/05/2026 8:15"));

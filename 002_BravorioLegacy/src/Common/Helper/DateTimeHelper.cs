@@ -118,6 +118,10 @@ namespace Bravorio.Legacy.Common.Helper
 
         public static DateTime GetDateTime(DateTime dateTime, string time)
         {
+            if (time.IndexOf(":") == 1)
+            {
+                time = "0" + time;
+            }
             while (time.IndexOf(":") > 0)
             {
                 time = time.Substring(0, time.IndexOf(":")) + time.Substring(time.IndexOf(":") + 1);
