@@ -6,6 +6,7 @@
  * the same instance, so changing or disposing a returned object affects all other users.
  */
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
@@ -76,9 +77,9 @@ namespace Bravorio.Legacy.Common.Helper
                 {
                     if (pen1.Color == color && pen1.DashStyle == dashStyle && pen1.Width == width)
                     {
-                        // The pattern only matters for Custom style, and there it is compared by
-                        // reference rather than element by element.
-                        if (pen1.DashStyle != DashStyle.Custom || pen1.DashPattern == dashPattern)
+                        // The pattern only matters for Custom style, and there it is compared
+                        // element by element, a missing pattern standing for the default one.
+                        if (pen1.DashStyle != DashStyle.Custom || pen1.DashPattern.SequenceEqual(dashPattern ?? new float[] { 6, 8 }))
                         {
                             pen = pen1;
                             break;
@@ -143,7 +144,7 @@ namespace Bravorio.Legacy.Common.Helper
             {
                 foreach (Font font1 in fonts)
                 {
-                    if (font1.FontFamily.Name == familyName && font1.Size == (float)size && font1.Style == fontStyle)
+                    if (font1.OriginalFontName == familyName && font1.Size == (float)size && font1.Style == fontStyle)
                     {
                         font = font1;
                         break;
