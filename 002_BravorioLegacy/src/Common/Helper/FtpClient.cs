@@ -88,6 +88,10 @@ namespace Bravorio.Legacy.Common.Helper
         if (mThread.IsAlive)
         {
           mThread.Abort();
+          if (mFtpClient.IsConnected)
+          {
+            mFtpClient.QuitImmediately();
+          }
         }
         this.mThread = null;
       }
@@ -188,6 +192,7 @@ namespace Bravorio.Legacy.Common.Helper
             }
             // 'ensure the directory path is available'
             string paths = Path.Combine(this.mDirectory, job.RelativePath);
+            this.mFtpClient.ChDir("/");
             if (!mEnsuredPaths.ContainsKey(paths))
             {
               this.mFtpClient.ChDir("/");
@@ -237,7 +242,13 @@ namespace Bravorio.Legacy.Common.Helper
             }
             else
             {
-              this.EnqueueJob(job.RelativePath, job.FileName, job.DataStream).NumberOfRetries = job.NumberOfRetries + 1;
+              lock (mFilesToPut)
+              {
+                if (!mFilesToPut.Exists(f => job.RelativePath == f.RelativePath && job.FileName.Equals(f.FileName)))
+                {
+                  this.EnqueueJob(job.RelativePath, job.FileName, job.DataStream).NumberOfRetries = job.NumberOfRetries + 1;
+                }
+              }
             }
           }
         }
