@@ -22,8 +22,10 @@ namespace Bravorio.Legacy.Common.Helper
       if (sourceImage != null)
       {
         destinationImage.SetResolution(sourceImage.HorizontalResolution, sourceImage.VerticalResolution);
-        Graphics graphics = Graphics.FromImage(destinationImage);
-        graphics.DrawImage(sourceImage, 0, 0, newWidth, newHeight);
+        using (Graphics graphics = Graphics.FromImage(destinationImage))
+        {
+          graphics.DrawImage(sourceImage, 0, 0, newWidth, newHeight);
+        }
       }
       return destinationImage;
     }
@@ -104,16 +106,20 @@ namespace Bravorio.Legacy.Common.Helper
 
     public static void ZoomImageInto(Image sourceImage, Image destinationImage, Color backgroundColor)
     {
-      Graphics objGraphics = Graphics.FromImage(destinationImage);
+      using (Graphics objGraphics = Graphics.FromImage(destinationImage))
+      {
       // Clearing first gives the margins left uncovered by the centred image the background
       // colour.
       objGraphics.Clear(backgroundColor);
-      Image zoomedImage = ZoomImageInto(sourceImage, destinationImage.Width, destinationImage.Height, backgroundColor);
+      using (Image zoomedImage = ZoomImageInto(sourceImage, destinationImage.Width, destinationImage.Height, backgroundColor))
+      {
       // Centres the fitted image: for a 100x100 destination and a 100x50 zoomed image, x is 0 and
       // y is 25.
       Int32 x = (destinationImage.Width - zoomedImage.Width) / 2;
       Int32 y = (destinationImage.Height - zoomedImage.Height) / 2;
       objGraphics.DrawImage(zoomedImage, new Rectangle(x, y, zoomedImage.Width, zoomedImage.Height));
+      }
+      }
     }
 
     /// <summary>
@@ -161,7 +167,8 @@ namespace Bravorio.Legacy.Common.Helper
       }
       ColorMatrix colorMatrix = GetTranslationColorMatrix(oldColor, newColor);
       // 'Create image attributes class
-      ImageAttributes ia = new ImageAttributes();
+      using (ImageAttributes ia = new ImageAttributes())
+      {
 
       // 'Define the color matrix in the attributes
       ia.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
@@ -169,11 +176,15 @@ namespace Bravorio.Legacy.Common.Helper
       // through the matrix.
       returnValue = original.Clone() as Image;
       // 'Draw image with new attributes
-      Graphics.FromImage(returnValue).DrawImage(
-        original,
-        new Rectangle(0, 0, original.Width, original.Height),
-        0, 0, original.Width, original.Height,
-        GraphicsUnit.Pixel, ia);
+      using (Graphics graphics = Graphics.FromImage(returnValue))
+      {
+        graphics.DrawImage(
+          original,
+          new Rectangle(0, 0, original.Width, original.Height),
+          0, 0, original.Width, original.Height,
+          GraphicsUnit.Pixel, ia);
+      }
+      }
 
       return returnValue;
     }
@@ -189,7 +200,10 @@ namespace Bravorio.Legacy.Common.Helper
         {
           using (MemoryStream ms = new MemoryStream(byteArray))
           {
-            returnValue = Image.FromStream(ms);
+            using (Image decoded = Image.FromStream(ms))
+            {
+              returnValue = new Bitmap(decoded);
+            }
             ms.Close();
           }
         }
@@ -210,7 +224,10 @@ namespace Bravorio.Legacy.Common.Helper
         {
           // Copying into a new Bitmap and saving it as PNG makes the bytes PNG whatever the source
           // format was.
-          new Bitmap(image).Save(ms, ImageFormat.Png);
+          using (Bitmap bitmap = new Bitmap(image))
+          {
+            bitmap.Save(ms, ImageFormat.Png);
+          }
           returnValue = ms.ToArray();
           ms.Close();
         }
