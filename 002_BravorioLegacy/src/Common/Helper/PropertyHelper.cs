@@ -174,7 +174,7 @@ namespace Bravorio.Legacy.Common.Helper
           {
             try
             {
-              if (!"0".Equals(values[i]) && !"1".Equals(values[i]))
+              if (!"0".Equals(values[i]) && !"1".Equals(values[i]) && !"-1".Equals(values[i]))
               {
                 Boolean.Parse(values[i]);
               }
