@@ -11,7 +11,7 @@ namespace Bravorio.Legacy.Common.Helper
   {
     public string Format(string format, object arg, IFormatProvider formatProvider)
     {
-      string result = arg.ToString();
+      string result = arg == null ? string.Empty : arg.ToString();
       if (result.StartsWith("_"))
       {
         return result.Substring(1);
