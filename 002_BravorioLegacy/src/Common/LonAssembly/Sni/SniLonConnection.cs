@@ -63,7 +63,12 @@ namespace Bravorio.Legacy.Common.LonAssembly.Sni
         {   
             if (LonHandle != -1)
             {
-                SniDriver.SNI_Write(LonHandle,0, message, (ushort)message.Length);
+                var return_value = SniDriver.SNI_Write(LonHandle,0, message, (ushort)message.Length);
+                if (return_value < 0)
+                {
+                    throw new Exception(
+                        string.Format("Write on {0} failed with code {1}!", DeviceName, return_value));
+                }
             }
             else
             {
