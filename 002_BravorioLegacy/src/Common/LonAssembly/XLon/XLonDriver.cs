@@ -8,8 +8,13 @@ namespace Bravorio.Legacy.Common.LonAssembly.XLon
     public class XLonDriver
     {
 
-        [DllImport("LegacyResources\\XLon\\xldv32.dll")]
-        internal extern static string ldv_get_version();
+        [DllImport("LegacyResources\\XLon\\xldv32.dll", EntryPoint = "ldv_get_version")]
+        private extern static IntPtr ldv_get_version_ptr();
+
+        internal static string ldv_get_version()
+        {
+            return Marshal.PtrToStringAnsi(ldv_get_version_ptr());
+        }
 
         [DllImport("LegacyResources\\XLon\\xldv32.dll")]
         internal extern static int ldv_open(string deviceName);
@@ -55,14 +60,14 @@ namespace Bravorio.Legacy.Common.LonAssembly.XLon
         public static string[] GetAvailableDeviceNames()
         {
             List<string> lNames = new List<string>();
-            RegistryKey lKey = Registry.LocalMachine.OpenSubKey(@"Software\LonWorks\DeviceDrivers");
+            using (RegistryKey lKey = Registry.LocalMachine.OpenSubKey(@"Software\LonWorks\DeviceDrivers"))
 
             if (lKey != null)
             {
                 foreach (string lSubKeyName in lKey.GetSubKeyNames())
                 {
 
-                    RegistryKey lDeviceKey = lKey.OpenSubKey(lSubKeyName);
+                    using (RegistryKey lDeviceKey = lKey.OpenSubKey(lSubKeyName))
                     if (lDeviceKey != null)
                     {
                         string lName = String.Format("{0}", lDeviceKey.GetValue("device name"));
