@@ -2,7 +2,7 @@ namespace Bravorio.Legacy.Common.Nugget
 {
     public class CrossThreadSemaphore
     {
-        private static CrossThreadSemaphore sInstance;
+        private static CrossThreadSemaphore sInstance = new CrossThreadSemaphore();
         private CrossThreadSemaphore()
         { 
         
