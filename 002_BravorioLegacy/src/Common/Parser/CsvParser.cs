@@ -105,7 +105,7 @@ namespace Bravorio.Legacy.Common.Parser
 					// sind wir im einschließungsstring enthalten links schieben
 					else
 					{
-						if( escaped )
+						if( escaped && itemSeparatorPosition < data.Length )
 						{
 							nextPosInData = itemSeparatorPosition+1;
 						}
@@ -198,7 +198,7 @@ namespace Bravorio.Legacy.Common.Parser
 			int endOfLine = this.getNextPosition(data, startPosition,lineSeparator);
 
 			// durchlaufen der itemSeparator innerhabld dieser Zeikle 
-			int actualPosition = 0;
+			int actualPosition = -1;
 			int lastPosition = startPosition ; 
 			// wir gehen solange voran, bis wir das ende der Zeile erreicht haben
 			while( actualPosition < endOfLine )
