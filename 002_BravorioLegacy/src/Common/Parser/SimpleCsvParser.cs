@@ -74,7 +74,7 @@ namespace Bravorio.Legacy.Common.Parser
                         char nextChar = i == text.Length - 1 ? '\0' : text[i + 1];
                         if (currentChar == '\r' && nextChar == '\n')
                         {
-                            if (currentField.Length > 0)
+                            if (currentField.Length > 0 || (i > 0 && text[i - 1] == Separator))
                             {
                                 // Last field is directly followed by line end character,
                                 // with no terminating / closing quotes.
@@ -92,6 +92,14 @@ namespace Bravorio.Legacy.Common.Parser
                         }
                     }
                 }
+            }
+            if (currentField.Length > 0 || (text.Length > 0 && text[text.Length - 1] == Separator))
+            {
+                currentRow.Add(currentField.ToString());
+            }
+            if (currentRow.Count > 0)
+            {
+                rows.Add(currentRow.ToArray());
             }
             return rows.ToArray();
         }
