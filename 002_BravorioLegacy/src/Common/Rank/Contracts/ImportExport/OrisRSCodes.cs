@@ -43,7 +43,7 @@ namespace Bravorio.Legacy.Common.Rank.Contracts.ImportExport
             string code = null;
             if (men && orisRSCodesMen.ContainsKey(rsc))
                 code = orisRSCodesMen[rsc];
-            else if (orisRSCodesWomen.ContainsKey(rsc))
+            else if (!men && orisRSCodesWomen.ContainsKey(rsc))
                 code = orisRSCodesWomen[rsc];
 
             return code;
