@@ -3,7 +3,8 @@
  * while ResizeImage keeps it and pads to the exact size with a background colour. The first
  * ZoomImageInto computes the largest fitting size and lets ResizeImage draw it, and the second
  * centres that result on an existing image. ChangeColor builds a colour matrix from a pair of
- * colours, and the last two methods convert images to and from PNG byte arrays.
+ * colours, the next two convert images to and from PNG byte arrays, and IconFromBitmap makes an
+ * icon that owns its handle.
  */
 namespace Bravorio.Legacy.Common.Helper
 {
@@ -12,6 +13,7 @@ namespace Bravorio.Legacy.Common.Helper
   using System.Drawing.Drawing2D;
   using System.Drawing.Imaging;
   using System.IO;
+  using System.Runtime.InteropServices;
 
   public class ImageHelper
   {
@@ -233,6 +235,29 @@ namespace Bravorio.Legacy.Common.Helper
         }
       }
       return returnValue;
+    }
+
+    [DllImport("user32.dll")]
+    private static extern bool DestroyIcon(IntPtr hIcon);
+
+    /// <summary>
+    /// Icon.FromHandle does not own the handle that GetHicon creates, so the icon is cloned and
+    /// the handle destroyed.
+    /// </summary>
+    public static Icon IconFromBitmap(Bitmap bitmap)
+    {
+      IntPtr hIcon = bitmap.GetHicon();
+      try
+      {
+        using (Icon icon = Icon.FromHandle(hIcon))
+        {
+          return (Icon)icon.Clone();
+        }
+      }
+      finally
+      {
+        DestroyIcon(hIcon);
+      }
     }
   }
 }

@@ -1,4 +1,5 @@
 using System.Drawing;
+using Bravorio.Legacy.Common.Helper;
 using Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts;
 
 namespace Bravorio.Legacy.Common.Rank.Spectator.Contracts.ConfigPart
@@ -33,7 +34,7 @@ namespace Bravorio.Legacy.Common.Rank.Spectator.Contracts.ConfigPart
       : base(name, caption, icon == null ? Properties.Resources.Targets : icon, sortPosition)
     {
       InitParamList();
-      mGroupEditorControl = new FiveTargetEventGroupEditorControl(caption, System.Drawing.Icon.FromHandle(Icon.GetHicon()));
+      mGroupEditorControl = new FiveTargetEventGroupEditorControl(caption, ImageHelper.IconFromBitmap(Icon));
     }
 
     #region Helper methods
