@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using Bravorio.Legacy.Common.Controls;
+using Bravorio.Legacy.Common.Helper;
 using Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts;
 using Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts.Views;
 using Bravorio.Legacy.Common.Rank.Spectator.Contracts.Properties;
@@ -29,7 +30,7 @@ namespace Bravorio.Legacy.Common.Rank.Spectator.Contracts.ConfigPart
       : base(name, caption, (icon == null ? Bravorio.Legacy.Common.Rank.Spectator.Contracts.Properties.Resources.ScoreBoardContent : icon), sortPosition)
     {
       Initialize();
-      mSBContentGroupEditorControl = new SBContentGroupEditorControl(caption, System.Drawing.Icon.FromHandle(this.Icon.GetHicon()), this);
+      mSBContentGroupEditorControl = new SBContentGroupEditorControl(caption, ImageHelper.IconFromBitmap(this.Icon), this);
     }
     #endregion
 
@@ -74,7 +75,7 @@ namespace Bravorio.Legacy.Common.Rank.Spectator.Contracts.ConfigPart
       {
         mSubGroupDialogControl = new ConfigDialogControl();
         mSubGroupDialogControl.ShowHideAcceptButton(false);
-        TabEditorContainer editorContainer = new TabEditorContainer(mCaption, System.Drawing.Icon.FromHandle(this.Icon.GetHicon()));
+        TabEditorContainer editorContainer = new TabEditorContainer(mCaption, ImageHelper.IconFromBitmap(this.Icon));
         foreach (IConfigGroup sg in mGroupList)
         {
           editorContainer.InsertElement(sg.EditorControl);
