@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using Bravorio.Legacy.Common.Helper;
 using Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts;
 using Bravorio.Legacy.Common.Rank.Spectator.Contracts.Properties;
 
@@ -22,7 +23,7 @@ namespace Bravorio.Legacy.Common.Rank.Spectator.Contracts.ConfigPart
             : base(name, caption, icon == null ? Resources.Ranklist : icon, sortPosition)
         {
             InitParamList();
-            mSBDocumentsGroupEditorControl = new SBDocumentsGroupEditorControl(caption, System.Drawing.Icon.FromHandle(Icon.GetHicon()));
+            mSBDocumentsGroupEditorControl = new SBDocumentsGroupEditorControl(caption, ImageHelper.IconFromBitmap(Icon));
         }
         #endregion c'tor
 
