@@ -1,5 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
+using Bravorio.Legacy.Common.Helper;
 using Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts;
 
 namespace Bravorio.Legacy.Common.Rank.Spectator.Contracts.ConfigPart
@@ -20,7 +21,7 @@ namespace Bravorio.Legacy.Common.Rank.Spectator.Contracts.ConfigPart
         {            
             InitParamList();
 
-            mGroupEditorControl = new SBTargetsGroupEditorControl(caption, System.Drawing.Icon.FromHandle(Icon.GetHicon()));
+            mGroupEditorControl = new SBTargetsGroupEditorControl(caption, ImageHelper.IconFromBitmap(Icon));
         }
 
         private void InitParamList()
