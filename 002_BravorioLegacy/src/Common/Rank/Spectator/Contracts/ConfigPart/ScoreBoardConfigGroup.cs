@@ -1,4 +1,5 @@
 using System.Drawing;
+using Bravorio.Legacy.Common.Helper;
 using Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts;
 using Bravorio.Legacy.Common.Rank.Spectator.Contracts.Properties;
 using System.Drawing.Design;
@@ -19,7 +20,7 @@ namespace Bravorio.Legacy.Common.Rank.Spectator.Contracts.ConfigPart
             : base(name, caption, icon ?? Resources.ScoreBoard ,sortPosition)
         {
             InitParamList();
-            mScoreBoardGroupEditorControl = new ScoreBoardGroupEditorControl(caption, System.Drawing.Icon.FromHandle(Icon.GetHicon()));
+            mScoreBoardGroupEditorControl = new ScoreBoardGroupEditorControl(caption, ImageHelper.IconFromBitmap(Icon));
         }
         private void InitParamList()
         {
