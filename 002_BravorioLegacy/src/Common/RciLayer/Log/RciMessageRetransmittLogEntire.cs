@@ -25,6 +25,11 @@ namespace Bravorio.Legacy.Common.RciLayer.Log
         protected override MessageHelper GetMessageIntern()
         {
             MessageHelper messageHelper = base.GetMessageIntern();
+            if(Acknowledge)
+            {
+                messageHelper.AppendCardinal(From);
+                messageHelper.AppendCardinal(To);
+            }
             return messageHelper;
         }
 
