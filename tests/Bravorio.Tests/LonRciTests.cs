@@ -88,7 +88,8 @@ namespace Bravorio.Tests
                 layer.Send(new RciShot
                 {
                     EventKind = RciCommandLogEvent.LogEntryEventKind.OwnShot, ScoreFormat = ScoreFormat.TenthRing, Score = 10.5,
-                    ShotNumber = 3, CoordinateX = 1.5f, CoordinateY = -2.25f, OverTime = TimeSpan.FromSeconds(300)
+                    ShotNumber = 3, CoordinateX = 1.5f, CoordinateY = -2.25f, OverTime = TimeSpan.FromSeconds(300),
+                    TimeMark = new DateTime(DateTime.Now.Year, 3, 5, 14, 30, 0)
                 });
                 layer.Send(new RciPracticeHeader
                 {
@@ -112,6 +113,7 @@ namespace Bravorio.Tests
                 Assert.Equal(1.5f, shot.CoordinateX);
                 Assert.Equal(-2.25f, shot.CoordinateY);
                 Assert.Equal(TimeSpan.FromSeconds(300), shot.OverTime);
+                Assert.Equal(new DateTime(DateTime.Now.Year, 3, 5, 14, 30, 0), shot.TimeMark);
 
                 var header = received.Get<RciPracticeHeader>("PracticeHeader");
                 Assert.Equal((ushort)4, header.LaneNumber);

@@ -112,7 +112,7 @@ namespace Bravorio.Legacy.Common.RciLayer
             LogSequenceNumber = messageHelper.ReadCardinal();
             uint log = messageHelper.ReadLongcard();
             DateTime now = DateTime.Now;
-            TimeMark = new DateTime(now.Year, 1, 1).AddMilliseconds(10 * log);
+            TimeMark = new DateTime(now.Year, 1, 1).AddMilliseconds(10.0 * log);
             EventKind = (LogEntryEventKind)messageHelper.ReadByte();
         }
         #endregion
