@@ -51,7 +51,10 @@ namespace Bravorio.Legacy.Common.RciLayer.Settings
         protected override MessageHelper GetMessageIntern()
         {
             MessageHelper messageHelper = base.GetMessageIntern();
-            messageHelper.Append(this.Nation, 4);
+            if (!Enquiry)
+            {
+                messageHelper.Append(this.Nation, 4);
+            }
             return messageHelper;
         }
 
