@@ -45,7 +45,8 @@ namespace Bravorio.Tests
         [Fact]
         public void ShotListIsSplitIntoSighterGroupAndSeriesOfTheGivenLengths()
         {
-            var shots = TestShot.Series(2, 10, 9, 8, 7, 10.5);
+            // the last shot is one more than the two series hold and is left out
+            var shots = TestShot.Series(2, 10, 9, 8, 7, 10.5, 6);
             ((TestShot)shots[3]).IgnoreShot = true;
 
             var groups = ShotGroupList.CreateShotGroupList(shots, true, new[] { 2, 2 });

@@ -74,6 +74,10 @@ namespace Bravorio.Legacy.Common
 
                         shotGroupList.Add(currentShotGroup);
                         currentShotGroup = new ShotGroup();
+
+                        if (!shot.IsSighter && currentSerie >= numberOfShotsPerSeries.Length)
+                            // more series fired, then there are numberOfSeries.
+                            break;
                     }
                 }
 
