@@ -142,6 +142,7 @@ namespace Bravorio.Legacy.Common.Target.BorderTexts
 		/// Шрифт текста
 		/// </summary>
 		public Font mFont;
+		private Font mOwnedFont;
 		/// <summary>
 		/// Шрифт текста
 		/// </summary>
@@ -152,6 +153,7 @@ namespace Bravorio.Legacy.Common.Target.BorderTexts
 				if (mFont == null)
 				{
 					mFont = new Font("Arial", 10);
+					mOwnedFont = mFont;
 				}
 				return mFont;
 			}
@@ -301,6 +303,12 @@ namespace Bravorio.Legacy.Common.Target.BorderTexts
 		public void Dispose()
 		{
 			Appereance = null;
+			if (mOwnedFont != null)
+			{
+				if (mFont == mOwnedFont) mFont = null;
+				mOwnedFont.Dispose();
+				mOwnedFont = null;
+			}
 		}
 
 	}
