@@ -177,7 +177,7 @@ namespace Bravorio.Legacy.Common.Target.BorderTexts
 
                         // Texte zeichnen
                         var brush = DrawUtilCache.Instance.GetOrCreateBrush(appereance.ForeColor);
-                        g.Clip = new Region(rectText);
+                        using (var region = new Region(rectText)) g.Clip = region;
 
                         Rectangle rectArea;
                         rectArea = new Rectangle(rectText.Left + cBorder, rectText.Top + cBorder, rectText.Width - 2 * cBorder, rectText.Height - 2 * cBorder);
@@ -256,7 +256,7 @@ namespace Bravorio.Legacy.Common.Target.BorderTexts
                 width = 0;
             mRectTextRight = new Rectangle(rectClip.Right - width, mRectTextTop.Bottom, width, rectClip.Height - mRectTextTop.Height - mRectTextBottom.Height);
             if (mTextLeft != null)
-                width = Math.Max(0, Math.Min(mTextLeft.PreferedSize, rectClip.Width));
+                width = Math.Max(0, Math.Min(mTextLeft.PreferedSize, rectClip.Width - mRectTextRight.Width));
             else
                 width = 0;
             mRectTextLeft = new Rectangle(rectClip.Left, mRectTextTop.Bottom, width, mRectTextRight.Height);
@@ -438,6 +438,7 @@ namespace Bravorio.Legacy.Common.Target.BorderTexts
         public void EndUpdate()
         {
             mIsUpdating = false;
+            UpdateLayout();
             OnChanged();
         }
 
