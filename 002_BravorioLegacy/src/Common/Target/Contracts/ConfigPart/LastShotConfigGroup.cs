@@ -1,4 +1,5 @@
 using System.Drawing;
+using Bravorio.Legacy.Common.Helper;
 using Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts;
 
 namespace Bravorio.Legacy.Common.Target.Contracts.ConfigPart
@@ -20,7 +21,7 @@ namespace Bravorio.Legacy.Common.Target.Contracts.ConfigPart
             : base(name, caption, icon ?? Target.Contracts.Properties.Resources.Shot, sortPosition)
         {
             this.InitParamList();
-            mShotEditorControl = new LastShotEditorControl(caption, System.Drawing.Icon.FromHandle(this.Icon.GetHicon()));
+            mShotEditorControl = new LastShotEditorControl(caption, ImageHelper.IconFromBitmap(this.Icon));
         }
 
         private void InitParamList()
