@@ -1,6 +1,7 @@
 using System.Drawing;
 
 using Bravorio.Legacy.Common.Target.Contracts.Properties;
+using Bravorio.Legacy.Common.Helper;
 using Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts;
 using Bravorio.Legacy.Common.Target.Contracts;
 
@@ -37,7 +38,7 @@ namespace Bravorio.Legacy.Common.Target.Contracts.ConfigPart
 		{
 			InitParamList();
 
-			mShotEditorControl = new ShotEditorControl(caption, System.Drawing.Icon.FromHandle(Icon.GetHicon()));
+			mShotEditorControl = new ShotEditorControl(caption, ImageHelper.IconFromBitmap(Icon));
 		}
 
 		/// <summary>
