@@ -5,6 +5,7 @@ using Bravorio.Legacy.Common;
 using Bravorio.Legacy.Common.Controls;
 using Bravorio.Legacy.Common.Target.Contracts;
 using Bravorio.Legacy.Common.Target.Contracts.Properties;
+using Bravorio.Legacy.Common.Helper;
 using Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts;
 using Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts.Views;
 
@@ -41,7 +42,7 @@ namespace Bravorio.Legacy.Common.Target.Contracts.ConfigPart
 		{
 			Initialize();
 
-			mShotGroupEditorControl = new ShotGroupEditorControl(caption, System.Drawing.Icon.FromHandle(Icon.GetHicon()), this);		
+			mShotGroupEditorControl = new ShotGroupEditorControl(caption, ImageHelper.IconFromBitmap(Icon), this);		
 		}
 
 		void Initialize()
@@ -113,7 +114,7 @@ namespace Bravorio.Legacy.Common.Target.Contracts.ConfigPart
 				mSubGroupDialogControl = new ConfigDialogControl();
 
 				mSubGroupDialogControl.ShowHideAcceptButton(false);
-				TabEditorContainer tabEditorContainer = new TabEditorContainer(mCaption, System.Drawing.Icon.FromHandle(Icon.GetHicon()));
+				TabEditorContainer tabEditorContainer = new TabEditorContainer(mCaption, ImageHelper.IconFromBitmap(Icon));
 				
 
 				foreach (IConfigGroup group in mGroupList)
