@@ -5,6 +5,7 @@
  * values back. AssignData raises one change notification when the editor reports an edit.
  */
 using System;
+using Bravorio.Legacy.Common.Helper;
 using Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts;
 using Bravorio.Legacy.Common.Target.Contracts.Properties;
 
@@ -33,7 +34,7 @@ namespace Bravorio.Legacy.Common.Target.Contracts.ConfigPart
             base(name, caption, icon != null ? icon : Resources.TargetContent, sortPosition)
         {
             InitParamList();
-            this.TargetContentEditorControl = new TargetContentEditorControl(caption, System.Drawing.Icon.FromHandle(this.Icon.GetHicon()));
+            this.TargetContentEditorControl = new TargetContentEditorControl(caption, ImageHelper.IconFromBitmap(this.Icon));
         }
 
         /// <summary>
