@@ -6,6 +6,7 @@
  */
 using System;
 
+using Bravorio.Legacy.Common.Helper;
 using Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts;
 using Bravorio.Legacy.Common.Target.Contracts.Properties;
 
@@ -32,7 +33,7 @@ namespace Bravorio.Legacy.Common.Target.Contracts.ConfigPart
             base(name, caption, icon != null ? icon : Resources.Zoom, sortPosition)
         {
             InitParamList();
-            mZoomGroupEditorControl = new ZoomGroupEditorControl(caption, System.Drawing.Icon.FromHandle(this.Icon.GetHicon()));
+            mZoomGroupEditorControl = new ZoomGroupEditorControl(caption, ImageHelper.IconFromBitmap(this.Icon));
         }
 
         /// <summary>
