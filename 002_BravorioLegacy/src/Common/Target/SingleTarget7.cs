@@ -147,6 +147,7 @@ namespace Bravorio.Legacy.Common.Target
                     brush = new SolidBrush(Color.FromArgb(saettingung / 2, separatorColor));
                 }
                 g.FillRectangle(brush, rect);
+                brush.Dispose();
             }
         }
 
@@ -485,6 +486,7 @@ namespace Bravorio.Legacy.Common.Target
             g.SetClip(rectangle);
 
             ((IDrawable)this).Draw(this, g, prop);
+            g.Dispose();
             return nFKarte;
         }
 
