@@ -94,6 +94,7 @@ namespace Bravorio.Legacy.Common.Target
       }
 
       UpdateSettings();
+      UpdateZoomFactor();
     }
 
     #endregion
