@@ -90,7 +90,7 @@ namespace Bravorio.Legacy.Common.Target {
         /// </summary>
         public Assignment this[string identifier] {
             get {
-                for (int i = 0; i < mAssignments.Count; i++) {
+                for (int i = 0; (mAssignments != null) && (i < mAssignments.Count); i++) {
                     Assignment assignment = (Assignment)mAssignments[i];
                     if (assignment.Name == identifier) return assignment;
                 }
@@ -157,8 +157,10 @@ namespace Bravorio.Legacy.Common.Target {
                     x = centerX - width / 2;
                     y = centerY - height / 2;
                 }
-                else {
+                else if (mTargetObjects.Count > 0) {
                     //Use Minimum and Maximum of x, y coordinates
+                    x = float.MaxValue;
+                    y = float.MaxValue;
                     float right = float.MinValue;
                     float bottom = float.MinValue;
 
@@ -221,7 +223,9 @@ namespace Bravorio.Legacy.Common.Target {
             Region curClip = g.Clip;
             RectangleF clipRect = (RectangleF)properties["CLIP"];
 
-            g.Clip = new Region(clipRect);
+            using (Region clipRegion = new Region(clipRect)) {
+                g.Clip = clipRegion;
+            }
 
             //draw identifier-text:
 
@@ -324,6 +328,7 @@ namespace Bravorio.Legacy.Common.Target {
             }
 
             g.Clip = curClip;
+            curClip.Dispose();
         }
 
         public void Draw(System.Windows.Forms.RichTextBox textBox, Hashtable properties) {
@@ -334,15 +339,17 @@ namespace Bravorio.Legacy.Common.Target {
                 properties.Add("CLIP", r);
 
                 paintpanel.SetResolution(300, 300);
-                Graphics mygraph = Graphics.FromImage(paintpanel);
-                mygraph.Clear(Color.White);
+                using (Graphics mygraph = Graphics.FromImage(paintpanel)) {
+                    mygraph.Clear(Color.White);
 
 
-                Draw(this, mygraph, properties);
-                Image img = ImageHelper.ResizeImage(paintpanel, 200, 200, Color.White);
-                Clipboard.Clear();
-                Clipboard.SetImage(img);
-                textBox.Paste();
+                    Draw(this, mygraph, properties);
+                }
+                using (Image img = ImageHelper.ResizeImage(paintpanel, 200, 200, Color.White)) {
+                    Clipboard.Clear();
+                    Clipboard.SetImage(img);
+                    textBox.Paste();
+                }
             }
         }
 
