@@ -20,7 +20,7 @@ namespace Bravorio.Legacy.Common.Target.TargetObjects
             float height = float.Parse(data[1], CultureInfo.InvariantCulture);                       
             float locX = float.Parse(data[2], CultureInfo.InvariantCulture);
             float locY = float.Parse(data[3], CultureInfo.InvariantCulture);           
-            mSize = new RectangleF(locX + width / 2, locY + height / 2, width, height);
+            mSize = new RectangleF(locX - width / 2, locY - height / 2, width, height);
             mBackgroundColor = (int.Parse(data[4]) == 0 ? Color.White : Color.Black);
         }
 
