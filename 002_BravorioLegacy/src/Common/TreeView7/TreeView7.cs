@@ -147,7 +147,7 @@ namespace Bravorio.Legacy.Common.TreeView7
 			get { return (root == null) ? null : (ITreeNode)root.Tag; }
 			set
 			{
-				if ((root != null) && (root.Tag != value))
+				if (root != null)
 				{
 					treeView.Nodes.Clear();
 				}
@@ -219,6 +219,11 @@ namespace Bravorio.Legacy.Common.TreeView7
 		public void Requery()
 		{
 			System.Windows.Forms.TreeNode selected=treeView.SelectedNode;
+
+			if (root == null)
+			{
+				return;
+			}
 
 			UpdateSubTree(root);
 			treeView.Refresh();
@@ -326,7 +331,7 @@ namespace Bravorio.Legacy.Common.TreeView7
 		{
 			if ((e.Label != null) && (e.Label.Length > 0))
 			{
-				System.Windows.Forms.TreeNode selectedNode = treeView.SelectedNode;
+				System.Windows.Forms.TreeNode selectedNode = e.Node;
 				ITreeNode selectedITreeNode = (ITreeNode)selectedNode.Tag;
 				selectedITreeNode.SetName(e.Label);
 				if (AfterLableEdit != null)
