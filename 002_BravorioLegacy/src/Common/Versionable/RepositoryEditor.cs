@@ -167,6 +167,7 @@ namespace Bravorio.Legacy.Common.Versionable
                     UpdateLookUpList();
                     UpdateEnable();
                     UpdateSelectedVersion();
+                    UpdateControls();
                 }
             }
         }
