@@ -90,7 +90,9 @@ namespace Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts
 			/// <returns>Geklonten Konfigurationsparameter</returns>
 			public IConfigParameter Clone()
 			{
-				return new ConfigParameter<T>(mIdentifier, mValue);
+				ConfigParameter<T> clone = new ConfigParameter<T>(mIdentifier, mValue);
+				clone.mDefaultValue = mDefaultValue;
+				return clone;
 			}
 
 			/// <summary>
@@ -120,7 +122,7 @@ namespace Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts
 			}
 
 			// Wert als String mit dem entsprechenden Type-Converter
-			TypeConverter typeConverter = TypeDescriptor.GetConverter(mValue);
+			TypeConverter typeConverter = TypeDescriptor.GetConverter(typeof(T));
 			attribute.Value = typeConverter.ConvertToInvariantString(mValue);
 		}
 
