@@ -83,6 +83,7 @@ namespace Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts.Views
 		protected override void OnCreateControl()
 		{
 			mSimpleButtonAccept.Enabled = false;
+			base.OnCreateControl();
 		}
 
 		private void mSimpleButtonAccept_Click(object sender, EventArgs e)
