@@ -47,7 +47,9 @@ namespace Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts.Views
                 Image pageImage = configBaseEditor.Icon.ToBitmap();
                 if (pageImage.Size.Width > 16)
                 {
-                    pageImage = pageImage.GetThumbnailImage(16, 16, null, new IntPtr());
+                    Image thumbnail = pageImage.GetThumbnailImage(16, 16, null, new IntPtr());
+                    pageImage.Dispose();
+                    pageImage = thumbnail;
                 }
                 page.Image = pageImage;
             }
