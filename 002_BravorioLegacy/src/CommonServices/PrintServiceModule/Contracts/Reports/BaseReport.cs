@@ -135,7 +135,11 @@ namespace Bravorio.Legacy.CommonServices.PrintServiceModule.Contracts.Reports
             {
                 mXrPageInfo.LocationF = new PointF(mXrPageInfo.LocationF.X - shift / 2, mXrPageInfo.LocationF.Y);
             }
-            mXrPictureBoxBravorioLogo.LocationF = new PointF(mXrPictureBoxBravorioLogo.LocationF.X - shift, mXrPictureBoxBravorioLogo.LocationF.Y);
+            var mXrPictureBoxBravorioLogo = FindControl("mXrPictureBoxBravorioLogo", true) as XRPictureBox;
+            if (mXrPictureBoxBravorioLogo != null)
+            {
+                mXrPictureBoxBravorioLogo.LocationF = new PointF(mXrPictureBoxBravorioLogo.LocationF.X - shift, mXrPictureBoxBravorioLogo.LocationF.Y);
+            }
             TopMargin.HeightF = printingSystemBase.PageMargins.Top;
             BottomMargin.HeightF = printingSystemBase.PageMargins.Bottom;
             // Storing the new margins makes the next event measure its shift from the current
