@@ -96,7 +96,7 @@ namespace Bravorio.Legacy.CommonServices.PrintServiceModule.Reports
             // mXrLineVerticalScale
             // 
             this.mXrLineVerticalScale.Dpi = 254F;
-            this.mXrLineVerticalScale.LineDirection = LineDirection.BackSlant;
+            this.mXrLineVerticalScale.LineDirection = LineDirection.Vertical;
             this.mXrLineVerticalScale.LineWidth = 4;
             this.mXrLineVerticalScale.LocationFloat = new DevExpress.Utils.PointFloat(0F, 21F);
             this.mXrLineVerticalScale.Name = "mXrLineVerticalScale";
