@@ -111,7 +111,7 @@ namespace Bravorio.Legacy.CommonServices.ConfigServiceModule
             foreach (IConfigCategory category in categories)
             {
                 FlowEditorContainer flowContainer = new FlowEditorContainer(category.Caption,
-                    category.Icon == null ? null : System.Drawing.Icon.FromHandle(category.Icon.GetHicon()));
+                    category.Icon == null ? null : ImageHelper.IconFromBitmap(category.Icon));
                 foreach (IConfigGroup group in category.ConfigGroups)
                 {
                     if (group.EditorControl == null)

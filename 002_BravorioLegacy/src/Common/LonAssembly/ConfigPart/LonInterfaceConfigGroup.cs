@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Xml;
 
+using Bravorio.Legacy.Common.Helper;
 using Bravorio.Legacy.CommonServices.ConfigServiceModule.Contracts;
 using System.Collections.Generic;
 using Bravorio.Legacy.Common.LonAssembly.Properties;
@@ -22,7 +23,7 @@ namespace Bravorio.Legacy.Common.LonAssembly.ConfigPart
             : base(name, caption, icon == null ? Resources.LonInterface : icon, sortPosition)
         {
             InitParamList();
-            mGroupEditorControl = new LonInterfaceGroupEditorControl(caption, System.Drawing.Icon.FromHandle(Icon.GetHicon()));
+            mGroupEditorControl = new LonInterfaceGroupEditorControl(caption, ImageHelper.IconFromBitmap(Icon));
         }
 
         private void InitParamList()
