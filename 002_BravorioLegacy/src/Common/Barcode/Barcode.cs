@@ -381,7 +381,7 @@ namespace Bravorio.Legacy.Common.Barcode
             RectangleF r = (RectangleF)properties["CLIP"];
 
             // draw white background
-            g.FillRectangle(new SolidBrush(Color.White), r);
+            using (SolidBrush white = new SolidBrush(Color.White)) g.FillRectangle(white, r);
 
             // draw barcode
             Font f = new Font("Arial", 9);
@@ -431,6 +431,8 @@ namespace Bravorio.Legacy.Common.Barcode
                 properties.Remove("CLIP");
                 properties.Add("CLIP", r);
             }
+            f.Dispose();
+            b.Dispose();
         }
 
         public string DigitString
@@ -664,6 +666,9 @@ namespace Bravorio.Legacy.Common.Barcode
             // restore original clip rect
             properties.Remove("CLIP");
             properties.Add("CLIP", clip);
+            f.Dispose();
+            b.Dispose();
+            stringFormat.Dispose();
         }
     }
 }
