@@ -1576,7 +1576,7 @@ namespace Bravorio.BarcodeLibrary
         {
             if (barcodeTree.SelectedNode is Barcode)
             {
-                Barcode wurst = (Barcode) barcodeTree.SelectedNode;
+                Barcode selectedBarcode = (Barcode) barcodeTree.SelectedNode;
                 using (RichTextBox barcodeRichTextBox = new RichTextBox())
                 using (Font font = new Font("Arial", 9))
                 {
@@ -1584,7 +1584,7 @@ namespace Bravorio.BarcodeLibrary
                     parameters.Add("ENABLE_LABLES", true);
                     parameters.Add("BARCODE_SIZE", 60F);
                     parameters.Add("FONT", font);
-                    wurst.Draw(barcodeRichTextBox, parameters);
+                    selectedBarcode.Draw(barcodeRichTextBox, parameters);
                     Clipboard.Clear();
                     Clipboard.SetData(DataFormats.Rtf, barcodeRichTextBox.Rtf);
                 }
@@ -1599,7 +1599,7 @@ namespace Bravorio.BarcodeLibrary
         {
             if (barcodeTree.SelectedNode is Barcode)
             {
-                Barcode wurst = (Barcode) barcodeTree.SelectedNode;
+                Barcode selectedBarcode = (Barcode) barcodeTree.SelectedNode;
                 using (RichTextBox barcodeRichTextBox = new RichTextBox())
                 using (Font font = new Font("Arial", 9))
                 {
@@ -1609,7 +1609,7 @@ namespace Bravorio.BarcodeLibrary
                     parameters.Add("FONT", font);
                     parameters.Add("TARGET_CONTAINER", targetContainer);
                     parameters.Add("COMMENT", true);
-                    wurst.Draw(barcodeRichTextBox, parameters);
+                    selectedBarcode.Draw(barcodeRichTextBox, parameters);
                     Clipboard.Clear();
                     Clipboard.SetData(DataFormats.Rtf, barcodeRichTextBox.Rtf);
                 }
@@ -1727,7 +1727,7 @@ namespace Bravorio.BarcodeLibrary
         /// </summary>
         private void menuItemClipboardFolder_Click(object sender, EventArgs e)
         {
-            Barcode wurst = (Barcode) barcodeTree.SelectedNode;
+            Barcode selectedBarcode = (Barcode) barcodeTree.SelectedNode;
             Barcode childNode = null;
             using (RichTextBox barcodeRichTextBox = new RichTextBox())
             using (Font font = new Font("Arial", 9))
@@ -1740,16 +1740,16 @@ namespace Bravorio.BarcodeLibrary
                 parameters.Add("FONT", font);
                 parameters.Add("TARGET_CONTAINER", targetContainer);
                 parameters.Add("COMMENT", true);
-                wurst.Draw(barcodeRichTextBox, parameters);
+                selectedBarcode.Draw(barcodeRichTextBox, parameters);
 
                 barcodeRichTextBox.AppendText(Environment.NewLine + Environment.NewLine + Environment.NewLine);
 
                 // This uses the shared currentNode field as its counter and leaves it at the child
                 // count. Printing resets it before it starts.
                 currentNode = 0;
-                while (currentNode < wurst.ChildCount())
+                while (currentNode < selectedBarcode.ChildCount())
                 {
-                    childNode = (Barcode) wurst.ChildAt(currentNode);
+                    childNode = (Barcode) selectedBarcode.ChildAt(currentNode);
                     if (childNode.NumberOfBarcodes != 0)
                     {
                         childNode.Draw(barcodeRichTextBox, parameters);
