@@ -1127,7 +1127,7 @@ namespace Bravorio.BarcodeLibrary
         /// </summary>
         float getPrintHeight(Barcode barcode)
         {
-            using (Bitmap img = new Bitmap(680, 1000))
+            using (Bitmap img = new Bitmap((int) PRINT_WIDTH, 1000))
             using (Graphics graphics = Graphics.FromImage(img))
             {
                 Hashtable parameters = new Hashtable(4);
@@ -1191,7 +1191,7 @@ namespace Bravorio.BarcodeLibrary
                     parameters.Remove("CLIP");
                     parameters.Add("CLIP", new RectangleF(50, startPosition, PRINT_WIDTH, 1000));
                     child.Print(sender, e.Graphics, parameters);
-                    startPosition += (float) childHeight + SEPARATOR_HEIGHT;
+                    startPosition += childHeight + SEPARATOR_HEIGHT;
                     currentNode++;
                 }
                 else
