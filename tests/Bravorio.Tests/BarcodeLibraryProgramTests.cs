@@ -1,6 +1,6 @@
 /*
  * The start job of the barcode library program: the real main window started on the shipped data
- * (Config/ beside the test assembly is a copy of 001_BravorioBarcodeLibrary/Config/), under Xvfb.
+ * (Config/ beside the test assembly is a copy of Bravorio.BarcodeLibrary/Config/), under Xvfb.
  * GUI tests share the collection "GUI" so that no two windows run their message loops at once.
  */
 using System;

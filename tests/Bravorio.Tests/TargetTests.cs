@@ -14,9 +14,9 @@ namespace Bravorio.Tests
         public static string ConfigFile(string name)
         {
             DirectoryInfo dir = new DirectoryInfo(System.AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(dir.FullName, "001_BravorioBarcodeLibrary")))
+            while (!Directory.Exists(Path.Combine(dir.FullName, "Bravorio.BarcodeLibrary")))
                 dir = dir.Parent;
-            return Path.Combine(dir.FullName, "001_BravorioBarcodeLibrary", "Config", name);
+            return Path.Combine(dir.FullName, "Bravorio.BarcodeLibrary", "Config", name);
         }
 
         public static Target7Container ShippedTargets(out Dictionary7 dictionary)
