@@ -11,8 +11,6 @@ namespace Bravorio.Legacy.Common.Nugget
         {
             get
             {
-                if (sInstance == null)
-                    sInstance = new CrossThreadSemaphore();
                 return sInstance;
             }
         }
