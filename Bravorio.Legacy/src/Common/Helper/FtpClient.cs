@@ -195,7 +195,6 @@ namespace Bravorio.Legacy.Common.Helper
             this.mFtpClient.ChDir("/");
             if (!mEnsuredPaths.ContainsKey(paths))
             {
-              this.mFtpClient.ChDir("/");
               // Path.Combine may join with a backslash, so both separators are split. Example:
               // directory 'out' and relative path 'a\b' give the segments out, a and b; each is
               // entered, and is created first if ChDir fails.
