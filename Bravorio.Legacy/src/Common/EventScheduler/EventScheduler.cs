@@ -123,9 +123,18 @@ namespace Bravorio.Legacy.Common.EventScheduler
          {
             if (mEventQueue.Count > 0)
             {
+               DateTime nextExecutionTime;
+               lock (sInstance)
+               {
+                  if (mEventQueue.Count == 0)
+                  {
+                     continue; // emptied by StopEventScheduler meanwhile
+                  }
+                  nextExecutionTime = mEventQueue[0].NextExecutionTime;
+               }
                // Sleeps at most 400 ms at a time, so an event due in 1000 ms is reached after
                // waits of 400, 400 and 200 ms.
-               double waitMillis = Math.Min(400, mEventQueue[0].NextExecutionTime.Subtract(System.DateTime.Now).TotalMilliseconds);
+               double waitMillis = Math.Min(400, nextExecutionTime.Subtract(System.DateTime.Now).TotalMilliseconds);
                if (waitMillis > 0)
                {
                   System.Threading.Thread.Sleep((int)waitMillis);
