@@ -178,6 +178,17 @@ namespace Bravorio.Tests
                 layer.Send(new RciMessageIdle());
                 Assert.True(idles.TryTake(out _, Wait), "the idle did not come back through the new connection");
                 Assert.Equal(1, firstFrames);
+
+                // a queue handler that fails on the sender's thread costs that command only: later ones are still sent
+                Thread caller = Thread.CurrentThread;
+                int handled = 0;
+                layer.SenderMessageQueueChanged += (s, e) =>
+                {
+                    if (Thread.CurrentThread != caller && Interlocked.Increment(ref handled) == 1) throw new InvalidOperationException();
+                };
+                layer.Send(new RciMessageIdle());
+                layer.Send(new RciMessageIdle());
+                Assert.True(idles.TryTake(out _, Wait), "the sender stopped after a failing handler");
             }
             finally
             {

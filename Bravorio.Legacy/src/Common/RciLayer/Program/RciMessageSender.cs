@@ -19,9 +19,9 @@ namespace Bravorio.Legacy.Common.RciLayer.Program
 
         public void SendWorker()
         {
-            try
+            while (mSenderRunning)
             {
-                while (mSenderRunning)
+                try
                 {
                     RciCommand rciCommand = null;
                     if (mSenderRunning && mSendMessageQueue.DataAvailable.WaitOne())
@@ -42,9 +42,9 @@ namespace Bravorio.Legacy.Common.RciLayer.Program
                         }
                     }
                 }
-            }
-            catch (Exception)
-            {
+                catch (Exception)
+                {
+                }
             }
         }
 
