@@ -88,6 +88,7 @@ namespace Bravorio.Tests
                 layer.Send(new RciShot
                 {
                     EventKind = RciCommandLogEvent.LogEntryEventKind.OwnShot, ScoreFormat = ScoreFormat.TenthRing, Score = 10.5,
+                    ScoreFormat2 = ScoreFormat.HundrethRing, Score2 = 9.03,
                     ShotNumber = 3, CoordinateX = 1.5f, CoordinateY = -2.25f, OverTime = TimeSpan.FromSeconds(300),
                     TimeMark = new DateTime(DateTime.Now.Year, 3, 5, 14, 30, 0)
                 });
@@ -109,6 +110,7 @@ namespace Bravorio.Tests
                 var shot = received.Get<RciShot>("OwnShot");
                 Assert.Same(shot, received.Get<RciShot>("Shot"));
                 Assert.Equal(10.5, shot.Score);
+                Assert.Equal(9.03, shot.Score2);
                 Assert.Equal((ushort)3, shot.ShotNumber);
                 Assert.Equal(1.5f, shot.CoordinateX);
                 Assert.Equal(-2.25f, shot.CoordinateY);

@@ -261,7 +261,7 @@ namespace Bravorio.Legacy.Common.RciLayer.LogEvents
           tenPowScore = (ushort)(this.Score * 10);
           break;
         case ScoreFormat.HundrethRing:
-          tenPowScore = (ushort)(this.Score * 100);
+          tenPowScore = (ushort)Math.Round(this.Score * 100);
           break;
       }
       helper.AppendCardinal(tenPowScore);
@@ -276,7 +276,7 @@ namespace Bravorio.Legacy.Common.RciLayer.LogEvents
           tenPowScore = (ushort)(this.Score2 * 10);
           break;
         case ScoreFormat.HundrethRing:
-          tenPowScore = (ushort)(this.Score2 * 100);
+          tenPowScore = (ushort)Math.Round(this.Score2 * 100);
           break;
       }
       helper.AppendCardinal(tenPowScore);
