@@ -1,3 +1,5 @@
+using System.Globalization;
+using System.Threading;
 using System.Xml;
 using Bravorio.Legacy.Common.Xml;
 using Xunit;
@@ -38,6 +40,22 @@ namespace Bravorio.Tests
             Assert.True(read.Decimal);
             Assert.Equal(Mode.Series, read.Mode);
             Assert.Null(read.Comment);
+
+            // written where the decimal separator is a comma, read where it is a point
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                XmlElement german = document.CreateElement("Discipline");
+                XmlHelper.AppendPersistentPropertiesAsXmlAttribut(german, written);
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                XmlHelper.ParseXmlAttributesForPersistentProperties(german, read);
+                Assert.Equal(10.5, read.Distance);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

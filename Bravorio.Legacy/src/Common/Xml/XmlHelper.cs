@@ -1,6 +1,7 @@
 namespace Bravorio.Legacy.Common.Xml
 {
     using System;
+    using System.Globalization;
     using System.Reflection;
     using System.Xml;
 
@@ -41,7 +42,7 @@ namespace Bravorio.Legacy.Common.Xml
                     PropertyInfo property = propertyInfoArray[index];
                     if (property.GetCustomAttributes(typeof(XmlPersistent), true).Length > 0)
                     {
-                        XmlHelper.AppendXmlAttribute(element, property.Name, string.Format("{0}", property.GetValue(dataObject, (object[])null)));
+                        XmlHelper.AppendXmlAttribute(element, property.Name, string.Format(CultureInfo.InvariantCulture, "{0}", property.GetValue(dataObject, (object[])null)));
                     }
                 }
             }
@@ -170,7 +171,7 @@ namespace Bravorio.Legacy.Common.Xml
                                 value = bool.Parse(attribute);
                                 break;
                             case "System.Double":
-                                value = double.Parse(attribute);
+                                value = double.Parse(attribute, NumberStyles.Float, CultureInfo.InvariantCulture);
                                 break;
                             case "System.Int32":
                                 value = int.Parse(attribute);
