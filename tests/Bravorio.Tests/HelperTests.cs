@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Threading.Tasks;
 using Bravorio.Legacy.Common.Helper;
 using Xunit;
 
@@ -77,6 +78,9 @@ namespace Bravorio.Tests
             Assert.True(StringHelper.ContainsXmlTag("x<CR/>", "CR"));
             Assert.False(StringHelper.ContainsXmlTag("x<CR>", "CR"));
             Assert.Equal("", StringHelper.RemoveSubString("aabb", "ab"));
+            Task<string> nothingRemoved = Task.Run(() => StringHelper.RemoveSubString("aabb", ""));
+            Assert.True(nothingRemoved.Wait(5000), "removing an empty string never ends");
+            Assert.Equal("aabb", nothingRemoved.Result);
             Assert.Equal("aB3", StringHelper.ReduceToLiteralCharacters("a-B 3\u00fc"));
             Assert.Equal("a, b", StringHelper.ConcatenateAndTrim(" a", "b ", ", "));
             Assert.Equal("abc", "abcdef".LimitedString(3));

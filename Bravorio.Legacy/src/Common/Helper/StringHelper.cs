@@ -193,7 +193,7 @@ namespace Bravorio.Legacy.Common.Helper
 			int index = mainString.IndexOf (subStringToRemove);
 			// Searching restarts from the beginning after each removal, so occurrences formed by
 			// the join are removed too: "aabb" without "ab" becomes "ab" and then empty.
-			while (index >= 0)
+			while (index >= 0 && subStringToRemove.Length > 0)
 			{
 				mainString = mainString.Substring (0,index)+mainString.Substring (index+subStringToRemove.Length);
 				index = mainString.IndexOf (subStringToRemove);
