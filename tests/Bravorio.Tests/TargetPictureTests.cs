@@ -186,6 +186,10 @@ namespace Bravorio.Tests
                     Assert.Equal(1, control.Target7.TargetCode);
                     Assert.True(PaintsDuring(control, () => groups.ChangeCompetitionColour(Color.Magenta)) > 0);
                     Assert.True(AnyNear(Picture(control), new Rectangle(100, 200, 100, 100), Color.Magenta));
+                    int moved = 0;
+                    control.ScrollBarsChanged += (s, e) => moved++;
+                    control.Dx = 100;
+                    Assert.Equal(1, moved);
                 }
             }
         }
@@ -202,6 +206,10 @@ namespace Bravorio.Tests
                     control.ShotGroup = new ShotGroup(TwoShots(10));
                     Assert.True(PaintsDuring(control, () => groups.ChangeCompetitionColour(Color.Magenta)) > 0);
                     Assert.True(AnyNear(Picture(control), new Rectangle(100, 200, 100, 100), Color.Magenta));
+                    int moved = 0;
+                    control.ScrollBarsChanged += (s, e) => moved++;
+                    control.Dx = 100;
+                    Assert.Equal(1, moved);
                 }
             }
             var unregistered = new SingleTarget7ReportControl();
@@ -240,6 +248,10 @@ namespace Bravorio.Tests
                     Assert.True(IsNear(hitMiss.GetPixel(293, 200), groups.Last.ColorTenOrBetter));
                     control.SighterTriangle = true;
                     Assert.True(IsNear(control.GetTargetPicture(new Size(400, 400), 96).GetPixel(390, 100), Color.Gray));
+                    int moved = 0;
+                    control.ScrollBarsChanged += (s, e) => moved++;
+                    control.Dx = 100;
+                    Assert.Equal(1, moved);
                 }
             }
         }

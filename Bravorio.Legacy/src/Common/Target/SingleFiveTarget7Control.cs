@@ -231,8 +231,8 @@ namespace Bravorio.Legacy.Common.Target
           BeginUpdate();
           mScrollBarX.DoubleValue = value;
           SingleFiveTarget.Dx = value;
-          OnScrollBarsChanged();
           EndUpdate();
+          OnScrollBarsChanged();
         }
       }
     }
@@ -250,8 +250,8 @@ namespace Bravorio.Legacy.Common.Target
           BeginUpdate();
           mScrollBarY.DoubleValue = value;
           SingleFiveTarget.Dy = value;
-          OnScrollBarsChanged();
           EndUpdate();
+          OnScrollBarsChanged();
         }
       }
     }
@@ -270,8 +270,8 @@ namespace Bravorio.Legacy.Common.Target
           mScrollBarZ.DoubleValue = value;
           SingleFiveTarget.Zoom = value;
           UpdateScrollBarMaxAndMinimum();
-          OnScrollBarsChanged();
           EndUpdate();
+          OnScrollBarsChanged();
         }
       }
     }

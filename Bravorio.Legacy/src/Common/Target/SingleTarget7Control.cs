@@ -338,8 +338,8 @@ namespace Bravorio.Legacy.Common.Target
           BeginUpdate();
           mScrollBarX.DoubleValue = value;
           SingleTarget7.Dx = value;
-          OnScrollBarsChanged();
           EndUpdate();
+          OnScrollBarsChanged();
         }
       }
     }
@@ -354,8 +354,8 @@ namespace Bravorio.Legacy.Common.Target
           BeginUpdate();
           mScrollBarY.DoubleValue = value;
           SingleTarget7.Dy = value;
-          OnScrollBarsChanged();
           EndUpdate();
+          OnScrollBarsChanged();
         }
       }
     }
@@ -371,8 +371,8 @@ namespace Bravorio.Legacy.Common.Target
           mScrollBarZ.DoubleValue = value;
           SingleTarget7.Zoom = value;
           UpdateScrollBarMaxAndMinimum();
-          OnScrollBarsChanged();
           EndUpdate();
+          OnScrollBarsChanged();
         }
       }
     }

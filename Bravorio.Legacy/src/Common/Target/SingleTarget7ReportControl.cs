@@ -240,8 +240,8 @@ namespace Bravorio.Legacy.Common.Target {
                     BeginUpdate();
                     mScrollBarX.DoubleValue = value;
                     SingleTarget7.Dx = value;
-                    OnScrollBarsChanged();
                     EndUpdate();
+                    OnScrollBarsChanged();
                 }
             }
         }
@@ -256,8 +256,8 @@ namespace Bravorio.Legacy.Common.Target {
                     BeginUpdate();
                     mScrollBarY.DoubleValue = value;
                     SingleTarget7.Dy = value;
-                    OnScrollBarsChanged();
                     EndUpdate();
+                    OnScrollBarsChanged();
                 }
             }
         }
@@ -273,8 +273,8 @@ namespace Bravorio.Legacy.Common.Target {
                     mScrollBarZ.DoubleValue = value;
                     SingleTarget7.Zoom = value;
                     UpdateScrollBarMaxAndMinimum();
-                    OnScrollBarsChanged();
                     EndUpdate();
+                    OnScrollBarsChanged();
                 }
             }
         }
