@@ -109,7 +109,15 @@ namespace Bravorio.Tests
             Assert.All(pictures, b => Assert.True(Drawn((Bitmap)b.Image)));
             // the shot lists: scores in Auto mode, coordinates when user defined
             if (mode == TargetPrintMode.Auto)
+            {
                 Assert.Equal(new[] { "8.0", "10.5", "9.5", "10.1", "8.7", "8.0", "9.9", "10.9", "10.0", "10.2" }, Printed(report, "mXrTableCellScore"));
+                // a shot list set to coordinates and back to scores prints its scores again
+                var shotList = new SubReportShotResults { ReportShotResultType = ReportShotResultType.Coordinates };
+                shotList.ReportShotResultType = ReportShotResultType.Score;
+                shotList.DataSource = new ShotGroup(TestShot.Series(0, 10.5, 9.5));
+                shotList.CreateDocument();
+                Assert.Equal(new[] { "10.5", "9.5" }, Printed(shotList, "mXrTableCellScore"));
+            }
             else
                 Assert.Equal(10, Printed(report, "mXrTableCellX").Length);
             Assert.Contains("Trial Version", Printed(report, null));

@@ -100,6 +100,8 @@ namespace Bravorio.Legacy.CommonServices.PrintServiceModule.Reports
             {
                 case ReportShotResultType.Score:
                     {
+                        mXrLabelScore.Visible = true;
+                        mXrTableCellScore.Visible = true;
                         mXrLabelX.Visible = false;
                         mXrLabelY.Visible = false;
 
