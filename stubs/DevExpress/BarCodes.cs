@@ -1,11 +1,10 @@
 /*
  * Stand-in for the DevExpress barcode generator (DevExpress.BarCodes.BarCode), only the members
- * the library calls: it draws the Interleaved 2 of 5 image of CodeText, one symbol per line of it.
+ * the library calls: it draws the Interleaved 2 of 5 symbol of CodeText, which takes digits only.
  * The bar pattern comes from ZXing.Net's ITF writer (wide bars three narrow ones wide; the
  * WideNarrowRatio option is kept but not applied), odd digit counts get a leading 0.
  */
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 
 namespace DevExpress.BarCodes
@@ -43,33 +42,24 @@ namespace DevExpress.BarCodes
         public float BarHeight { get; set; } = 60;
 
         /// <summary>
-        /// The symbols of the lines of CodeText, one under the other.
+        /// The symbol of CodeText.
         /// </summary>
         public Image BarCodeImage
         {
             get
             {
-                List<ZXing.Common.BitMatrix> rows = new List<ZXing.Common.BitMatrix>();
-                ZXing.OneD.ITFWriter writer = new ZXing.OneD.ITFWriter();
-                foreach (string line in CodeText.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
-                {
-                    string digits = line.Length % 2 == 1 ? "0" + line : line;
-                    rows.Add(writer.encode(digits, ZXing.BarcodeFormat.ITF, 0, 1));
-                }
+                string digits = CodeText.Length % 2 == 1 ? "0" + CodeText : CodeText;
+                ZXing.Common.BitMatrix row = new ZXing.OneD.ITFWriter().encode(digits, ZXing.BarcodeFormat.ITF, 0, 1);
                 int module = Math.Max(1, (int)Math.Round(Module));
                 int barHeight = Math.Max(1, (int)BarHeight);
-                int width = 1;
-                foreach (ZXing.Common.BitMatrix row in rows)
-                    width = Math.Max(width, row.Width * module);
-                Bitmap image = new Bitmap(width, Math.Max(1, rows.Count * barHeight));
+                Bitmap image = new Bitmap(Math.Max(1, row.Width * module), barHeight);
                 using (Graphics g = Graphics.FromImage(image))
                 using (Brush bars = new SolidBrush(ForeColor))
                 {
                     g.Clear(BackColor);
-                    for (int r = 0; r < rows.Count; r++)
-                        for (int x = 0; x < rows[r].Width; x++)
-                            if (rows[r][x, 0])
-                                g.FillRectangle(bars, x * module, r * barHeight, module, barHeight - (rows.Count > 1 ? module * 4 : 0));
+                    for (int x = 0; x < row.Width; x++)
+                        if (row[x, 0])
+                            g.FillRectangle(bars, x * module, 0, module, barHeight);
                 }
                 return image;
             }

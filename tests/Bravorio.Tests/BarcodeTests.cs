@@ -85,6 +85,13 @@ namespace Bravorio.Tests
             customer.GetPracticeGroup(5).NumberOfRounds = 40;
             Assert.Equal(2, customer.NumberOfBarcodes);
             Assert.StartsWith("62045", customer.DigitString);
+            // copied as text, each of the two codes is a symbol of its own, labelled under them
+            using (var box = new System.Windows.Forms.RichTextBox())
+            {
+                customer.Draw(box, new Hashtable { { "ENABLE_LABLES", true } });
+                foreach (string code in customer.DigitString.Split(new[] { "\r\n" }, StringSplitOptions.None))
+                    Assert.Contains(code, box.Text);
+            }
 
             BarcodeCustomer read = (BarcodeCustomer)BarcodeFactory.Instance.CreateBarcode(dictionary, container, Row(customer.toTextData()));
             Assert.Equal(customer.DigitString, read.DigitString);

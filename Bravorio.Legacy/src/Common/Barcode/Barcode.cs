@@ -287,10 +287,10 @@ namespace Bravorio.Legacy.Common.Barcode
                 shortName = (string)values[10];
         }
 
-        private void InitBarCode(BarCode barCode, float barHeight)
+        private void InitBarCode(BarCode barCode, string codeText, float barHeight)
         {
             barCode.Symbology = DevExpress.BarCodes.Symbology.Interleaved2of5;
-            barCode.CodeText = DigitString.Replace("(", "").Replace(")", "");
+            barCode.CodeText = codeText;
             barCode.BackColor = Color.White;
             barCode.ForeColor = Color.Black;
             barCode.RotationAngle = 0;
@@ -341,11 +341,18 @@ namespace Bravorio.Legacy.Common.Barcode
             // print barcode
             if (digitStrings != null && digitStrings.Length != 0)
             {
-                BarCode barcode = new BarCode();
-                InitBarCode(barcode,  barHeight);
-                System.Windows.Forms.Clipboard.Clear();
-                System.Windows.Forms.Clipboard.SetImage(barcode.BarCodeImage);
-                textBox.Paste();
+                // a symbol for each digit string with its check digits, one under the other
+                string[] codeTexts = DigitString.Replace("(", "").Replace(")", "").Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                for (int i = 0; i < codeTexts.Length; i++)
+                {
+                    if (i > 0)
+                        textBox.AppendText(Environment.NewLine);
+                    BarCode barcode = new BarCode();
+                    InitBarCode(barcode, codeTexts[i], barHeight);
+                    System.Windows.Forms.Clipboard.Clear();
+                    System.Windows.Forms.Clipboard.SetImage(barcode.BarCodeImage);
+                    textBox.Paste();
+                }
                 // print target
                 if (properties.Contains("TARGET_CONTAINER"))
                 {
