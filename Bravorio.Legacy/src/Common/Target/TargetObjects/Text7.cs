@@ -14,8 +14,6 @@ namespace Bravorio.Legacy.Common.Target.TargetObjects
     ///         2: FOUR TIMES A TEXT, CENTER HORIZONTAL OR VERTICAL,     ( ? X ? )
     ///                               NON CENTER ON THE OTHER            ( X ? X )
     /// </summary>
-    public enum TextType { Text = 0, TextXY = 1, TextHV = 2 };
-
     public class Text7 : TargetObject
     {
         public const int cText = 0;
