@@ -49,8 +49,9 @@ namespace Bravorio.Tests
                 XmlElement german = document.CreateElement("Discipline");
                 XmlHelper.AppendPersistentPropertiesAsXmlAttribut(german, written);
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-                XmlHelper.ParseXmlAttributesForPersistentProperties(german, read);
-                Assert.Equal(10.5, read.Distance);
+                var readElsewhere = new Discipline();
+                XmlHelper.ParseXmlAttributesForPersistentProperties(german, readElsewhere);
+                Assert.Equal(10.5, readElsewhere.Distance);
             }
             finally
             {
